@@ -29,6 +29,8 @@ public class MenuController : MonoBehaviour
 
         if (!singleton.GetNotice())
             GO_WindowNotice.SetActive(false);
+        else
+            singleton.SetShowNoticePopup(true);
 
         GO_WindowReview.SetActive(false);
 
