@@ -145,6 +145,8 @@ namespace Host
             if (slider != null) line.Append(" value ").Append(slider.value.ToString("0.##", CultureInfo.InvariantCulture));
             var dropdown = go.GetComponent<Dropdown>();
             if (dropdown != null) line.Append(" value ").Append(dropdown.value);
+            foreach (var audio in go.GetComponents<AudioSource>())
+                if (audio.isPlaying && audio.clip != null) line.Append(" playing ").Append(audio.clip.name);
             var t = go.transform;
             line.Append(" @").Append(Fmt(t.position));
             if (t.localScale != Vector3.one) line.Append(" scale ").Append(Fmt(t.localScale));
