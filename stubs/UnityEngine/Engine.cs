@@ -205,8 +205,8 @@ namespace UnityEngine
             for (var t = from.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly && f.FieldType.IsGenericType) continue;
-                    if (f.Name.Contains("children") || f.Name.Contains("parentTransform") || f.Name == "coroutines") continue;
+                    if (f.DeclaringType.Assembly == typeof(Engine).Assembly && (f.Name == "children" || f.Name == "parentTransform"
+                        || f.Name == "coroutines" || f.Name == "awoken" || f.Name == "onEnabled" || f.Name == "started")) continue;
                     var v = f.GetValue(from);
                     if (v != null && map.TryGetValue(v, out var mapped)) v = mapped;
                     else if (v is Array arr && arr.GetType().GetElementType().IsSubclassOf(typeof(Object)))
@@ -217,6 +217,13 @@ namespace UnityEngine
                         v = a;
                     }
                     else if (v is ICloneInto clone) v = clone.CloneFor(to, map);
+                    else if (v is IList list && v.GetType().IsGenericType)
+                    {
+                        var copy = (IList)Activator.CreateInstance(v.GetType());
+                        foreach (var e in list)
+                            copy.Add(e != null && map.TryGetValue(e, out var m) ? m : e is ICloneInto c ? c.CloneFor(to, map) : e);
+                        v = copy;
+                    }
                     f.SetValue(to, v);
                 }
         }
