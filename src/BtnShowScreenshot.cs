@@ -48,8 +48,8 @@ public class BtnShowScreenshot : MonoBehaviour
     {
         // Re-checked every frame, so the button follows both conditions without needing events: it
         // is clickable only while VSSHARE.KEAENLBMENA is true and the share state is
-        // NEBEAGGCCPH.isClosed.
-        bool b = VSSHARE.KEAENLBMENA && VSSHARE.GetButtonShareState() == NEBEAGGCCPH.isClosed;
+        // ButtonShareState.isClosed.
+        bool b = VSSHARE.KEAENLBMENA && VSSHARE.GetButtonShareState() == ButtonShareState.isClosed;
         btn.interactable = b;
     }
 }

@@ -22,12 +22,12 @@ public class FieldSetter<T> where T : class, new() {
 
 	public void SetAtLeast<U>(Expression<Func<T, U>> fieldSelector, int value) {
 		FieldInfo fieldInfo = GetInstanceField(GetMemberName(fieldSelector));
-		fieldInfo.SetValue(target, (int)Mathf.Max(value, GetAttribute<FFNIGBNPAKC>(fieldInfo).BGMPDLHFJIJ));
+		fieldInfo.SetValue(target, (int)Mathf.Max(value, GetAttribute<FloatValueAttribute>(fieldInfo).value));
 	}
 
 	public void SetAtLeast<U>(Expression<Func<T, U>> fieldSelector, float value) {
 		FieldInfo fieldInfo = GetInstanceField(GetMemberName(fieldSelector));
-		fieldInfo.SetValue(target, Mathf.Max(value, GetAttribute<FFNIGBNPAKC>(fieldInfo).BGMPDLHFJIJ));
+		fieldInfo.SetValue(target, Mathf.Max(value, GetAttribute<FloatValueAttribute>(fieldInfo).value));
 	}
 
 	public FieldSetter(T target) {

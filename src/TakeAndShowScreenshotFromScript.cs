@@ -6,7 +6,7 @@ using TalroDor.SharingSystem;
 /// <summary>
 /// Each public method is meant to be wired to a UI button and follows the same steps: set the share
 /// flag and caption on VSSHARE.self, start a capture, then attach a handler for
-/// VSSHARE.VSSHAREDidEndTakeScreenShot. The private handlers all do the same thing and ignore the
+/// VSSHARE.OnScreenshotTaken. The private handlers all do the same thing and ignore the
 /// texture they receive.
 /// </summary>
 public class TakeAndShowScreenshotFromScript : MonoBehaviour
@@ -22,10 +22,10 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = "Attempting to resume recording during the pre-processing step.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnFairyScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnFairyScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		// No handler here ever removes itself. Once attached, it stays on the static event and
 		// fires again for every later capture, whichever button starts it.
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnResumeNoticeScreenshotTaken;
+		VSSHARE.OnScreenshotTaken += OnResumeNoticeScreenshotTaken;
 	}
 	
 	/// <summary>
@@ -40,8 +40,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "Continue to record";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnMovieFolderScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnContinueRecordingScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnMovieFolderScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnContinueRecordingScreenshotTaken;
 	}
 	
 	private void OnPurchasedScreenshotTaken(Texture2D screenshotTexture) {
@@ -61,8 +61,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = " : 顔\n\n商品を購入しますか？";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnLanguageScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnFacePromptScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnLanguageScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnFacePromptScreenshotTaken;
 	}
 	
 	public void ShareFullscreenHint ()
@@ -70,8 +70,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "Menu → Fullscreen, you can see the screen capture button and the movie button at the bottom of the screen.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnResumeNoticeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnFullscreenHintScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnResumeNoticeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnFullscreenHintScreenshotTaken;
 	}
 	
 	public void ShareFileNameLabel ()
@@ -79,8 +79,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "filename = ";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnFileNameScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnFileNameScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnScreenshotTaken;
 	}
 	
 	private void OnPurchasedKoScreenshotTaken(Texture2D screenshotTexture) {
@@ -92,8 +92,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "Fairy";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnReleasedScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnFairyScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnReleasedScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnFairyScreenshotTaken;
 	}
 	
 	public void ShareScreenshotTag ()
@@ -101,8 +101,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = "__screenshot__";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnPreviousTagScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnTagScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnPreviousTagScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnTagScreenshotTaken;
 	}
 	
 	public void ShareLanguage ()
@@ -110,8 +110,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = "Language";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnContinueRecordingScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnLanguageScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnContinueRecordingScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnLanguageScreenshotTaken;
 	}
 	
 	/// <summary>
@@ -126,8 +126,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.DOTakeScreenShot ();
 		// Removing a delegate that is not attached does nothing in C#, so this line is also
 		// harmless on the first press.
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnScreenshotTaken;
 	}
 
 	public void ShareEtcFrontImage ()
@@ -135,8 +135,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "Image_EtcFront";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnZeroScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnEtcFrontScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnZeroScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnEtcFrontScreenshotTaken;
 	}
 	
 	private void OnMusicScreenshotTaken(Texture2D screenshotTexture) {
@@ -170,8 +170,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.DOTakeScreenShot ();
 		// The caption is Korean text and is passed through unchanged. useCustomShareText is false
 		// for this button.
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnPurchasedKoScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnPurchasedKoScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnPurchasedKoScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnPurchasedKoScreenshotTaken;
 	}
 	
 	private void OnZeroScreenshotTaken(Texture2D screenshotTexture) {
@@ -183,8 +183,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = "02.Main";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnMusicScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnLanguageScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnMusicScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnLanguageScreenshotTaken;
 	}
 	
 	private void OnDeleteHintScreenshotTaken(Texture2D screenshotTexture) {
@@ -206,8 +206,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		// stored as written and is not reformatted.
 		VSSHARE.self.customShareText = "드래그 & 드롭이 지원되지 않는 항목들이나 같은 카테고리의 여러 아이템을 한 번에 삭제하려면,\n\n1) 삭제하려는 카테고리 버튼 클릭\n2) 오른쪽 하단 쓰레기통 버튼을 클릭하세요.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnClearedHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnDeleteHintScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnClearedHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnDeleteHintScreenshotTaken;
 	}
 	
 	private void OnFullscreenHintScreenshotTaken(Texture2D screenshotTexture) {
@@ -219,8 +219,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "흑과백";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnLanguageScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnLanguageScreenshotTaken;
 	}
 	
 	/// <summary>
@@ -236,8 +236,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "ImagesAni/F/";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnImagePathScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnSlashScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnImagePathScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnSlashScreenshotTaken;
 	}
 	
 	public void ShareMovieFolderNotice ()
@@ -247,8 +247,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		// that folder.
 		VSSHARE.self.customShareText = "동영상 파일은 다음 폴더에 저장되었습니다.\n\nPastelGirl/Movies/";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnImagePathScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnMovieFolderScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnImagePathScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnMovieFolderScreenshotTaken;
 	}
 	
 	private void OnFacePromptScreenshotTaken(Texture2D screenshotTexture) {
@@ -264,8 +264,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "d";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnClearedHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnMusicScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnClearedHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnMusicScreenshotTaken;
 	}
 	
 	private void OnTagScreenshotTaken(Texture2D screenshotTexture) {
@@ -281,8 +281,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = "[ ミラー／レイヤー機能 ]";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnDeleteHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnMirrorLayerScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnDeleteHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnMirrorLayerScreenshotTaken;
 	}
 	
 	public void ShareMusic ()
@@ -290,8 +290,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "Music";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnFacePromptScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnMusicScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnFacePromptScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnMusicScreenshotTaken;
 	}
 	
 	public void ShareAccessoryPurchasePrompt ()
@@ -299,8 +299,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = " : Accessory\n\nWould you like to buy?";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnAccessoryPromptScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnAccessoryPromptScreenshotTaken;
 	}
 	
 	public void ShareAlreadyPurchased ()
@@ -308,8 +308,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "It is already purchased item.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnMirrorLayerScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnPurchasedScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnMirrorLayerScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnPurchasedScreenshotTaken;
 	}
 	
 	/// <summary>
@@ -323,8 +323,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		// here.
 		VSSHARE.self.customShareText = "0";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnZeroScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnZeroScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnZeroScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnZeroScreenshotTaken;
 	}
 	
 	private void OnReleasedScreenshotTaken(Texture2D screenshotTexture) {
@@ -336,8 +336,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "/";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnFairyScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnSlashScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnFairyScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnSlashScreenshotTaken;
 	}
 	
 	private void OnClearedHintScreenshotTaken(Texture2D screenshotTexture) {
@@ -353,8 +353,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "CheckWriteExternalStorage";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnResumeNoticeScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnResumeNoticeScreenshotTaken;
 	}
 	
 	public void ShareNone ()
@@ -362,8 +362,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "none";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.VSSHAREDidEndTakeScreenShot -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
-		VSSHARE.VSSHAREDidEndTakeScreenShot += OnResumeNoticeScreenshotTaken;
+		VSSHARE.OnScreenshotTaken -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken += OnResumeNoticeScreenshotTaken;
 	}
 	
 	private void OnEtcFrontScreenshotTaken(Texture2D screenshotTexture) {

@@ -24,7 +24,7 @@ public class BtnTakeScreenshot : MonoBehaviour {
     private void Update()
     {
         // Clickable only while the share state is closed.
-        bool @bool = VSSHARE.GetButtonShareState() == NEBEAGGCCPH.isClosed;
+        bool @bool = VSSHARE.GetButtonShareState() == ButtonShareState.isClosed;
         this.yourButton.interactable = @bool;
     }
 
@@ -32,7 +32,7 @@ public class BtnTakeScreenshot : MonoBehaviour {
     {
         // Detach after each capture so handlers don't pile up across clicks and each click logs
         // once.
-        VSSHARE.JPNILHGKAGO -= new VSSHARE.OnScreenshotTakenHandler(OnScreenshotTaken);
+        VSSHARE.OnScreenshotTaken -= new VSSHARE.OnScreenshotTakenHandler(OnScreenshotTaken);
         Debug.Log("UnityEventListener - Screenshot taken!!");
     }
 
@@ -40,7 +40,7 @@ public class BtnTakeScreenshot : MonoBehaviour {
     {
         // Subscribe before starting the capture so the handler is attached even if it fires during
         // the call.
-        VSSHARE.JPNILHGKAGO += new VSSHARE.OnScreenshotTakenHandler(OnScreenshotTaken);
+        VSSHARE.OnScreenshotTaken += new VSSHARE.OnScreenshotTakenHandler(OnScreenshotTaken);
         VSSHARE.DOTakeScreenShot();
     }
 }

@@ -140,7 +140,7 @@ namespace TalroDor.VSGIF
         {
             get
             {
-                string tReturn = "none" + gifElement.MLCGLHANLGJ().ToString();
+                string tReturn = "none" + gifElement.State.ToString();
 
                 return tReturn;
             }
@@ -379,7 +379,7 @@ namespace TalroDor.VSGIF
                 if (objTxt != null)
                     objTxt.text = "真ん中の領域をタッチすると吹き出しに文字を入力できます。";
 
-                PKPKBJBMGMB destState = instance.gifElement.KJJDKGOALBK();
+                PKPKBJBMGMB destState = instance.gifElement.Pause();
 
                 PauseOrCapture(destState);
             }
@@ -391,20 +391,20 @@ namespace TalroDor.VSGIF
         }
 
         /// <summary>
-        /// The branches test MLCGLHANLGJ() except the last, which tests State.
+        /// Every branch tests State.
         /// </summary>
         public static void TogglePauseRecord(Text objTxt)
         {
-            if (instance.gifElement.MLCGLHANLGJ() == PKPKBJBMGMB.PreProcessing)
+            if (instance.gifElement.State == PKPKBJBMGMB.PreProcessing)
             {
                 if (objTxt != null)
                     objTxt.text = "Prefab/Image_EtcFront";
 
-                PKPKBJBMGMB destState = instance.gifElement.IHEHGFAEFBL();
+                PKPKBJBMGMB destState = instance.gifElement.Pause();
 
                 NotifyStartOrPause(destState);
             }
-            else if (instance.gifElement.MLCGLHANLGJ() == PKPKBJBMGMB.Recording)
+            else if (instance.gifElement.State == PKPKBJBMGMB.Recording)
             {
                 if (objTxt != null)
                     objTxt.text = "0";
@@ -444,7 +444,7 @@ namespace TalroDor.VSGIF
         {
             print("https://www.amazon.fr/s?ie=UTF8&field-keywords=Example%20Studio&index=mobile-apps&search-type=ss");
 
-            instance.gifElement.JHNADCCJNGO(destination);
+            instance.gifElement.ShareGIF(destination);
 
             NotifyShareGIF();
         }
