@@ -12,15 +12,17 @@ namespace UnityEngine
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 
         static readonly List<Collider> colliders = new List<Collider>();
+        static readonly List<Rigidbody> bodies = new List<Rigidbody>();
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
         static Physics()
         {
             Engine.AddTick(Step);
-            Engine.AddReset(() => { colliders.Clear(); touching.Clear(); gravity = new Vector3(0, -9.81f, 0); });
+            Engine.AddReset(() => { colliders.Clear(); bodies.Clear(); touching.Clear(); gravity = new Vector3(0, -9.81f, 0); });
         }
 
         internal static void Add(Collider c) => colliders.Add(c);
+        internal static void Add(Rigidbody b) => bodies.Add(b);
 
         static bool Live(Component c) => !c.destroyed && c.gameObject != null && !c.gameObject.isAsset && c.gameObject.activeInHierarchy;
 
@@ -28,7 +30,8 @@ namespace UnityEngine
         static void Step()
         {
             colliders.RemoveAll(c => c.destroyed);
-            foreach (var body in Object.FindObjectsOfType<Rigidbody>())
+            bodies.RemoveAll(b => b.destroyed);
+            foreach (var body in bodies.Where(Live).ToList())
             {
                 if (body.useGravity) body.velocity += gravity * Time.deltaTime;
                 body.transform.position += body.velocity * Time.deltaTime;
@@ -87,6 +90,7 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
+        public Rigidbody() => Physics.Add(this);
         public Vector3 velocity { get; set; }
         public bool useGravity { get; set; } = true;
     }

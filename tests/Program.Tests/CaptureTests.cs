@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using SkiaSharp;
 using TalroDor.SharingSystem;
@@ -14,8 +15,21 @@ using static Program.Tests.Session;
 
 namespace Program.Tests
 {
-    public class CaptureTests
+    public class CaptureTests : IDisposable
     {
+        /// <summary>
+        /// Static events outlive a scene, as in Unity, and so the sessions of one test run; each
+        /// test is a fresh start of the app, so their handlers are forgotten after it.
+        /// </summary>
+        public void Dispose() => ForgetStaticEvents();
+
+        internal static void ForgetStaticEvents()
+        {
+            foreach (var type in new[] { typeof(VSSHARE), typeof(Record) })
+                foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                    if (typeof(Delegate).IsAssignableFrom(field.FieldType)) field.SetValue(null, null);
+        }
+
         static string Label => Find("TextEventAnimation").GetComponent<Text>().text;
 
         [Fact]

@@ -4,8 +4,10 @@ using Xunit;
 
 namespace Program.Tests
 {
-    public class ComponentsTests
+    public class ComponentsTests : System.IDisposable
     {
+        public void Dispose() => CaptureTests.ForgetStaticEvents();
+
 #pragma warning disable CS0649 // FieldSetter sets them
         class Tuning
         {
