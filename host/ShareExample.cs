@@ -1,6 +1,6 @@
 // The example scene of the share widgets and the GIF recorder (dotnet run --project host -- share-example):
-// the share buttons and labels, a camera with Record and Recorder, and the cube demo (falling cubes
-// from the spawner, removed by the killer below) as the moving content a recording captures.
+// the share buttons and labels, a camera with Record and Recorder, and the cube demo (cubes from the
+// spawner, removed by the killer's trigger when it meets them) as the changing content a recording captures.
 using TalroDor;
 using TalroDor.SharingSystem;
 using TalroDor.VSGIF;
@@ -51,7 +51,6 @@ namespace Host
             {
                 cube = new GameObject("Cube").transform;
                 cube.gameObject.AddComponent<BoxCollider>().size = new Vector3(50, 50, 50);
-                cube.gameObject.AddComponent<Rigidbody>().velocity = new Vector3(0, -400, 0);
             }
             var spawner = new GameObject("CubeSpawner").AddComponent<CubeSpawner>();
             spawner.transform.position = new Vector3(540, 1700, 0);

@@ -1,7 +1,6 @@
 // Stand-in for Unity's 3D physics, as far as the scripts need it: Collider (BoxCollider, an
 // axis-aligned box around the object's position) and trigger enter (OnTriggerEnter(Collider) on the
-// scripts of both objects when a box starts to overlap a trigger box), and Rigidbody, which moves
-// its object by its velocity (and gravity) on each frame's physics step.
+// scripts of both objects when a box starts to overlap a trigger box).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -9,33 +8,23 @@ namespace UnityEngine
 {
     public static class Physics
     {
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-
         static readonly List<Collider> colliders = new List<Collider>();
-        static readonly List<Rigidbody> bodies = new List<Rigidbody>();
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
         static Physics()
         {
             Engine.AddTick(Step);
-            Engine.AddReset(() => { colliders.Clear(); bodies.Clear(); touching.Clear(); gravity = new Vector3(0, -9.81f, 0); });
+            Engine.AddReset(() => { colliders.Clear(); touching.Clear(); });
         }
 
         internal static void Add(Collider c) => colliders.Add(c);
-        internal static void Add(Rigidbody b) => bodies.Add(b);
 
         static bool Live(Component c) => !c.destroyed && c.gameObject != null && !c.gameObject.isAsset && c.gameObject.activeInHierarchy;
 
-        /// <summary>One physics step: bodies move, then each new overlap with a trigger calls OnTriggerEnter on both sides.</summary>
+        /// <summary>One physics step: each new overlap with a trigger calls OnTriggerEnter on both sides.</summary>
         static void Step()
         {
             colliders.RemoveAll(c => c.destroyed);
-            bodies.RemoveAll(b => b.destroyed);
-            foreach (var body in bodies.Where(Live).ToList())
-            {
-                if (body.useGravity) body.velocity += gravity * Time.deltaTime;
-                body.transform.position += body.velocity * Time.deltaTime;
-            }
             var live = colliders.Where(c => Live(c) && c.enabled).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < live.Count; i++)
@@ -87,11 +76,4 @@ namespace UnityEngine
     }
 
     internal struct Bounds { public Vector3 min, max; }
-
-    public class Rigidbody : Component
-    {
-        public Rigidbody() => Physics.Add(this);
-        public Vector3 velocity { get; set; }
-        public bool useGravity { get; set; } = true;
-    }
 }

@@ -34,18 +34,14 @@ namespace Program.Tests
         static GameObject[] Cubes() => Engine.SceneObjects().Where(g => g.name == "Cube(Clone)").ToArray();
 
         [Fact]
-        public void TheSpawnerDropsACubeEveryIntervalAndTheKillerRemovesThoseThatReachIt()
+        public void TheSpawnerMakesACubeEveryIntervalAndTheKillerRemovesThoseItMeets()
         {
             using var s = new Session("share-example");
             s.Run("wait 1.1");
-            var cubes = Cubes();
-            Assert.Equal(2, cubes.Length);
-            Assert.InRange(cubes[1].transform.position.y - cubes[0].transform.position.y, 190f, 215f);
-
-            s.Run("wait 8");
-            cubes = Cubes();
-            Assert.InRange(cubes.Length, 6, 8);
-            Assert.All(cubes, c => Assert.True(c.transform.position.y > 360f));
+            Assert.Equal(2, Cubes().Length);
+            Session.Find("CubeKiller").transform.position = Session.Find("CubeSpawner").transform.position;
+            s.Run("wait 0.1");
+            Assert.Empty(Cubes());
         }
     }
 }
