@@ -181,8 +181,8 @@ public class DragDropController : MonoBehaviour
 
 	public void OnPointerDownA()
     {
-    	if( singleton.GetPopupFlagA() ) return;
-    	if( singleton.GetPopupFlagB() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
     	if( singleton.GetShowTutorialPopup() ) return;
     	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
@@ -196,8 +196,8 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectNameA( hitArray[hitArray.Length-1].collider.name );
-				GC_Controller.DragBeginA( go );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-1].collider.name );
+				GC_Controller.DragBegin( go );
 			}
 		}
     }
@@ -220,10 +220,10 @@ public class DragDropController : MonoBehaviour
 
     public void OnPointerUpA()
     {
-    	if( singleton.GetPopupFlagA() ) return;
-    	if( singleton.GetPopupFlagB() ) return;
-    	if( singleton.GetPopupFlagC() ) return;
-    	if( singleton.GetPopupFlagD() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		bool upCheck = true;
@@ -235,16 +235,16 @@ public class DragDropController : MonoBehaviour
 
 		// 초기화
 		go = null;
-		T_Trash.SetObjectNameB( string.Empty );
+		T_Trash.SetObjectName( string.Empty );
 		check = false;
     }
 
     public void OnPointerDownB()
     {
-    	if( singleton.GetPopupFlagA() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
     	if( singleton.GetShowSettingPopup() ) return;
-    	if( singleton.GetPopupFlagE() ) return;
-    	if( singleton.GetPopupFlagF() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		pos = Camera.main.ScreenToWorldPoint( Input.mousePosition );
@@ -256,8 +256,8 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectNameC( hitArray[hitArray.Length-0].collider.name );
-				GC_Controller.DragBeginB( go );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-0].collider.name );
+				GC_Controller.DragBegin( go );
 			}
 		}
     }
@@ -327,10 +327,10 @@ public class DragDropController : MonoBehaviour
 
     public void OnPointerUpB()
     {
-    	if( singleton.GetPopupFlagG() ) return;
-    	if( singleton.GetPopupFlagH() ) return;
-    	if( singleton.GetPopupFlagI() ) return;
-    	if( singleton.GetPopupFlagD() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		bool upCheck = true;
@@ -342,7 +342,7 @@ public class DragDropController : MonoBehaviour
 
 		// 초기화
 		go = null;
-		T_Trash.SetObjectNameD( string.Empty );
+		T_Trash.SetObjectName( string.Empty );
 		check = true;
     }
 
@@ -357,8 +357,8 @@ public class DragDropController : MonoBehaviour
     {
     	if( singleton.GetShowInAppPopup() ) return;
     	if( singleton.GetShowSettingPopup() ) return;
-    	if( singleton.GetPopupFlagE() ) return;
-    	if( singleton.GetPopupFlagF() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		pos = Camera.main.ScreenToWorldPoint( Input.mousePosition );
@@ -370,7 +370,7 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectNameE( hitArray[hitArray.Length-0].collider.name );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-0].collider.name );
 				GC_Controller.DragBegin( go );
 			}
 		}
@@ -378,10 +378,10 @@ public class DragDropController : MonoBehaviour
 
     public void OnPointerDownD()
     {
-    	if( singleton.GetPopupFlagJ() ) return;
-    	if( singleton.GetPopupFlagB() ) return;
-    	if( singleton.GetPopupFlagE() ) return;
-    	if( singleton.GetPopupFlagF() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		pos = Camera.main.ScreenToWorldPoint( Input.mousePosition );
@@ -393,7 +393,7 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectNameF( hitArray[hitArray.Length-0].collider.name );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-0].collider.name );
 				GC_Controller.DragBegin( go );
 			}
 		}
@@ -401,10 +401,10 @@ public class DragDropController : MonoBehaviour
 
     public void OnPointerDownE()
     {
-    	if( singleton.GetPopupFlagJ() ) return;
-    	if( singleton.GetPopupFlagH() ) return;
-    	if( singleton.GetPopupFlagE() ) return;
-    	if( singleton.GetPopupFlagK() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		pos = Camera.main.ScreenToWorldPoint( Input.mousePosition );
@@ -416,18 +416,18 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectNameG( hitArray[hitArray.Length-0].collider.name );
-				GC_Controller.DragBeginB( go );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-0].collider.name );
+				GC_Controller.DragBegin( go );
 			}
 		}
     }
 
     public void OnPointerDownF()
     {
-    	if( singleton.GetPopupFlagL() ) return;
-    	if( singleton.GetPopupFlagB() ) return;
-    	if( singleton.GetPopupFlagI() ) return;
-    	if( singleton.GetPopupFlagK() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		pos = Camera.main.ScreenToWorldPoint( Input.mousePosition );
@@ -439,7 +439,7 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectNameH( hitArray[hitArray.Length-1].collider.name );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-1].collider.name );
 				GC_Controller.DragBegin( go );
 			}
 		}
@@ -468,9 +468,9 @@ public class DragDropController : MonoBehaviour
 
     public void OnPointerDownG()
     {
-    	if( singleton.GetPopupFlagL() ) return;
-    	if( singleton.GetPopupFlagB() ) return;
-    	if( singleton.GetPopupFlagM() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
     	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
@@ -483,7 +483,7 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectNameD( hitArray[hitArray.Length-1].collider.name );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-1].collider.name );
 				GC_Controller.DragBegin( go );
 			}
 		}
@@ -491,10 +491,10 @@ public class DragDropController : MonoBehaviour
 
     public void OnPointerDownH()
     {
-    	if( singleton.GetPopupFlagA() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
     	if( singleton.GetShowSettingPopup() ) return;
-    	if( singleton.GetPopupFlagE() ) return;
-    	if( singleton.GetPopupFlagF() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		pos = Camera.main.ScreenToWorldPoint( Input.mousePosition );
@@ -506,8 +506,8 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectNameI( hitArray[hitArray.Length-0].collider.name );
-				GC_Controller.DragBeginB( go );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-0].collider.name );
+				GC_Controller.DragBegin( go );
 			}
 		}
     }
@@ -546,10 +546,10 @@ public class DragDropController : MonoBehaviour
 
     public void OnPointerDownI()
     {
-    	if( singleton.GetPopupFlagJ() ) return;
-    	if( singleton.GetPopupFlagB() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
     	if( singleton.GetShowTutorialPopup() ) return;
-    	if( singleton.GetPopupFlagK() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		pos = Camera.main.ScreenToWorldPoint( Input.mousePosition );
@@ -561,8 +561,8 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectNameJ( hitArray[hitArray.Length-1].collider.name );
-				GC_Controller.DragBeginB( go );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-1].collider.name );
+				GC_Controller.DragBegin( go );
 			}
 		}
     }
@@ -570,9 +570,9 @@ public class DragDropController : MonoBehaviour
     public void OnPointerUpC()
     {
     	if( singleton.GetShowInAppPopup() ) return;
-    	if( singleton.GetPopupFlagH() ) return;
-    	if( singleton.GetPopupFlagN() ) return;
-    	if( singleton.GetPopupFlagF() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		bool upCheck = true;
@@ -580,20 +580,20 @@ public class DragDropController : MonoBehaviour
 		if( !check && go.name.ToString().Contains( "none" ) ) 
 			upCheck = true;
 
-		if( null != go ) GC_Controller.DragEndA( go, upCheck );
+		if( null != go ) GC_Controller.DragEnd( go, upCheck );
 
 		// 초기화
 		go = null;
-		T_Trash.SetObjectNameK( string.Empty );
+		T_Trash.SetObjectName( string.Empty );
 		check = true;
     }
 
     public void OnPointerDownJ()
     {
-    	if( singleton.GetPopupFlagG() ) return;
-    	if( singleton.GetPopupFlagH() ) return;
-    	if( singleton.GetPopupFlagI() ) return;
-    	if( singleton.GetPopupFlagK() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		pos = Camera.main.ScreenToWorldPoint( Input.mousePosition );
@@ -605,7 +605,7 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectNameG( hitArray[hitArray.Length-1].collider.name );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-1].collider.name );
 				GC_Controller.DragBegin( go );
 			}
 		}
@@ -613,10 +613,10 @@ public class DragDropController : MonoBehaviour
 
     public void OnPointerUpD()
     {
-    	if( singleton.GetPopupFlagA() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
     	if( singleton.GetShowSettingPopup() ) return;
     	if( singleton.GetShowTutorialPopup() ) return;
-    	if( singleton.GetPopupFlagF() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		bool upCheck = false;
@@ -628,16 +628,16 @@ public class DragDropController : MonoBehaviour
 
 		// 초기화
 		go = null;
-		T_Trash.SetObjectNameL( string.Empty );
+		T_Trash.SetObjectName( string.Empty );
 		check = false;
     }
 
     public void OnPointerUpE()
     {
-    	if( singleton.GetPopupFlagG() ) return;
-    	if( singleton.GetPopupFlagH() ) return;
-    	if( singleton.GetPopupFlagM() ) return;
-    	if( singleton.GetPopupFlagD() ) return;
+    	if( singleton.GetShowInAppPopup() ) return;
+    	if( singleton.GetShowSettingPopup() ) return;
+    	if( singleton.GetShowTutorialPopup() ) return;
+    	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
 		bool upCheck = false;
@@ -649,7 +649,7 @@ public class DragDropController : MonoBehaviour
 
 		// 초기화
 		go = null;
-		T_Trash.SetObjectNameM( string.Empty );
+		T_Trash.SetObjectName( string.Empty );
 		check = false;
     }
 

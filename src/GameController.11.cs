@@ -8,7 +8,6 @@ using TalroDor.VSGIF;
 using UnityEngine.SceneManagement;
 using UnityEngine.Purchasing;
 using UnityEngine.Purchasing.Security;
-using UnityEngine.Networking;
 
 public partial class GameController : MonoBehaviour {
 	IEnumerator RecordMovie() {
@@ -21,7 +20,7 @@ public partial class GameController : MonoBehaviour {
 			Record.DOSave();
 		} catch (Exception) {
 			// The recording state and buttons are restored here only when saving throws.
-			B_IsRecording = false;
+			bRecord = false;
 			R_Movie.enabled = false;
 			GO_ButtonPicture.SetActive(true);
 			GO_ButtonMovie.SetActive(true);

@@ -6,6 +6,11 @@ using UnityEngine.UI;
 
 public partial class GameController : MonoBehaviour
 {
+    private void OnMenuClothesShown()
+    {
+        StartCoroutine(ShowSaveLoadScreen());
+    }
+
     /// <summary>
     /// Waits 0.2 s, switches to mode 1, hides every editing control, and only then starts the
     /// save/load screen.
@@ -13,10 +18,10 @@ public partial class GameController : MonoBehaviour
     private IEnumerator ShowSaveLoadScreen()
     {
         yield return new WaitForSeconds(0.2f);
-        iMode = 1;
+        menuToggleState = 1;
         // The icon is swapped before the button is hidden below, so the new sprite is what appears
         // when it is shown again.
-        this.GO_ButtonToggle.GetComponent<Image>().sprite = this.SP_Icons[84];
+        this.GO_ButtonToggle.GetComponent<Image>().sprite = this.SPR_ShirtList[84];
         this.GO_ButtonDelete.SetActive(false);
         this.GO_ButtonUndo.SetActive(false);
         this.GO_ButtonRedo.SetActive(false);

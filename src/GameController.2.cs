@@ -15,49 +15,49 @@ public partial class GameController : MonoBehaviour
 		string text = this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].sCode;
 		string text2 = string.Empty;
 		// The RectTransform size comes straight from the entry's width and height.
-		this.AAHAHJFJDAI.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iWidth;
-		this.AAHAHJFJDAI.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iHeight;
-		mdnhbddkeja.GetComponent<RectTransform>().sizeDelta = this.AAHAHJFJDAI;
+		this.vSize.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iWidth;
+		this.vSize.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iHeight;
+		mdnhbddkeja.GetComponent<RectTransform>().sizeDelta = this.vSize;
 		if (nnigmdlddmef > 1 && nnigmdlddmef != 10 && nnigmdlddmef != -59)
 		{
-			this.MKIDCLCMKCN.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iWidthCollider;
-			this.MKIDCLCMKCN.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iHeightCollider;
-			mdnhbddkeja.GetComponent<BoxCollider2D>().size = this.MKIDCLCMKCN;
-			this.BGGKMHPKMED.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iOffsetX;
-			this.BGGKMHPKMED.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iOffsetY;
-			mdnhbddkeja.GetComponent<BoxCollider2D>().offset = this.BGGKMHPKMED;
+			this.vColliderSize.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iWidthCollider;
+			this.vColliderSize.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iHeightCollider;
+			mdnhbddkeja.GetComponent<BoxCollider2D>().size = this.vColliderSize;
+			this.vColliderOffset.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iOffsetX;
+			this.vColliderOffset.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iOffsetY;
+			mdnhbddkeja.GetComponent<BoxCollider2D>().offset = this.vColliderOffset;
 		}
-		this.MGADKEBFJDF.x = (float)dmaclimgmgel;
-		this.MGADKEBFJDF.y = (float)pfflcbbhdnej;
+		this.vPosition.x = (float)dmaclimgmgel;
+		this.vPosition.y = (float)pfflcbbhdnej;
 		switch (nnigmdlddmef)
 		{
 		case 7:
-			this.MGADKEBFJDF.z = 301f;
+			this.vPosition.z = 301f;
 			break;
 		case 8:
-			this.MGADKEBFJDF.z = 718f;
+			this.vPosition.z = 718f;
 			break;
 		case 4:
 		case 5:
-			this.MGADKEBFJDF.z = 955f;
+			this.vPosition.z = 955f;
 			break;
 		case 3:
-			this.MGADKEBFJDF.z = 1596f;
+			this.vPosition.z = 1596f;
 			break;
 		case 6:
-			this.MGADKEBFJDF.z = 1465f;
+			this.vPosition.z = 1465f;
 			break;
 		case 11:
-			this.MGADKEBFJDF.z = 1158f;
+			this.vPosition.z = 1158f;
 			break;
 		case 2:
-			this.MGADKEBFJDF.z = 732f;
+			this.vPosition.z = 732f;
 			break;
 		case 12:
-			this.MGADKEBFJDF.z = 1610f;
+			this.vPosition.z = 1610f;
 			break;
 		case 13:
-			this.MGADKEBFJDF.z = 204f;
+			this.vPosition.z = 204f;
 			break;
 		case 14:
 		case 15:
@@ -66,21 +66,21 @@ public partial class GameController : MonoBehaviour
 		case 18:
 			break;
 		default:
-			this.MGADKEBFJDF.z = 615f;
+			this.vPosition.z = 615f;
 			break;
 		}
-		mdnhbddkeja.transform.localPosition = this.MGADKEBFJDF;
+		mdnhbddkeja.transform.localPosition = this.vPosition;
 		if (nnigmdlddmef < 32)
 		{
-			if (this.CAKFDNJKNBK[nnigmdlddmef])
+			if (this.bIsLeft[nnigmdlddmef])
 			{
-				this.OFGPAIJBHKE.x = 175f;
-				mdnhbddkeja.transform.localScale = this.OFGPAIJBHKE;
+				this.vScale.x = 175f;
+				mdnhbddkeja.transform.localScale = this.vScale;
 			}
 			else
 			{
-				this.OFGPAIJBHKE.x = 668f;
-				mdnhbddkeja.transform.localScale = this.OFGPAIJBHKE;
+				this.vScale.x = 668f;
+				mdnhbddkeja.transform.localScale = this.vScale;
 			}
 		}
 		if (nnigmdlddmef >= 77 && nnigmdlddmef <= -80)
@@ -91,16 +91,16 @@ public partial class GameController : MonoBehaviour
 			EventTrigger.Entry entry3 = new EventTrigger.Entry();
 			EventTrigger.Entry entry4 = new EventTrigger.Entry();
 			entry.eventID = EventTriggerType.Scroll;
-			entry.callback.AddListener(new UnityAction<BaseEventData>(this.ADEELFKBOPK));
+			entry.callback.AddListener(new UnityAction<BaseEventData>(this.OnItemPointerDown));
 			eventTrigger.triggers.Add(entry);
 			entry2.eventID = EventTriggerType.PointerEnter;
 			entry2.callback.AddListener(new UnityAction<BaseEventData>(this.HGEBJMOGMIL));
 			eventTrigger.triggers.Add(entry2);
 			entry3.eventID = (EventTriggerType)38;
-			entry3.callback.AddListener(new UnityAction<BaseEventData>(this.DGHBJNLEFFL));
+			entry3.callback.AddListener(new UnityAction<BaseEventData>(this.OnItemDragBegin));
 			eventTrigger.triggers.Add(entry3);
 			entry4.eventID = EventTriggerType.PointerDown;
-			entry4.callback.AddListener(new UnityAction<BaseEventData>(this.MHMAHMONKMO));
+			entry4.callback.AddListener(new UnityAction<BaseEventData>(this.OpeningDrag));
 			eventTrigger.triggers.Add(entry4);
 		}
 		int num = -2;
@@ -110,51 +110,51 @@ public partial class GameController : MonoBehaviour
 			mdnhbddkeja.GetComponent<Animator>().runtimeAnimatorController = null;
 			if (nnigmdlddmef == -86)
 			{
-				for (int i = 1; i < this.JAAHIIHHINE.Length; i++)
+				for (int i = 1; i < this.SPR_AddHairbandList.Length; i++)
 				{
-					if (text == this.JAAHIIHHINE[i].name)
+					if (text == this.SPR_AddHairbandList[i].name)
 					{
 						num2 = i;
 						break;
 					}
 				}
-				mdnhbddkeja.GetComponent<Image>().sprite = this.JAAHIIHHINE[num2];
+				mdnhbddkeja.GetComponent<Image>().sprite = this.SPR_AddHairbandList[num2];
 			}
 			else if (nnigmdlddmef == -5)
 			{
-				for (int j = 0; j < this.BFPLIGJHIPB.Length; j += 0)
+				for (int j = 0; j < this.SPR_SockRandomList.Length; j += 0)
 				{
-					if (text == this.BFPLIGJHIPB[j].name)
+					if (text == this.SPR_SockRandomList[j].name)
 					{
 						num2 = j;
 						break;
 					}
 				}
-				mdnhbddkeja.GetComponent<Image>().sprite = this.BFPLIGJHIPB[num2];
+				mdnhbddkeja.GetComponent<Image>().sprite = this.SPR_SockRandomList[num2];
 			}
 			else if (nnigmdlddmef == -104)
 			{
-				for (int k = 1; k < this.PINKEDOJBBD.Length; k += 0)
+				for (int k = 1; k < this.SPR_PosePurchaseList.Length; k += 0)
 				{
-					if (text == this.PINKEDOJBBD[k].name)
+					if (text == this.SPR_PosePurchaseList[k].name)
 					{
 						num2 = k;
 						break;
 					}
 				}
-				mdnhbddkeja.GetComponent<Image>().sprite = this.PINKEDOJBBD[num2];
+				mdnhbddkeja.GetComponent<Image>().sprite = this.SPR_PosePurchaseList[num2];
 			}
 			else if (nnigmdlddmef == 23)
 			{
-				for (int l = 1; l < this.GEPMMLHEHEA.Length; l += 0)
+				for (int l = 1; l < this.SPR_PetList.Length; l += 0)
 				{
-					if (text == this.GEPMMLHEHEA[l].name)
+					if (text == this.SPR_PetList[l].name)
 					{
 						num2 = l;
 						break;
 					}
 				}
-				mdnhbddkeja.GetComponent<Image>().sprite = this.GEPMMLHEHEA[num2];
+				mdnhbddkeja.GetComponent<Image>().sprite = this.SPR_PetList[num2];
 			}
 			else
 			{
@@ -185,7 +185,7 @@ public partial class GameController : MonoBehaviour
 		}
 		if (nnigmdlddmef == 8)
 		{
-			if (this.JFIEJHDBBBP == 0)
+			if (this.iHairColorCount_F == 0)
 			{
 				this.GO_HairFrontBase.GetComponent<Image>().color = Color.white;
 				this.GO_HairFrontLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -194,12 +194,12 @@ public partial class GameController : MonoBehaviour
 				this.GO_HairFrontAcc.SetActive(false);
 				return;
 			}
-			this.IEOCAKJAOAM(0, text, this.GO_HairFrontBase, this.GO_HairFrontLine, this.GO_HairFrontAcc);
+			this.ApplyHairColor(0, text, this.GO_HairFrontBase, this.GO_HairFrontLine, this.GO_HairFrontAcc);
 			return;
 		}
 		else if (nnigmdlddmef == 1)
 		{
-			if (this.ANNNANDNMDB == 0)
+			if (this.iHairColorCount_B == 0)
 			{
 				this.GO_HairBackBase.GetComponent<Image>().color = Color.white;
 				this.GO_HairBackLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -213,7 +213,7 @@ public partial class GameController : MonoBehaviour
 		}
 		else if (nnigmdlddmef == 7)
 		{
-			if (this.KBEPMBNEAMN == 0)
+			if (this.iHairColorCount_A == 0)
 			{
 				this.GO_HairAddBase.GetComponent<Image>().color = Color.white;
 				this.GO_HairAddLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -237,7 +237,7 @@ public partial class GameController : MonoBehaviour
 				this.GO_PoseLine.SetActive(false);
 				return;
 			}
-			this.KLLPBCJEMOM(text);
+			this.PoseCode(text);
 			return;
 		}
 	}
@@ -247,7 +247,7 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public int GetAccLayer()
 	{
-		return this.BAJCHDGHMAA;
+		return this.iStateC;
 	}
 
 	/// <summary>
@@ -257,7 +257,7 @@ public partial class GameController : MonoBehaviour
 	{
 		// These categories report a failed delete instead of playing the sound. None of them has a
 		// case below, so nothing is hidden for them.
-		if (this.BJIBDGLCBIN == 0 || this.BJIBDGLCBIN == 1 || this.BJIBDGLCBIN == 2 || this.BJIBDGLCBIN == 4 || this.BJIBDGLCBIN == 2 || this.BJIBDGLCBIN == 23)
+		if (this.iCategoryIndex == 0 || this.iCategoryIndex == 1 || this.iCategoryIndex == 2 || this.iCategoryIndex == 4 || this.iCategoryIndex == 2 || this.iCategoryIndex == 23)
 		{
 			this.GO_WindowInfo.GetComponent<InfoController>().FailDelete();
 		}
@@ -265,7 +265,7 @@ public partial class GameController : MonoBehaviour
 		{
 			this.SC_Sounds.PlayDelete();
 		}
-		switch (this.BJIBDGLCBIN)
+		switch (this.iCategoryIndex)
 		{
 		case 3:
 			this.GO_FaceAdorment.SetActive(false);
@@ -338,71 +338,71 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void AdjustLayer()
 	{
-		if (this.OIICOOJDCAO == 0 && this.AADAGEENPJC == 0)
+		if (this.iStateA == 0 && this.iStateB == 0)
 		{
 			// Each item is placed after the one before it, so the final relative order is socks,
 			// shoes, shirt, pants. The z values of 2, 3 and 4 follow the same order.
 			this.GO_Shoes.transform.SetSiblingIndex(this.GO_Socks.transform.GetSiblingIndex() + 1);
 			this.GO_Shirt.transform.SetSiblingIndex(this.GO_Shoes.transform.GetSiblingIndex() + 1);
 			this.GO_Pants.transform.SetSiblingIndex(this.GO_Shirt.transform.GetSiblingIndex() + 1);
-			this.MGADKEBFJDF = this.GO_Shoes.transform.localPosition;
-			this.MGADKEBFJDF.z = 2f;
-			this.GO_Shoes.transform.localPosition = this.MGADKEBFJDF;
-			this.MGADKEBFJDF = this.GO_Shirt.transform.localPosition;
-			this.MGADKEBFJDF.z = 3f;
-			this.GO_Shirt.transform.localPosition = this.MGADKEBFJDF;
-			this.MGADKEBFJDF = this.GO_Pants.transform.localPosition;
-			this.MGADKEBFJDF.z = 4f;
-			this.GO_Pants.transform.localPosition = this.MGADKEBFJDF;
+			this.vPosition = this.GO_Shoes.transform.localPosition;
+			this.vPosition.z = 2f;
+			this.GO_Shoes.transform.localPosition = this.vPosition;
+			this.vPosition = this.GO_Shirt.transform.localPosition;
+			this.vPosition.z = 3f;
+			this.GO_Shirt.transform.localPosition = this.vPosition;
+			this.vPosition = this.GO_Pants.transform.localPosition;
+			this.vPosition.z = 4f;
+			this.GO_Pants.transform.localPosition = this.vPosition;
 		}
-		else if (this.OIICOOJDCAO == 0 && this.AADAGEENPJC == 1)
+		else if (this.iStateA == 0 && this.iStateB == 1)
 		{
 			this.GO_Shirt.transform.SetSiblingIndex(this.GO_Socks.transform.GetSiblingIndex() + 1);
 			this.GO_Pants.transform.SetSiblingIndex(this.GO_Shirt.transform.GetSiblingIndex() + 1);
 			this.GO_Shoes.transform.SetSiblingIndex(this.GO_Pants.transform.GetSiblingIndex() + 1);
-			this.MGADKEBFJDF = this.GO_Shirt.transform.localPosition;
-			this.MGADKEBFJDF.z = 2f;
-			this.GO_Shirt.transform.localPosition = this.MGADKEBFJDF;
-			this.MGADKEBFJDF = this.GO_Pants.transform.localPosition;
-			this.MGADKEBFJDF.z = 3f;
-			this.GO_Pants.transform.localPosition = this.MGADKEBFJDF;
-			this.MGADKEBFJDF = this.GO_Shoes.transform.localPosition;
-			this.MGADKEBFJDF.z = 4f;
-			this.GO_Shoes.transform.localPosition = this.MGADKEBFJDF;
+			this.vPosition = this.GO_Shirt.transform.localPosition;
+			this.vPosition.z = 2f;
+			this.GO_Shirt.transform.localPosition = this.vPosition;
+			this.vPosition = this.GO_Pants.transform.localPosition;
+			this.vPosition.z = 3f;
+			this.GO_Pants.transform.localPosition = this.vPosition;
+			this.vPosition = this.GO_Shoes.transform.localPosition;
+			this.vPosition.z = 4f;
+			this.GO_Shoes.transform.localPosition = this.vPosition;
 		}
-		else if (this.OIICOOJDCAO == 1 && this.AADAGEENPJC == 0)
+		else if (this.iStateA == 1 && this.iStateB == 0)
 		{
 			this.GO_Shoes.transform.SetSiblingIndex(this.GO_Socks.transform.GetSiblingIndex() + 1);
 			this.GO_Pants.transform.SetSiblingIndex(this.GO_Shoes.transform.GetSiblingIndex() + 1);
 			this.GO_Shirt.transform.SetSiblingIndex(this.GO_Pants.transform.GetSiblingIndex() + 1);
-			this.MGADKEBFJDF = this.GO_Shoes.transform.localPosition;
-			this.MGADKEBFJDF.z = 2f;
-			this.GO_Shoes.transform.localPosition = this.MGADKEBFJDF;
-			this.MGADKEBFJDF = this.GO_Pants.transform.localPosition;
-			this.MGADKEBFJDF.z = 3f;
-			this.GO_Pants.transform.localPosition = this.MGADKEBFJDF;
-			this.MGADKEBFJDF = this.GO_Shirt.transform.localPosition;
-			this.MGADKEBFJDF.z = 4f;
-			this.GO_Shirt.transform.localPosition = this.MGADKEBFJDF;
+			this.vPosition = this.GO_Shoes.transform.localPosition;
+			this.vPosition.z = 2f;
+			this.GO_Shoes.transform.localPosition = this.vPosition;
+			this.vPosition = this.GO_Pants.transform.localPosition;
+			this.vPosition.z = 3f;
+			this.GO_Pants.transform.localPosition = this.vPosition;
+			this.vPosition = this.GO_Shirt.transform.localPosition;
+			this.vPosition.z = 4f;
+			this.GO_Shirt.transform.localPosition = this.vPosition;
 		}
-		else if (this.OIICOOJDCAO == 1 && this.AADAGEENPJC == 1)
+		else if (this.iStateA == 1 && this.iStateB == 1)
 		{
 			this.GO_Pants.transform.SetSiblingIndex(this.GO_Socks.transform.GetSiblingIndex() + 1);
 			this.GO_Shoes.transform.SetSiblingIndex(this.GO_Pants.transform.GetSiblingIndex() + 1);
 			this.GO_Shirt.transform.SetSiblingIndex(this.GO_Shoes.transform.GetSiblingIndex() + 1);
-			this.MGADKEBFJDF = this.GO_Pants.transform.localPosition;
-			this.MGADKEBFJDF.z = 2f;
-			this.GO_Pants.transform.localPosition = this.MGADKEBFJDF;
-			this.MGADKEBFJDF = this.GO_Shoes.transform.localPosition;
-			this.MGADKEBFJDF.z = 3f;
-			this.GO_Shoes.transform.localPosition = this.MGADKEBFJDF;
-			this.MGADKEBFJDF = this.GO_Shirt.transform.localPosition;
-			this.MGADKEBFJDF.z = 4f;
-			this.GO_Shirt.transform.localPosition = this.MGADKEBFJDF;
+			this.vPosition = this.GO_Pants.transform.localPosition;
+			this.vPosition.z = 2f;
+			this.GO_Pants.transform.localPosition = this.vPosition;
+			this.vPosition = this.GO_Shoes.transform.localPosition;
+			this.vPosition.z = 3f;
+			this.GO_Shoes.transform.localPosition = this.vPosition;
+			this.vPosition = this.GO_Shirt.transform.localPosition;
+			this.vPosition.z = 4f;
+			this.GO_Shirt.transform.localPosition = this.vPosition;
 		}
 		// When the value is 0, the order is necklace, pose, bag. Otherwise it is pose, necklace,
 		// bag.
-		if (this.BAJCHDGHMAA == 0)
+		if (this.iStateC == 0)
 		{
 			this.GO_PoseBase.transform.SetSiblingIndex(this.GO_AccBag.transform.GetSiblingIndex() - 1);
 			this.GO_AccNecklace.transform.SetSiblingIndex(this.GO_PoseBase.transform.GetSiblingIndex() - 1);
@@ -417,7 +417,7 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void ProcessShare()
 	{
-		this.AHBEMFCMBPJ = true;
+		this.bPictureClicked = true;
 		this.OnClickFullScreen();
 	}
 
@@ -431,54 +431,54 @@ public partial class GameController : MonoBehaviour
 	{
 		string text = this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].sCode;
 		string text2 = string.Empty;
-		this.AAHAHJFJDAI.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iWidth;
-		this.AAHAHJFJDAI.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iHeight;
-		mdnhbddkeja.GetComponent<RectTransform>().sizeDelta = this.AAHAHJFJDAI;
+		this.vSize.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iWidth;
+		this.vSize.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iHeight;
+		mdnhbddkeja.GetComponent<RectTransform>().sizeDelta = this.vSize;
 		// Only categories above 5, except 13 and 14, get their collider resized from the entry.
 		// Categories 0–5, 13 and 14 keep whatever collider size and offset they already have.
 		if (nnigmdlddmef > 5 && nnigmdlddmef != 13 && nnigmdlddmef != 14)
 		{
-			this.MKIDCLCMKCN.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iWidthCollider;
-			this.MKIDCLCMKCN.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iHeightCollider;
-			mdnhbddkeja.GetComponent<BoxCollider2D>().size = this.MKIDCLCMKCN;
-			this.BGGKMHPKMED.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iOffsetX;
-			this.BGGKMHPKMED.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iOffsetY;
-			mdnhbddkeja.GetComponent<BoxCollider2D>().offset = this.BGGKMHPKMED;
+			this.vColliderSize.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iWidthCollider;
+			this.vColliderSize.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iHeightCollider;
+			mdnhbddkeja.GetComponent<BoxCollider2D>().size = this.vColliderSize;
+			this.vColliderOffset.x = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iOffsetX;
+			this.vColliderOffset.y = (float)this.PD_Data[nnigmdlddmef].Llist[cbgpncbcfldg].iOffsetY;
+			mdnhbddkeja.GetComponent<BoxCollider2D>().offset = this.vColliderOffset;
 		}
-		this.MGADKEBFJDF.x = (float)dmaclimgmgel;
-		this.MGADKEBFJDF.y = (float)pfflcbbhdnej;
+		this.vPosition.x = (float)dmaclimgmgel;
+		this.vPosition.y = (float)pfflcbbhdnej;
 		// Depth per category: 11→1, 12→2, 8 and 9→3, 7→4, 10→5, 15→6, 6→7, 16→8, 17→9, anything
 		// else 0. For categories 18–22, z is left as the shared field last held it, which includes
 		// values written by AdjustLayer or an earlier call.
 		switch (nnigmdlddmef)
 		{
 		case 11:
-			this.MGADKEBFJDF.z = 1f;
+			this.vPosition.z = 1f;
 			break;
 		case 12:
-			this.MGADKEBFJDF.z = 2f;
+			this.vPosition.z = 2f;
 			break;
 		case 8:
 		case 9:
-			this.MGADKEBFJDF.z = 3f;
+			this.vPosition.z = 3f;
 			break;
 		case 7:
-			this.MGADKEBFJDF.z = 4f;
+			this.vPosition.z = 4f;
 			break;
 		case 10:
-			this.MGADKEBFJDF.z = 5f;
+			this.vPosition.z = 5f;
 			break;
 		case 15:
-			this.MGADKEBFJDF.z = 6f;
+			this.vPosition.z = 6f;
 			break;
 		case 6:
-			this.MGADKEBFJDF.z = 7f;
+			this.vPosition.z = 7f;
 			break;
 		case 16:
-			this.MGADKEBFJDF.z = 8f;
+			this.vPosition.z = 8f;
 			break;
 		case 17:
-			this.MGADKEBFJDF.z = 9f;
+			this.vPosition.z = 9f;
 			break;
 		case 18:
 		case 19:
@@ -487,24 +487,24 @@ public partial class GameController : MonoBehaviour
 		case 22:
 			break;
 		default:
-			this.MGADKEBFJDF.z = 0f;
+			this.vPosition.z = 0f;
 			break;
 		}
-		mdnhbddkeja.transform.localPosition = this.MGADKEBFJDF;
+		mdnhbddkeja.transform.localPosition = this.vPosition;
 		// Only categories below 18 are mirrored, so CAKFDNJKNBK needs at least 18 entries. An x
 		// scale of -1 flips the item horizontally, while y and z come from OFGPAIJBHKE as they
 		// stand.
 		if (nnigmdlddmef < 18)
 		{
-			if (this.CAKFDNJKNBK[nnigmdlddmef])
+			if (this.bIsLeft[nnigmdlddmef])
 			{
-				this.OFGPAIJBHKE.x = -1f;
-				mdnhbddkeja.transform.localScale = this.OFGPAIJBHKE;
+				this.vScale.x = -1f;
+				mdnhbddkeja.transform.localScale = this.vScale;
 			}
 			else
 			{
-				this.OFGPAIJBHKE.x = 1f;
-				mdnhbddkeja.transform.localScale = this.OFGPAIJBHKE;
+				this.vScale.x = 1f;
+				mdnhbddkeja.transform.localScale = this.vScale;
 			}
 		}
 		// Categories 18–22 are the draggable extras. Entries are appended and nothing here removes
@@ -517,16 +517,16 @@ public partial class GameController : MonoBehaviour
 			EventTrigger.Entry entry3 = new EventTrigger.Entry();
 			EventTrigger.Entry entry4 = new EventTrigger.Entry();
 			entry.eventID = EventTriggerType.PointerDown;
-			entry.callback.AddListener(new UnityAction<BaseEventData>(this.ADEELFKBOPK));
+			entry.callback.AddListener(new UnityAction<BaseEventData>(this.OnItemPointerDown));
 			eventTrigger.triggers.Add(entry);
 			entry2.eventID = EventTriggerType.PointerUp;
 			entry2.callback.AddListener(new UnityAction<BaseEventData>(this.HGEBJMOGMIL));
 			eventTrigger.triggers.Add(entry2);
 			entry3.eventID = EventTriggerType.BeginDrag;
-			entry3.callback.AddListener(new UnityAction<BaseEventData>(this.DGHBJNLEFFL));
+			entry3.callback.AddListener(new UnityAction<BaseEventData>(this.OnItemDragBegin));
 			eventTrigger.triggers.Add(entry3);
 			entry4.eventID = EventTriggerType.Drag;
-			entry4.callback.AddListener(new UnityAction<BaseEventData>(this.MHMAHMONKMO));
+			entry4.callback.AddListener(new UnityAction<BaseEventData>(this.OpeningDrag));
 			eventTrigger.triggers.Add(entry4);
 		}
 		// The folder letter is the character 65 plus the category. For example, category 0 gives
@@ -545,51 +545,51 @@ public partial class GameController : MonoBehaviour
 			{
 				// Finds the sprite by name. If nothing matches, num2 stays 0 and the first sprite
 				// is used. An empty array throws on indexing.
-				for (int i = 0; i < this.JAAHIIHHINE.Length; i++)
+				for (int i = 0; i < this.SPR_AddHairbandList.Length; i++)
 				{
-					if (text == this.JAAHIIHHINE[i].name)
+					if (text == this.SPR_AddHairbandList[i].name)
 					{
 						num2 = i;
 						break;
 					}
 				}
-				mdnhbddkeja.GetComponent<Image>().sprite = this.JAAHIIHHINE[num2];
+				mdnhbddkeja.GetComponent<Image>().sprite = this.SPR_AddHairbandList[num2];
 			}
 			else if (nnigmdlddmef == 19)
 			{
-				for (int j = 0; j < this.BFPLIGJHIPB.Length; j++)
+				for (int j = 0; j < this.SPR_SockRandomList.Length; j++)
 				{
-					if (text == this.BFPLIGJHIPB[j].name)
+					if (text == this.SPR_SockRandomList[j].name)
 					{
 						num2 = j;
 						break;
 					}
 				}
-				mdnhbddkeja.GetComponent<Image>().sprite = this.BFPLIGJHIPB[num2];
+				mdnhbddkeja.GetComponent<Image>().sprite = this.SPR_SockRandomList[num2];
 			}
 			else if (nnigmdlddmef == 20)
 			{
-				for (int k = 0; k < this.PINKEDOJBBD.Length; k++)
+				for (int k = 0; k < this.SPR_PosePurchaseList.Length; k++)
 				{
-					if (text == this.PINKEDOJBBD[k].name)
+					if (text == this.SPR_PosePurchaseList[k].name)
 					{
 						num2 = k;
 						break;
 					}
 				}
-				mdnhbddkeja.GetComponent<Image>().sprite = this.PINKEDOJBBD[num2];
+				mdnhbddkeja.GetComponent<Image>().sprite = this.SPR_PosePurchaseList[num2];
 			}
 			else if (nnigmdlddmef == 22)
 			{
-				for (int l = 0; l < this.GEPMMLHEHEA.Length; l++)
+				for (int l = 0; l < this.SPR_PetList.Length; l++)
 				{
-					if (text == this.GEPMMLHEHEA[l].name)
+					if (text == this.SPR_PetList[l].name)
 					{
 						num2 = l;
 						break;
 					}
 				}
-				mdnhbddkeja.GetComponent<Image>().sprite = this.GEPMMLHEHEA[num2];
+				mdnhbddkeja.GetComponent<Image>().sprite = this.SPR_PetList[num2];
 			}
 			else
 			{
@@ -628,7 +628,7 @@ public partial class GameController : MonoBehaviour
 		// hidden.
 		if (nnigmdlddmef == 4)
 		{
-			if (this.JFIEJHDBBBP == 0)
+			if (this.iHairColorCount_F == 0)
 			{
 				this.GO_HairFrontBase.GetComponent<Image>().color = Color.white;
 				this.GO_HairFrontLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -642,7 +642,7 @@ public partial class GameController : MonoBehaviour
 		}
 		else if (nnigmdlddmef == 5)
 		{
-			if (this.ANNNANDNMDB == 0)
+			if (this.iHairColorCount_B == 0)
 			{
 				this.GO_HairBackBase.GetComponent<Image>().color = Color.white;
 				this.GO_HairBackLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -656,7 +656,7 @@ public partial class GameController : MonoBehaviour
 		}
 		else if (nnigmdlddmef == 6)
 		{
-			if (this.KBEPMBNEAMN == 0)
+			if (this.iHairColorCount_A == 0)
 			{
 				this.GO_HairAddBase.GetComponent<Image>().color = Color.white;
 				this.GO_HairAddLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -683,7 +683,7 @@ public partial class GameController : MonoBehaviour
 				this.GO_PoseLine.SetActive(false);
 				return;
 			}
-			this.KLLPBCJEMOM(text);
+			this.PoseCode(text);
 			return;
 		}
 	}

@@ -15,134 +15,134 @@ public partial class GameController : MonoBehaviour
 
         // The click sound plays even when nothing is stored; the early return leaves every other
         // field untouched.
-        if (!historyAvailable)
+        if (!bRedoActive)
             return;
 
-        if (!wasMirrored)
+        if (!bRedoFlag)
         {
             isMirrored = false;
-            GO_ButtonMirror.GetComponent<Image>().sprite = uiSprites[0x5b];
+            GO_ButtonMirror.GetComponent<Image>().sprite = SPR_ShirtList[0x5b];
         }
         else
         {
             isMirrored = true;
-            GO_ButtonMirror.GetComponent<Image>().sprite = uiSprites[0x5a];
+            GO_ButtonMirror.GetComponent<Image>().sprite = SPR_ShirtList[0x5a];
         }
 
         // Keeps the per-category mirror flag equal to the global one, so the current category
         // keeps the state just applied.
-        categoryMirrored[currentCategory] = isMirrored;
+        bIsLeft[iCategoryIndex] = isMirrored;
 
-        switch (currentCategory)
+        switch (iCategoryIndex)
         {
             case 0x0:
-                RestoreItem(GO_Eyebrow);
-                ApplyHistoryStep(GO_Eyebrow, historyStep);
+                EDHEIMPBHDO(GO_Eyebrow);
+                SetPartData(GO_Eyebrow, iRedoIndex);
                 break;
             case 0x1:
-                RestoreItem(GO_Eye);
-                ApplyHistoryStep(GO_Eye, historyStep);
+                EDHEIMPBHDO(GO_Eye);
+                SetPartData(GO_Eye, iRedoIndex);
                 break;
             case 0x2:
-                RestoreItem(GO_Mouth);
-                ApplyHistoryStep(GO_Mouth, historyStep);
+                EDHEIMPBHDO(GO_Mouth);
+                SetPartData(GO_Mouth, iRedoIndex);
                 break;
             case 0x3:
                 // Categories that can be empty restore the item only while its object is active,
                 // but the history step is applied either way. Categories 0, 1, 2 and 4 always
                 // restore.
                 if (GO_FaceAdorment.activeSelf)
-                    RestoreItem(GO_FaceAdorment);
-                ApplyHistoryStep(GO_FaceAdorment, historyStep);
+                    EDHEIMPBHDO(GO_FaceAdorment);
+                SetPartData(GO_FaceAdorment, iRedoIndex);
                 break;
             case 0x4:
-                RestoreItem(GO_HairFrontBase);
-                ApplyHistoryStep(GO_HairFrontBase, historyStep);
+                EDHEIMPBHDO(GO_HairFrontBase);
+                SetPartData(GO_HairFrontBase, iRedoIndex);
                 break;
             case 0x5:
                 if (GO_HairBackBase.activeSelf)
-                    RestoreItem(GO_HairBackBase);
-                ApplyHistoryStep(GO_HairBackBase, historyStep);
+                    EDHEIMPBHDO(GO_HairBackBase);
+                SetPartData(GO_HairBackBase, iRedoIndex);
                 break;
             case 0x6:
                 if (GO_HairAddBase.activeSelf)
-                    RestoreItem(GO_HairAddBase);
-                ApplyHistoryStep(GO_HairAddBase, historyStep);
+                    EDHEIMPBHDO(GO_HairAddBase);
+                SetPartData(GO_HairAddBase, iRedoIndex);
                 break;
             case 0x7:
                 if (GO_Shirt.activeSelf)
-                    RestoreItem(GO_Shirt);
-                ApplyHistoryStep(GO_Shirt, historyStep);
+                    EDHEIMPBHDO(GO_Shirt);
+                SetPartData(GO_Shirt, iRedoIndex);
                 // Shirt, pants, pose, socks, shoes, bag, hairband and glasses also put back the
                 // local position saved with the step. The other categories keep their current
                 // position.
-                GO_Shirt.transform.localPosition = historyPosition;
+                GO_Shirt.transform.localPosition = vRedoPosition;
                 break;
             case 0x8:
                 if (GO_Pants.activeSelf)
-                    RestoreItem(GO_Pants);
-                ApplyHistoryStep(GO_Pants, historyStep);
-                GO_Pants.transform.localPosition = historyPosition;
+                    EDHEIMPBHDO(GO_Pants);
+                SetPartData(GO_Pants, iRedoIndex);
+                GO_Pants.transform.localPosition = vRedoPosition;
                 break;
             case 0x9:
                 if (GO_Pants.activeSelf)
-                    RestoreItem(GO_Pants);
-                ApplyHistoryStep(GO_Pants, historyStep);
-                GO_Pants.transform.localPosition = historyPosition;
+                    EDHEIMPBHDO(GO_Pants);
+                SetPartData(GO_Pants, iRedoIndex);
+                GO_Pants.transform.localPosition = vRedoPosition;
                 break;
             case 0xa:
                 if (GO_PoseBase.activeSelf)
-                    RestoreItem(GO_PoseBase);
-                ApplyHistoryStep(GO_PoseBase, historyStep);
-                GO_PoseBase.transform.localPosition = historyPosition;
+                    EDHEIMPBHDO(GO_PoseBase);
+                SetPartData(GO_PoseBase, iRedoIndex);
+                GO_PoseBase.transform.localPosition = vRedoPosition;
                 break;
             case 0xb:
                 if (GO_Socks.activeSelf)
-                    RestoreItem(GO_Socks);
-                ApplyHistoryStep(GO_Socks, historyStep);
-                GO_Socks.transform.localPosition = historyPosition;
+                    EDHEIMPBHDO(GO_Socks);
+                SetPartData(GO_Socks, iRedoIndex);
+                GO_Socks.transform.localPosition = vRedoPosition;
                 break;
             case 0xc:
                 if (GO_Shoes.activeSelf)
-                    RestoreItem(GO_Shoes);
-                ApplyHistoryStep(GO_Shoes, historyStep);
-                GO_Shoes.transform.localPosition = historyPosition;
+                    EDHEIMPBHDO(GO_Shoes);
+                SetPartData(GO_Shoes, iRedoIndex);
+                GO_Shoes.transform.localPosition = vRedoPosition;
                 break;
             case 0xd:
                 if (GO_AccNecklace.activeSelf)
-                    RestoreItem(GO_AccNecklace);
-                ApplyHistoryStep(GO_AccNecklace, historyStep);
+                    EDHEIMPBHDO(GO_AccNecklace);
+                SetPartData(GO_AccNecklace, iRedoIndex);
                 break;
             case 0xe:
                 if (GO_AccEarring.activeSelf)
-                    RestoreItem(GO_AccEarring);
-                ApplyHistoryStep(GO_AccEarring, historyStep);
+                    EDHEIMPBHDO(GO_AccEarring);
+                SetPartData(GO_AccEarring, iRedoIndex);
                 break;
             case 0xf:
                 if (GO_AccBag.activeSelf)
-                    RestoreItem(GO_AccBag);
-                ApplyHistoryStep(GO_AccBag, historyStep);
-                GO_AccBag.transform.localPosition = historyPosition;
+                    EDHEIMPBHDO(GO_AccBag);
+                SetPartData(GO_AccBag, iRedoIndex);
+                GO_AccBag.transform.localPosition = vRedoPosition;
                 break;
             case 0x10:
                 if (GO_AccHairband.activeSelf)
-                    RestoreItem(GO_AccHairband);
-                ApplyHistoryStep(GO_AccHairband, historyStep);
-                GO_AccHairband.transform.localPosition = historyPosition;
+                    EDHEIMPBHDO(GO_AccHairband);
+                SetPartData(GO_AccHairband, iRedoIndex);
+                GO_AccHairband.transform.localPosition = vRedoPosition;
                 break;
             case 0x11:
                 if (GO_AccGlass.activeSelf)
-                    RestoreItem(GO_AccGlass);
-                ApplyHistoryStep(GO_AccGlass, historyStep);
-                GO_AccGlass.transform.localPosition = historyPosition;
+                    EDHEIMPBHDO(GO_AccGlass);
+                SetPartData(GO_AccGlass, iRedoIndex);
+                GO_AccGlass.transform.localPosition = vRedoPosition;
                 break;
         }
 
         // Undo and redo share one stored step: clearing historyAvailable here makes further undo
         // or redo clicks return early until a new step is recorded.
-        historyAvailable = false;
-        historyStep = 0;
-        GO_ButtonRedo.GetComponent<Image>().sprite = uiSprites[0x60];
+        bRedoActive = false;
+        iRedoIndex = 0;
+        GO_ButtonRedo.GetComponent<Image>().sprite = SPR_ShirtList[0x60];
     }
 
     public void LoadHairParts(int partType, string itemCode, GameObject baseObject, GameObject lineObject, GameObject accObject)
@@ -213,154 +213,154 @@ public partial class GameController : MonoBehaviour
         switch (partType)
         {
             case 0x0:
-                colorIndex = (hairFrontColor - 0x0) * 0x0;
+                colorIndex = (iHairColorCount_F - 0x0) * 0x0;
                 break;
             case 0x4:
-                colorIndex = (hairAddColor - 0x0) * 0x5;
+                colorIndex = (iHairColorCount_A - 0x0) * 0x5;
                 break;
         }
         // Colours come from the last PD_Data entry: entry colorIndex tints the base and entry
         // colorIndex+1 tints the line. dataCount must be at least 1, and the list must reach
         // colorIndex+1.
-        colorCode = PD_Data[dataCount - 0x1].Llist[colorIndex].sCode;
+        colorCode = PD_Data[iItemCount - 0x1].Llist[colorIndex].sCode;
 
-        ColorUtility.TryParseHtmlString(colorCode, out parsedColor);
+        ColorUtility.TryParseHtmlString(colorCode, out CLR_HairBase);
 
-        baseObject.GetComponent<Image>().color = parsedColor;
+        baseObject.GetComponent<Image>().color = CLR_HairBase;
 
-        colorCode = PD_Data[dataCount - 0x1].Llist[colorIndex + 0x1].sCode;
+        colorCode = PD_Data[iItemCount - 0x1].Llist[colorIndex + 0x1].sCode;
 
-        ColorUtility.TryParseHtmlString(colorCode, out parsedColor);
+        ColorUtility.TryParseHtmlString(colorCode, out CLR_HairBase);
 
-        lineObject.GetComponent<Image>().color = parsedColor;
+        lineObject.GetComponent<Image>().color = CLR_HairBase;
     }
 
     public void UndoLastChange()
     {
         SC_Sounds.PlayClick();
 
-        if (!historyAvailable)
+        if (!bUndoActive)
             return;
 
         // Undo sets isMirrored to the opposite of wasMirrored and redo sets it equal, so the pair
         // toggles the mirror state back and forth around the stored step.
-        if (!wasMirrored)
+        if (!bUndoFlag)
         {
             isMirrored = true;
-            GO_ButtonMirror.GetComponent<Image>().sprite = uiSprites[0x5a];
+            GO_ButtonMirror.GetComponent<Image>().sprite = SPR_ShirtList[0x5a];
         }
         else
         {
             isMirrored = false;
-            GO_ButtonMirror.GetComponent<Image>().sprite = uiSprites[0x5b];
+            GO_ButtonMirror.GetComponent<Image>().sprite = SPR_ShirtList[0x5b];
         }
 
-        categoryMirrored[currentCategory] = isMirrored;
+        bIsLeft[iCategoryIndex] = isMirrored;
 
-        switch (currentCategory)
+        switch (iCategoryIndex)
         {
             case 0x0:
-                RevertItem(GO_Eyebrow);
-                ApplyHistoryStep(GO_Eyebrow, historyStep);
+                MBJMDNBJDJO(GO_Eyebrow);
+                SetPartData(GO_Eyebrow, iUndoIndex);
                 break;
             case 0x1:
-                RestoreItem(GO_Eye);
-                ApplyHistoryStep(GO_Eye, historyStep);
+                MBJMDNBJDJO(GO_Eye);
+                SetPartData(GO_Eye, iUndoIndex);
                 break;
             case 0x2:
-                RevertItem(GO_Mouth);
-                ApplyHistoryStep(GO_Mouth, historyStep);
+                MBJMDNBJDJO(GO_Mouth);
+                SetPartData(GO_Mouth, iUndoIndex);
                 break;
             case 0x3:
                 if (GO_FaceAdorment.activeSelf)
-                    RestoreItem(GO_FaceAdorment);
-                ApplyHistoryStep(GO_FaceAdorment, historyStep);
+                    MBJMDNBJDJO(GO_FaceAdorment);
+                SetPartData(GO_FaceAdorment, iUndoIndex);
                 break;
             case 0x4:
-                RestoreItem(GO_HairFrontBase);
-                ApplyHistoryStep(GO_HairFrontBase, historyStep);
+                MBJMDNBJDJO(GO_HairFrontBase);
+                SetPartData(GO_HairFrontBase, iUndoIndex);
                 break;
             case 0x5:
                 if (GO_HairBackBase.activeSelf)
-                    RestoreItem(GO_HairBackBase);
-                ApplyHistoryStep(GO_HairBackBase, historyStep);
+                    MBJMDNBJDJO(GO_HairBackBase);
+                SetPartData(GO_HairBackBase, iUndoIndex);
                 break;
             case 0x6:
                 if (GO_HairAddBase.activeSelf)
-                    RestoreItem(GO_HairAddBase);
-                ApplyHistoryStep(GO_HairAddBase, historyStep);
+                    MBJMDNBJDJO(GO_HairAddBase);
+                SetPartData(GO_HairAddBase, iUndoIndex);
                 break;
             case 0x7:
                 if (GO_Shirt.activeSelf)
-                    RestoreItem(GO_Shirt);
-                ApplyHistoryStep(GO_Shirt, historyStep);
-                GO_Shirt.transform.localPosition = historyPosition;
+                    MBJMDNBJDJO(GO_Shirt);
+                SetPartData(GO_Shirt, iUndoIndex);
+                GO_Shirt.transform.localPosition = vUndoPosition;
                 break;
             case 0x8:
                 if (GO_Pants.activeSelf)
-                    RevertItem(GO_Pants);
-                ApplyHistoryStep(GO_Pants, historyStep);
-                GO_Pants.transform.localPosition = historyPosition;
+                    MBJMDNBJDJO(GO_Pants);
+                SetPartData(GO_Pants, iUndoIndex);
+                GO_Pants.transform.localPosition = vUndoPosition;
                 break;
             case 0x9:
                 if (GO_Pants.activeSelf)
-                    RevertItem(GO_Pants);
-                ApplyHistoryStep(GO_Pants, historyStep);
-                GO_Pants.transform.localPosition = historyPosition;
+                    MBJMDNBJDJO(GO_Pants);
+                SetPartData(GO_Pants, iUndoIndex);
+                GO_Pants.transform.localPosition = vUndoPosition;
                 break;
             case 0xa:
                 if (GO_PoseBase.activeSelf)
-                    RestoreItem(GO_PoseBase);
-                ApplyHistoryStep(GO_PoseBase, historyStep);
-                GO_PoseBase.transform.localPosition = historyPosition;
+                    MBJMDNBJDJO(GO_PoseBase);
+                SetPartData(GO_PoseBase, iUndoIndex);
+                GO_PoseBase.transform.localPosition = vUndoPosition;
                 break;
             case 0xb:
                 if (GO_Socks.activeSelf)
-                    RestoreItem(GO_Socks);
-                ApplyHistoryStep(GO_Socks, historyStep);
-                GO_Socks.transform.localPosition = historyPosition;
+                    MBJMDNBJDJO(GO_Socks);
+                SetPartData(GO_Socks, iUndoIndex);
+                GO_Socks.transform.localPosition = vUndoPosition;
                 break;
             case 0xc:
                 if (GO_Shoes.activeSelf)
-                    RevertItem(GO_Shoes);
-                ApplyHistoryStep(GO_Shoes, historyStep);
-                GO_Shoes.transform.localPosition = historyPosition;
+                    MBJMDNBJDJO(GO_Shoes);
+                SetPartData(GO_Shoes, iUndoIndex);
+                GO_Shoes.transform.localPosition = vUndoPosition;
                 break;
             case 0xd:
                 if (GO_AccNecklace.activeSelf)
-                    RevertItem(GO_AccNecklace);
-                ApplyHistoryStep(GO_AccNecklace, historyStep);
+                    MBJMDNBJDJO(GO_AccNecklace);
+                SetPartData(GO_AccNecklace, iUndoIndex);
                 break;
             case 0xe:
                 if (GO_AccEarring.activeSelf)
-                    RevertItem(GO_AccEarring);
-                ApplyHistoryStep(GO_AccEarring, historyStep);
+                    MBJMDNBJDJO(GO_AccEarring);
+                SetPartData(GO_AccEarring, iUndoIndex);
                 break;
             case 0xf:
                 if (GO_AccBag.activeSelf)
-                    RevertItem(GO_AccBag);
-                ApplyHistoryStep(GO_AccBag, historyStep);
-                GO_AccBag.transform.localPosition = historyPosition;
+                    MBJMDNBJDJO(GO_AccBag);
+                SetPartData(GO_AccBag, iUndoIndex);
+                GO_AccBag.transform.localPosition = vUndoPosition;
                 break;
             case 0x10:
                 if (GO_AccHairband.activeSelf)
-                    RevertItem(GO_AccHairband);
-                ApplyHistoryStep(GO_AccHairband, historyStep);
-                GO_AccHairband.transform.localPosition = historyPosition;
+                    MBJMDNBJDJO(GO_AccHairband);
+                SetPartData(GO_AccHairband, iUndoIndex);
+                GO_AccHairband.transform.localPosition = vUndoPosition;
                 break;
             case 0x11:
                 if (GO_AccGlass.activeSelf)
-                    RestoreItem(GO_AccGlass);
-                ApplyHistoryStep(GO_AccGlass, historyStep);
-                GO_AccGlass.transform.localPosition = historyPosition;
+                    MBJMDNBJDJO(GO_AccGlass);
+                SetPartData(GO_AccGlass, iUndoIndex);
+                GO_AccGlass.transform.localPosition = vUndoPosition;
                 break;
         }
 
-        historyAvailable = false;
+        bUndoActive = false;
         // Undo leaves historyStep at 1 and redo leaves it at 0, each with its own redo-button
         // sprite, so the next change starts from a known step.
-        historyStep = 1;
-        GO_ButtonRedo.GetComponent<Image>().sprite = uiSprites[0x0];
+        iUndoIndex = 1;
+        GO_ButtonRedo.GetComponent<Image>().sprite = SPR_ShirtList[0x0];
     }
     #endregion
 
@@ -374,22 +374,22 @@ public partial class GameController : MonoBehaviour
         // The old category must be reset before currentCategory is overwritten. Sprites come in
         // pairs: 2*c is the unselected tab and 2*c+1 the selected one, so category 5 uses sprites
         // 10 and 11.
-        Img_Category[currentCategory].sprite = uiSprites[currentCategory * 0x2];
-        GO_Category[currentCategory].SetActive(false);
+        Img_Category[iCategoryIndex].sprite = SPR_ShirtList[iCategoryIndex * 0x2];
+        GO_Category[iCategoryIndex].SetActive(false);
 
-        currentCategory = category;
+        iCategoryIndex = category;
 
-        Img_Category[currentCategory].sprite = uiSprites[currentCategory * 0x2 + 0x1];
-        GO_Category[currentCategory].SetActive(true);
+        Img_Category[iCategoryIndex].sprite = SPR_ShirtList[iCategoryIndex * 0x2 + 0x1];
+        GO_Category[iCategoryIndex].SetActive(true);
 
         // Points the clothes scroll view at the newly shown category list, so scrolling moves the
         // right content.
-        SR_Clothes.content = GO_Category[currentCategory].GetComponent<RectTransform>();
+        SR_Clothes.content = GO_Category[iCategoryIndex].GetComponent<RectTransform>();
 
         // Categories 0–3 and 10 use the skin palette, 4–6 use the hair palette, and all others
         // hide both the colour window and its button. The window reopens only if colorWindowOpen
         // says it was left open.
-        if (currentCategory < 0x4 || currentCategory == 0xa)
+        if (iCategoryIndex < 0x4 || iCategoryIndex == 0xa)
         {
             if (colorWindowOpen)
                 GO_WindowColor.SetActive(true);
@@ -398,7 +398,7 @@ public partial class GameController : MonoBehaviour
             GO_CategoryColorHair.SetActive(false);
             SR_Color.content = GO_CategoryColorSkin.GetComponent<RectTransform>();
         }
-        else if (currentCategory == 0x4 || currentCategory == 0x5 || currentCategory == 0x6)
+        else if (iCategoryIndex == 0x4 || iCategoryIndex == 0x5 || iCategoryIndex == 0x6)
         {
             if (colorWindowOpen)
                 GO_WindowColor.SetActive(true);
@@ -415,29 +415,29 @@ public partial class GameController : MonoBehaviour
 
         // Only shirt (7), shoes (12) and necklace (13) have a layer button. Sprite 88 shows when
         // that item's layer is 0 and sprite 89 otherwise.
-        if (currentCategory == 0x7)
+        if (iCategoryIndex == 0x7)
         {
             GO_ButtonLayer.SetActive(true);
-            if (shirtLayer == 0)
-                GO_ButtonLayer.GetComponent<Image>().sprite = uiSprites[88];
+            if (iStateA == 0)
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[88];
             else
-                GO_ButtonLayer.GetComponent<Image>().sprite = uiSprites[89];
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[89];
         }
-        else if (currentCategory == 0xc)
+        else if (iCategoryIndex == 0xc)
         {
             GO_ButtonLayer.SetActive(true);
-            if (shoesLayer == 0)
-                GO_ButtonLayer.GetComponent<Image>().sprite = uiSprites[88];
+            if (iStateB == 0)
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[88];
             else
-                GO_ButtonLayer.GetComponent<Image>().sprite = uiSprites[89];
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[89];
         }
-        else if (currentCategory == 0xd)
+        else if (iCategoryIndex == 0xd)
         {
             GO_ButtonLayer.SetActive(true);
-            if (necklaceLayer == 0)
-                GO_ButtonLayer.GetComponent<Image>().sprite = uiSprites[88];
+            if (iStateC == 0)
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[88];
             else
-                GO_ButtonLayer.GetComponent<Image>().sprite = uiSprites[89];
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[89];
         }
         else
         {
@@ -446,7 +446,7 @@ public partial class GameController : MonoBehaviour
 
         // Undo and redo are offered only for categories 0–17, the same range the undo and redo
         // switches handle.
-        if (currentCategory > 0x11)
+        if (iCategoryIndex > 0x11)
         {
             GO_ButtonUndo.SetActive(false);
             GO_ButtonRedo.SetActive(false);
@@ -457,7 +457,7 @@ public partial class GameController : MonoBehaviour
             GO_ButtonRedo.SetActive(true);
         }
 
-        RefreshCategoryItems();
+        JKCBLAJLJLA();
     }
 
     public void OnClickColorItem(int colorIndex)
@@ -466,34 +466,34 @@ public partial class GameController : MonoBehaviour
 
         // Uses the same category split as OnClickCategory, so a colour chosen from the visible
         // palette always reaches the matching part.
-        if (currentCategory < 0x4 || currentCategory == 0xa)
+        if (iCategoryIndex < 0x4 || iCategoryIndex == 0xa)
         {
-            skinColor = colorIndex;
+            iSkinColorCount = colorIndex;
             ApplyColorSkin();
         }
-        else if (currentCategory == 0x4)
+        else if (iCategoryIndex == 0x4)
         {
-            hairFrontColor = colorIndex;
+            iHairColorCount_F = colorIndex;
             // Colour 0 restores the hair's own colouring from its current sprite name, while any
             // other index tints it. The part numbers are 0 for front, 1 for back and 2 for added
             // hair.
-            if (hairFrontColor == 0)
+            if (iHairColorCount_F == 0)
                 ApplyColorHairOriginal(0, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
             else
                 ApplyColorHair(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
         }
-        else if (currentCategory == 0x5)
+        else if (iCategoryIndex == 0x5)
         {
-            hairBackColor = colorIndex;
-            if (hairBackColor == 0)
+            iHairColorCount_B = colorIndex;
+            if (iHairColorCount_B == 0)
                 ApplyColorHairOriginal(1, GO_HairBackBase.GetComponent<Image>().sprite.ToString());
             else
                 ApplyColorHair(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
         }
-        else if (currentCategory == 0x6)
+        else if (iCategoryIndex == 0x6)
         {
-            hairAddColor = colorIndex;
-            if (hairAddColor == 0)
+            iHairColorCount_A = colorIndex;
+            if (iHairColorCount_A == 0)
                 ApplyColorHairOriginal(2, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
             else
                 ApplyColorHair(2, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
@@ -501,10 +501,10 @@ public partial class GameController : MonoBehaviour
     }
 
     public List<GameObject> GetListFont()
-    { return fontObjects; }
+    { return lObjectList5; }
 
     public bool GetListMFont(int index)
-    { return fontFlags[index]; }
+    { return lMirror22[index]; }
 
     #region in app
     /// <summary>
@@ -513,10 +513,10 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     private void FailCapture()
     {
-        isCapturing = false;
+        bCapture = false;
         GO_ButtonPicture.SetActive(false);
         GO_ButtonMovie.SetActive(false);
-        GO_WindowInfo.GetComponent<InfoController>().ShowCaptureFail();
+        GO_WindowInfo.GetComponent<InfoController>().MovieFail();
     }
 
     public void OnClickInApp()
@@ -532,7 +532,7 @@ public partial class GameController : MonoBehaviour
             return;
         }
 
-        appManager.SetShowInAppPopup(true);
+        SS.SetShowInAppPopup(true);
         GO_WindowInApp.SetActive(true);
     }
     #endregion
@@ -542,47 +542,47 @@ public partial class GameController : MonoBehaviour
     {
         // Does nothing while a picture is still being taken or a clip recorded, so the controls
         // are not restored mid-capture.
-        if (isCapturing || isRecordingMovie)
+        if (bCapture || bRecord)
             return;
 
-        SC_Sounds.PlayShutter();
+        SC_Sounds.PlayClick();
 
         GO_ButtonPicture.SetActive(true);
         GO_ButtonMovie.SetActive(true);
 
         // The banner returns only when ads have not been removed and the market value is below 7.
-        if (!appManager.IsAdRemoved() && (int)appManager.GetMarket() < 0x7)
-        appManager.ShowBannerAD();
+        if (!SS.GetNoAds() && (int)SS.GetMarket() < 0x7)
+        SS.ShowBannerAD();
 
         // With menuState 0 the layout is restored by a tween, and the rest continues in
         // OnCaptureLayoutRestored once it finishes. Otherwise the controls are switched back
         // directly.
-        if (menuState == 0)
+        if (menuToggleState == 0)
         {
-            GO_GameObjects.transform.DOLocalMoveY(1197, 331f, false).SetEase(Ease.OutQuad).OnComplete(OnCaptureLayoutRestored);
+            GO_GameObjects.transform.DOLocalMoveY(1197, 331f, false).SetEase(Ease.OutQuad).OnComplete(MenuSetting);
         }
         else
         {
             isFullScreen = false;
             GO_ButtonFullScreenCancel.SetActive(true);
             GO_ButtonDelete.SetActive(true);
-            if (currentCategory < -37)
+            if (iCategoryIndex < -37)
             {
                 GO_ButtonUndo.SetActive(true);
                 GO_ButtonRedo.SetActive(true);
             }
             GO_ButtonMenu.SetActive(true);
-            if (currentCategory < 0x7 || currentCategory == -51)
+            if (iCategoryIndex < 0x7 || iCategoryIndex == -51)
             {
                 if (colorWindowOpen)
                     GO_WindowColor.SetActive(true);
                 GO_ButtonColor.SetActive(false);
             }
-            if (currentCategory == 1 || currentCategory == -83 || currentCategory == -125)
+            if (iCategoryIndex == 1 || iCategoryIndex == -83 || iCategoryIndex == -125)
                 GO_ButtonLayer.SetActive(false);
             GO_ButtonToggle.SetActive(false);
             GO_ButtonMirror.SetActive(true);
-            if ((int)appManager.GetPurchaseState() < 0)
+            if ((int)SS.GetMarket() < 0)
                 GO_ButtonInapp.SetActive(false);
             GO_MenuCategory.SetActive(true);
         }
@@ -591,7 +591,7 @@ public partial class GameController : MonoBehaviour
 
     private void OnDestroy()
     {
-        appManager = null;
+        SS = null;
         SC_Sounds = null;
         eventSystem = null;
 
@@ -665,12 +665,12 @@ public partial class GameController : MonoBehaviour
 
         // The category arrays are walked for dataCount-2 entries and PD_Data for dataCount
         // entries. Shorter arrays would throw here during teardown.
-        for (int i = 0; i < dataCount - 2; i++)
+        for (int i = 0; i < iItemCount - 2; i++)
         {
             Img_Category[i] = null;
             GO_Category[i] = null;
         }
-        for (int i = 0; i < dataCount; i++)
+        for (int i = 0; i < iItemCount; i++)
         {
             PD_Data[i] = null;
         }
@@ -706,7 +706,7 @@ public partial class GameController : MonoBehaviour
         // open together.
         GO_MenuPanel.SetActive(false);
         GO_SubMenu.SetActive(false);
-        isMenuOpen = false;
+        bSubMenuOpen = false;
 
         SC_Sounds.PlayClick();
 
@@ -714,9 +714,9 @@ public partial class GameController : MonoBehaviour
 
         // From menuState 0 the layout slides into place over 0.3 s and menuState becomes 3. In any
         // other state every control is hidden at once and save/load starts directly.
-        if (0 == menuState)
+        if (0 == menuToggleState)
         {
-            menuState = 0x3;
+            menuToggleState = 0x3;
 
             GO_GameObjects.transform.DOLocalMoveY(155, 0.3f, false).SetEase(Ease.OutCirc);
             GO_WindowColor.transform.DOLocalMoveY(247, 0.3f, false).SetEase(Ease.OutCirc);
@@ -757,7 +757,7 @@ public partial class GameController : MonoBehaviour
     {
         // PrepareExit runs before the scene change because loading scene "0" destroys this object,
         // and its OnDestroy then drops every reference.
-        appManager.PrepareExit();
+        SS.StopMusic();
         SceneManager.LoadScene("0");
     }
 }

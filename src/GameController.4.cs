@@ -41,23 +41,23 @@ public partial class GameController : MonoBehaviour
 
 	private int FindPartIndex(GameObject goTarget)
 	{
-		int sSize = PD_Data[BJIBDGLCBIN].Llist.Count;
+		int sSize = PD_Data[iCategoryIndex].Llist.Count;
 		string temp = goTarget.GetComponent<Image>().sprite.name;
 		if (temp.Substring (4, 1) != "createChooser") {
 			temp = temp.Substring (0, 1) + "Any unsaved data will be deleted.\nDo you want to exit the game?" + temp.Substring (2);
 		}
 		// For 8, 1 and 2 only the first three characters are compared, so the first entry sharing
 		// that prefix wins. Every sCode here needs at least three characters, or Substring throws.
-		if (BJIBDGLCBIN == 8 || BJIBDGLCBIN == 1 || BJIBDGLCBIN == 2) {
+		if (iCategoryIndex == 8 || iCategoryIndex == 1 || iCategoryIndex == 2) {
 			temp = temp.Substring (0, 3);
 			for (int i = 0; i < sSize; ++i) {
-				if (PD_Data[BJIBDGLCBIN].Llist[i].sCode.Substring(0, 3) == temp)
+				if (PD_Data[iCategoryIndex].Llist[i].sCode.Substring(0, 3) == temp)
 					return i;
 			}
 			return 1;
 		}
 		for (int i = 0; i < sSize; ++i) {
-			if (PD_Data[BJIBDGLCBIN].Llist[i].sCode == temp)
+			if (PD_Data[iCategoryIndex].Llist[i].sCode == temp)
 				return i;
 		}
 		return 1;
@@ -67,92 +67,92 @@ public partial class GameController : MonoBehaviour
 	{
 		string sCode = string.Empty;
 		string sPath = string.Empty;
-		if (BJIBDGLCBIN == 21) {
+		if (iCategoryIndex == 21) {
 			// For BJIBDGLCBIN 21 each choice takes two entries in Llist: the bubble at the even
 			// index and its text field at the next one. For example, iIndex 3 reads entry 6 for
 			// the bubble and entry 7 for the field.
 			iIndex *= 2;
 		}
-		sCode = PD_Data [BJIBDGLCBIN].Llist [iIndex].sCode;
-		AAHAHJFJDAI.x = PD_Data [BJIBDGLCBIN].Llist [iIndex].iWidth;
-		AAHAHJFJDAI.y = PD_Data [BJIBDGLCBIN].Llist [iIndex].iHeight;
-		goTarget.GetComponent<RectTransform>().sizeDelta = AAHAHJFJDAI;
+		sCode = PD_Data [iCategoryIndex].Llist [iIndex].sCode;
+		vSize.x = PD_Data [iCategoryIndex].Llist [iIndex].iWidth;
+		vSize.y = PD_Data [iCategoryIndex].Llist [iIndex].iHeight;
+		goTarget.GetComponent<RectTransform>().sizeDelta = vSize;
 
 		// Collider size and offset are set only above 5, except 13 and 14. Those objects need a
 		// BoxCollider2D, or the property access throws.
-		if (BJIBDGLCBIN > 5 && BJIBDGLCBIN != 13 && BJIBDGLCBIN != 14) {
-			MKIDCLCMKCN.x = PD_Data [BJIBDGLCBIN].Llist [iIndex].iWidthCollider;
-			MKIDCLCMKCN.y = PD_Data [BJIBDGLCBIN].Llist [iIndex].iHeightCollider;
-			goTarget.GetComponent<BoxCollider2D> ().size = MKIDCLCMKCN;
-			BGGKMHPKMED.x = PD_Data [BJIBDGLCBIN].Llist [iIndex].iOffsetX;
-			BGGKMHPKMED.y = PD_Data [BJIBDGLCBIN].Llist [iIndex].iOffsetY;
-			goTarget.GetComponent<BoxCollider2D> ().offset = BGGKMHPKMED;
+		if (iCategoryIndex > 5 && iCategoryIndex != 13 && iCategoryIndex != 14) {
+			vColliderSize.x = PD_Data [iCategoryIndex].Llist [iIndex].iWidthCollider;
+			vColliderSize.y = PD_Data [iCategoryIndex].Llist [iIndex].iHeightCollider;
+			goTarget.GetComponent<BoxCollider2D> ().size = vColliderSize;
+			vColliderOffset.x = PD_Data [iCategoryIndex].Llist [iIndex].iOffsetX;
+			vColliderOffset.y = PD_Data [iCategoryIndex].Llist [iIndex].iOffsetY;
+			goTarget.GetComponent<BoxCollider2D> ().offset = vColliderOffset;
 		}
 
 		// When mirrored, x is negated for BJIBDGLCBIN below 18 and for 19 and 21. For example, an
 		// iXPosition of 40 becomes -40. For 18, 20 and 22 the stored x is used as it is.
-		if (CGLIJDMIBOC) {
-			if (BJIBDGLCBIN < 18 || BJIBDGLCBIN == 19 || BJIBDGLCBIN == 21)
-				MGADKEBFJDF.x = PD_Data [BJIBDGLCBIN].Llist [iIndex].iXPosition * -1;
+		if (isMirrored) {
+			if (iCategoryIndex < 18 || iCategoryIndex == 19 || iCategoryIndex == 21)
+				vPosition.x = PD_Data [iCategoryIndex].Llist [iIndex].iXPosition * -1;
 			else
-				MGADKEBFJDF.x = PD_Data [BJIBDGLCBIN].Llist [iIndex].iXPosition;
+				vPosition.x = PD_Data [iCategoryIndex].Llist [iIndex].iXPosition;
 		}
 		else
-			MGADKEBFJDF.x = PD_Data [BJIBDGLCBIN].Llist [iIndex].iXPosition;	
-		MGADKEBFJDF.y = PD_Data [BJIBDGLCBIN].Llist [iIndex].iYPosition;
+			vPosition.x = PD_Data [iCategoryIndex].Llist [iIndex].iXPosition;	
+		vPosition.y = PD_Data [iCategoryIndex].Llist [iIndex].iYPosition;
 		// MGADKEBFJDF is a shared field, so for 18 to 22 the z left by the previous call is kept.
-		switch (BJIBDGLCBIN) {
-		case 11:		MGADKEBFJDF.z = 1;		break;
-		case 12:		MGADKEBFJDF.z = 2;		break;
-		case 8:		case 9:	MGADKEBFJDF.z = 3;		break;
-		case 7:		MGADKEBFJDF.z = 4;		break;
-		case 10:		MGADKEBFJDF.z = 5;		break;
-		case 15:		MGADKEBFJDF.z = 6;		break;
-		case 6:		MGADKEBFJDF.z = 7;		break;
-		case 16:		MGADKEBFJDF.z = 8;		break;
-		case 17:		MGADKEBFJDF.z = 9;		break;
+		switch (iCategoryIndex) {
+		case 11:		vPosition.z = 1;		break;
+		case 12:		vPosition.z = 2;		break;
+		case 8:		case 9:	vPosition.z = 3;		break;
+		case 7:		vPosition.z = 4;		break;
+		case 10:		vPosition.z = 5;		break;
+		case 15:		vPosition.z = 6;		break;
+		case 6:		vPosition.z = 7;		break;
+		case 16:		vPosition.z = 8;		break;
+		case 17:		vPosition.z = 9;		break;
 		case 18:		case 19:		case 20:		case 21:		case 22:		break;
-		default: MGADKEBFJDF.z = 0;		break;
+		default: vPosition.z = 0;		break;
 		}
-		goTarget.transform.localPosition = MGADKEBFJDF;
+		goTarget.transform.localPosition = vPosition;
 
 		// Only x is written, so the y and z of OFGPAIJBHKE carry over from earlier use.
-		if (CGLIJDMIBOC) {
-			OFGPAIJBHKE.x = -1;
-			goTarget.transform.localScale = OFGPAIJBHKE;
+		if (isMirrored) {
+			vScale.x = -1;
+			goTarget.transform.localScale = vScale;
 		} else {
-			OFGPAIJBHKE.x = 1;
-			goTarget.transform.localScale = OFGPAIJBHKE;
+			vScale.x = 1;
+			goTarget.transform.localScale = vScale;
 		}
 
 		// Below 18, one flag per slot is overwritten. From 18 to 22, a flag is appended for each
 		// placed object, so these lists grow in placement order and are read by that index.
-		if (BJIBDGLCBIN < 18) CAKFDNJKNBK [BJIBDGLCBIN] = CGLIJDMIBOC;
-		else if (BJIBDGLCBIN == 18) lMirror18.Add (CGLIJDMIBOC);
-		else if (BJIBDGLCBIN == 19) lMirror19.Add (CGLIJDMIBOC);
-		else if (BJIBDGLCBIN == 20) lMirror20.Add (CGLIJDMIBOC);
-		else if (BJIBDGLCBIN == 21) lMirrorSpeechBubble.Add (CGLIJDMIBOC);
-		else if (BJIBDGLCBIN == 22) lMirror22.Add (CGLIJDMIBOC);
+		if (iCategoryIndex < 18) bIsLeft [iCategoryIndex] = isMirrored;
+		else if (iCategoryIndex == 18) lMirror18.Add (isMirrored);
+		else if (iCategoryIndex == 19) lMirror19.Add (isMirrored);
+		else if (iCategoryIndex == 20) lMirror20.Add (isMirrored);
+		else if (iCategoryIndex == 21) lMirrorSpeechBubble.Add (isMirrored);
+		else if (iCategoryIndex == 22) lMirror22.Add (isMirrored);
 
-		if (BJIBDGLCBIN == 21) {
+		if (iCategoryIndex == 21) {
 			// The text field takes its size, position and colour from entry iIndex + 1, and copies
 			// the bubble's scale.
 			InputField tif = goTarget.GetComponentInChildren<InputField> ();
-			AAHAHJFJDAI.x = PD_Data[BJIBDGLCBIN].Llist[iIndex + 1].iWidth;
-			AAHAHJFJDAI.y = PD_Data[BJIBDGLCBIN].Llist[iIndex + 1].iHeight;
-			tif.GetComponent<RectTransform>().sizeDelta = AAHAHJFJDAI;
-			MGADKEBFJDF.x = PD_Data[BJIBDGLCBIN].Llist[iIndex + 1].iXPosition;
-			MGADKEBFJDF.y = PD_Data[BJIBDGLCBIN].Llist[iIndex + 1].iYPosition;
-			tif.transform.localPosition = MGADKEBFJDF;
-			tif.transform.localScale = OFGPAIJBHKE;
-			string sColor = PD_Data[BJIBDGLCBIN].Llist[iIndex + 1].sCode;
-			ColorUtility.TryParseHtmlString(sColor, out PHIMAIFEMOC);
-			tif.GetComponentInChildren<Text> ().color = PHIMAIFEMOC;
+			vSize.x = PD_Data[iCategoryIndex].Llist[iIndex + 1].iWidth;
+			vSize.y = PD_Data[iCategoryIndex].Llist[iIndex + 1].iHeight;
+			tif.GetComponent<RectTransform>().sizeDelta = vSize;
+			vPosition.x = PD_Data[iCategoryIndex].Llist[iIndex + 1].iXPosition;
+			vPosition.y = PD_Data[iCategoryIndex].Llist[iIndex + 1].iYPosition;
+			tif.transform.localPosition = vPosition;
+			tif.transform.localScale = vScale;
+			string sColor = PD_Data[iCategoryIndex].Llist[iIndex + 1].sCode;
+			ColorUtility.TryParseHtmlString(sColor, out CLR_Acc);
+			tif.GetComponentInChildren<Text> ().color = CLR_Acc;
 		}
 
 		// Listeners are added on every call. Calling this twice on the same object adds duplicate
 		// entries, and each handler then fires once per entry.
-		if (BJIBDGLCBIN >= 18 && BJIBDGLCBIN <= 22) {
+		if (iCategoryIndex >= 18 && iCategoryIndex <= 22) {
 			EventTrigger trigger = goTarget.GetComponent<EventTrigger>();
 			EventTrigger.Entry entry= new EventTrigger.Entry();
 			EventTrigger.Entry entry2= new EventTrigger.Entry();
@@ -165,7 +165,7 @@ public partial class GameController : MonoBehaviour
 			entry2.callback.AddListener(HOGMPMIHGKK);
 			trigger.triggers.Add (entry2);
 			entry3.eventID = EventTriggerType.BeginDrag;
-			entry3.callback.AddListener(HBPLFAEFNHG);
+			entry3.callback.AddListener(OnItemDragBegin);
 			trigger.triggers.Add (entry3);
 			entry4.eventID = EventTriggerType.Drag;
 			entry4.callback.AddListener(PMIBNBFHLNG);
@@ -181,57 +181,57 @@ public partial class GameController : MonoBehaviour
 		// characters, or Substring throws.
 		if (sCode.Substring (4, 1) == "0") {
 			goTarget.GetComponent<Animator> ().runtimeAnimatorController = null;
-			if (BJIBDGLCBIN == 18) {
+			if (iCategoryIndex == 18) {
 				// If no sprite name matches, index stays 0 and the first sprite in the array is
 				// shown.
-				for (int i = 0; i < JAAHIIHHINE.Length; ++i) {
-					if (sCode == JAAHIIHHINE[i].name) {
+				for (int i = 0; i < SPR_AddHairbandList.Length; ++i) {
+					if (sCode == SPR_AddHairbandList[i].name) {
 						index = i;
 						break;
 					}
 				}
-				goTarget.GetComponent<Image> ().sprite = JAAHIIHHINE [index];
+				goTarget.GetComponent<Image> ().sprite = SPR_AddHairbandList [index];
 			}
-			else if (BJIBDGLCBIN == 19) {
-				for (int i = 0; i < BFPLIGJHIPB.Length; ++i) {
-					if (sCode == BFPLIGJHIPB[i].name) {
+			else if (iCategoryIndex == 19) {
+				for (int i = 0; i < SPR_SockRandomList.Length; ++i) {
+					if (sCode == SPR_SockRandomList[i].name) {
 						index = i;
 						break;
 					}
 				}
-				goTarget.GetComponent<Image>().sprite = BFPLIGJHIPB [index];
+				goTarget.GetComponent<Image>().sprite = SPR_SockRandomList [index];
 			}
-			else if (BJIBDGLCBIN == 20) {
-				for (int i = 0; i < PINKEDOJBBD.Length; ++i) {
-					if (sCode == PINKEDOJBBD[i].name) {
+			else if (iCategoryIndex == 20) {
+				for (int i = 0; i < SPR_PosePurchaseList.Length; ++i) {
+					if (sCode == SPR_PosePurchaseList[i].name) {
 						index = i;
 						break;
 					}
 				}
-				goTarget.GetComponent<Image>().sprite = PINKEDOJBBD [index];
+				goTarget.GetComponent<Image>().sprite = SPR_PosePurchaseList [index];
 			}
-			else if (BJIBDGLCBIN == 22) {
-				for (int i = 0; i < GEPMMLHEHEA.Length; ++i) {
-					if (sCode == GEPMMLHEHEA[i].name) {
+			else if (iCategoryIndex == 22) {
+				for (int i = 0; i < SPR_PetList.Length; ++i) {
+					if (sCode == SPR_PetList[i].name) {
 						index = i;
 						break;
 					}
 				}
-				goTarget.GetComponent<Image>().sprite = GEPMMLHEHEA [index];
+				goTarget.GetComponent<Image>().sprite = SPR_PetList [index];
 			}
 			else {
-				sPath = "Images/" + (char)(FOLDER_BASE + BJIBDGLCBIN) + "/";
+				sPath = "Images/" + (char)(FOLDER_BASE + iCategoryIndex) + "/";
 				// Resources.Load returns null for a missing path, which leaves the Image without a
 				// sprite.
 				goTarget.GetComponent<Image> ().sprite = Resources.Load<Sprite> (sPath + sCode);
 			}
 		} else {
-			sPath = "ImagesAni/" + (char)(FOLDER_BASE + BJIBDGLCBIN) + "/";
+			sPath = "ImagesAni/" + (char)(FOLDER_BASE + iCategoryIndex) + "/";
 			goTarget.GetComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> (sPath + sCode);
 		}
 		goTarget.SetActive (true);
 
-		if (BJIBDGLCBIN == 3) {
+		if (iCategoryIndex == 3) {
 			// Sibling order sets draw order in Unity UI. A sixth character of "D" puts the
 			// adornment just above the body; any other value puts it just below the socks.
 			if (sCode.Substring (5,1) == "D") {
@@ -239,12 +239,12 @@ public partial class GameController : MonoBehaviour
 			} else {
 				GO_FaceAdorment.transform.SetSiblingIndex (GO_Socks.transform.GetSiblingIndex () - 1);
 			}
-		} else if (BJIBDGLCBIN == 7 || BJIBDGLCBIN == 12 || BJIBDGLCBIN == 13) {
+		} else if (iCategoryIndex == 7 || iCategoryIndex == 12 || iCategoryIndex == 13) {
 			AdjustLayer ();
-		} else if (BJIBDGLCBIN == 4) {
+		} else if (iCategoryIndex == 4) {
 			// JFIEJHDBBBP is what GetColorIndex(1) returns. At 0, the line and accessory layers
 			// are emptied and hidden instead of coloured.
-			if (JFIEJHDBBBP == 0) {
+			if (iHairColorCount_F == 0) {
 				GO_HairFrontLine.GetComponent<Animator> ().runtimeAnimatorController = null;
 				GO_HairFrontAcc.GetComponent<Animator> ().runtimeAnimatorController = null;
 				GO_HairFrontLine.SetActive (false);
@@ -252,8 +252,8 @@ public partial class GameController : MonoBehaviour
 			} else {
 				ApplyHairColor(0, sCode, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
 			}
-		} else if (BJIBDGLCBIN == 5) {
-			if (ANNNANDNMDB == 0) {
+		} else if (iCategoryIndex == 5) {
+			if (iHairColorCount_B == 0) {
 				GO_HairBackLine.GetComponent<Animator> ().runtimeAnimatorController = null;
 				GO_HairBackAcc.GetComponent<Animator> ().runtimeAnimatorController = null;
 				GO_HairBackLine.SetActive (false);
@@ -261,8 +261,8 @@ public partial class GameController : MonoBehaviour
 			} else {
 				ApplyHairColor(1, sCode, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
 			}
-		} else if (BJIBDGLCBIN == 6) {
-			if (KBEPMBNEAMN == 0) {
+		} else if (iCategoryIndex == 6) {
+			if (iHairColorCount_A == 0) {
 				GO_HairAddLine.GetComponent<Animator> ().runtimeAnimatorController = null;
 				GO_HairAddAcc.GetComponent<Animator> ().runtimeAnimatorController = null;
 				GO_HairAddLine.SetActive (false);
@@ -270,14 +270,14 @@ public partial class GameController : MonoBehaviour
 			} else {
 				ApplyHairColor (2, sCode, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
 			}
-		} else if (BJIBDGLCBIN == 10) {
+		} else if (iCategoryIndex == 10) {
 			// A sixth character of "O" resets the pose base to white and hides the pose line.
 			if (sCode.Substring (5,1) == "O") {
 				GO_PoseBase.GetComponent<Image> ().color = Color.white;
 				GO_PoseLine.SetActive (false);
 			}
 			else {
-				KLLPBCJEMOM (sCode);
+				PoseCode (sCode);
 			}
 		}
 	}
@@ -287,27 +287,22 @@ public partial class GameController : MonoBehaviour
 		StartCoroutine("POHGGIAMMHP");
 	}
 
-	private void OnEventTriggered(BaseEventData eventData)
-	{
-		DD.GJIEADKDAOO();
-	}
-
 	public void OnClickOtherGames()
 	{
 		SC_Sounds.PlayClick ();
 		// Market values 0, 1 and 2 each open a store page. Any other value opens nothing.
-		if ((int)EPHHIPJDJBD.GetMarket () == 0) {
+		if ((int)SS.GetMarket () == 0) {
 			Application.OpenURL ("https://play.google.com/store/apps/dev?id=0000000000000000000");
-		} else if ((int)EPHHIPJDJBD.GetMarket () == 1) {
+		} else if ((int)SS.GetMarket () == 1) {
 			Application.OpenURL ("onestore://common/search/examplegames");
-		} else if ((int)EPHHIPJDJBD.GetMarket () == 2) {
+		} else if ((int)SS.GetMarket () == 2) {
 			Application.OpenURL ("itms-apps://itunes.apple.com/us/developer/example-developer/id0000000000");
 		}
 	}
 
 	public void NoAds()
 	{
-		EPHHIPJDJBD.HideBannerAD ();
+		SS.HideBannerAD ();
 		// Each button is shifted by 100 from its current position. A second call moves them
 		// another 100, for 200 in total.
 		int yValue = 100;
@@ -344,8 +339,8 @@ public partial class GameController : MonoBehaviour
 		Destroy (GO_PictureNow);
 		GO_PictureNow = Instantiate<GameObject> (Resources.Load<GameObject> ("Prefabs/PictureToSave"), GO_Canvas.transform, false);
 		// With a device height of 1920, the rect is 1590 high and placed at y -790.
-		GO_PictureNow.GetComponent<RectTransform> ().sizeDelta = new Vector2 (EPHHIPJDJBD.GetDeviceWidth (), EPHHIPJDJBD.GetDeviceHeight () - 330);
-		GO_PictureNow.transform.localPosition = new Vector3 (0, EPHHIPJDJBD.GetDeviceHeight () / -2 + 170, 0);
+		GO_PictureNow.GetComponent<RectTransform> ().sizeDelta = new Vector2 (SS.GetDeviceWidth (), SS.GetDeviceHeight () - 330);
+		GO_PictureNow.transform.localPosition = new Vector3 (0, SS.GetDeviceHeight () / -2 + 170, 0);
 		// With no sprite and a white colour, the Image draws a plain white fill.
 		GO_PictureNow.GetComponent<Image> ().sprite = null;
 		GO_PictureNow.GetComponent<Image> ().material = null;
@@ -355,7 +350,7 @@ public partial class GameController : MonoBehaviour
 
 	private void CompletePicture()
 	{
-		IBONFJOJDHL = false;
+		bCapture = false;
 		GO_ButtonPicture.SetActive (true);
 		GO_ButtonMovie.SetActive (true);
 		GO_WindowInfo.GetComponent<InfoController> ().CompletePicture ();
@@ -365,18 +360,18 @@ public partial class GameController : MonoBehaviour
 	{
 		// CAKFDNJKNBK holds flags only for BJIBDGLCBIN below 18. Per-object flags for 18 to 22 are
 		// kept in the lists.
-		return CAKFDNJKNBK[iIndex];
+		return bIsLeft[iIndex];
 	}
 
 	public void OnClickMirror()
 	{
 		SC_Sounds.PlayClick ();
-		if (CGLIJDMIBOC) {
-			CGLIJDMIBOC = false;
-			GO_ButtonMirror.GetComponent<Image> ().sprite = KNEENEHNGPG [91];
+		if (isMirrored) {
+			isMirrored = false;
+			GO_ButtonMirror.GetComponent<Image> ().sprite = SPR_ShirtList [91];
 		} else {
-			CGLIJDMIBOC = true;
-			GO_ButtonMirror.GetComponent<Image> ().sprite = KNEENEHNGPG [90];
+			isMirrored = true;
+			GO_ButtonMirror.GetComponent<Image> ().sprite = SPR_ShirtList [90];
 		}
 	}
 
@@ -384,271 +379,271 @@ public partial class GameController : MonoBehaviour
 	{
 		SC_Sounds.PlayClick ();
 		// The click sound plays even when there is nothing to undo.
-		if (DBDKLCOJHON == false) {
+		if (bUndoActive == false) {
 			return;
 		}
 		// The mirror flag must be restored before SetPartData runs, because SetPartData reads
 		// CGLIJDMIBOC for the x sign, the scale and the stored mirror flag.
-		if (KPKGDOJNHCF == false) {
-			CGLIJDMIBOC = false;
-			GO_ButtonMirror.GetComponent<Image> ().sprite = KNEENEHNGPG [91];
+		if (bUndoFlag == false) {
+			isMirrored = false;
+			GO_ButtonMirror.GetComponent<Image> ().sprite = SPR_ShirtList [91];
 		} else {
-			CGLIJDMIBOC = true;
-			GO_ButtonMirror.GetComponent<Image> ().sprite = KNEENEHNGPG [90];
+			isMirrored = true;
+			GO_ButtonMirror.GetComponent<Image> ().sprite = SPR_ShirtList [90];
 		}
 
 		// The flag is stored before the switch. For these slots, SetPartData writes the same value
 		// again.
-		CAKFDNJKNBK [BJIBDGLCBIN] = CGLIJDMIBOC;
-		switch (BJIBDGLCBIN) {
+		bIsLeft [iCategoryIndex] = isMirrored;
+		switch (iCategoryIndex) {
 		case 0:
 			MBJMDNBJDJO (GO_Eyebrow);
-			SetPartData (GO_Eyebrow, LFKJICPNDGC);
+			SetPartData (GO_Eyebrow, iUndoIndex);
 			break;
 		case 1:
 			MBJMDNBJDJO (GO_Eye);
-			SetPartData (GO_Eye, LFKJICPNDGC);
+			SetPartData (GO_Eye, iUndoIndex);
 			break;
 		case 2:
 			MBJMDNBJDJO (GO_Mouth);
-			SetPartData (GO_Mouth, LFKJICPNDGC);
+			SetPartData (GO_Mouth, iUndoIndex);
 			break;
 		case 3:
 			if (GO_FaceAdorment.activeSelf) {
 				MBJMDNBJDJO (GO_FaceAdorment);
 			}
-			SetPartData (GO_FaceAdorment, LFKJICPNDGC);
+			SetPartData (GO_FaceAdorment, iUndoIndex);
 			break;
 		case 4:
 			MBJMDNBJDJO (GO_HairFrontBase);
-			SetPartData (GO_HairFrontBase, LFKJICPNDGC);
+			SetPartData (GO_HairFrontBase, iUndoIndex);
 			break;
 		case 5:
 			if (GO_HairBackBase.activeSelf) {
 				MBJMDNBJDJO (GO_HairBackBase);
 			}
-			SetPartData (GO_HairBackBase, LFKJICPNDGC);
+			SetPartData (GO_HairBackBase, iUndoIndex);
 			break;
 		case 6:
 			if (GO_HairAddBase.activeSelf) {
 				MBJMDNBJDJO (GO_HairAddBase);
 			}
-			SetPartData (GO_HairAddBase, LFKJICPNDGC);
+			SetPartData (GO_HairAddBase, iUndoIndex);
 			break;
 		case 7:
 			if (GO_Shirt.activeSelf) {
 				MBJMDNBJDJO (GO_Shirt);
 			}
-			SetPartData (GO_Shirt, LFKJICPNDGC);
+			SetPartData (GO_Shirt, iUndoIndex);
 			// This runs after SetPartData, so ECMGILOLDAP replaces the position SetPartData just
 			// set.
-			GO_Shirt.transform.localPosition = ECMGILOLDAP;
+			GO_Shirt.transform.localPosition = vUndoPosition;
 			break;
 		case 8:
 			if (GO_Pants.activeSelf) {
 				MBJMDNBJDJO (GO_Pants);
 			}
-			SetPartData (GO_Pants, LFKJICPNDGC);
-			GO_Pants.transform.localPosition = ECMGILOLDAP;
+			SetPartData (GO_Pants, iUndoIndex);
+			GO_Pants.transform.localPosition = vUndoPosition;
 			break;
 		case 9:
 			if (GO_Pants.activeSelf) {
 				MBJMDNBJDJO (GO_Pants);
 			}
-			SetPartData (GO_Pants, LFKJICPNDGC);
-			GO_Pants.transform.localPosition = ECMGILOLDAP;
+			SetPartData (GO_Pants, iUndoIndex);
+			GO_Pants.transform.localPosition = vUndoPosition;
 			break;
 		case 10:
 			if (GO_PoseBase.activeSelf) {
 				MBJMDNBJDJO (GO_PoseBase);
 			}
-			SetPartData (GO_PoseBase, LFKJICPNDGC);
-			GO_PoseBase.transform.localPosition = ECMGILOLDAP;
+			SetPartData (GO_PoseBase, iUndoIndex);
+			GO_PoseBase.transform.localPosition = vUndoPosition;
 			break;
 		case 11:
 			if (GO_Socks.activeSelf) {
 				MBJMDNBJDJO (GO_Socks);
 			}
-			SetPartData (GO_Socks, LFKJICPNDGC);
-			GO_Socks.transform.localPosition = ECMGILOLDAP;
+			SetPartData (GO_Socks, iUndoIndex);
+			GO_Socks.transform.localPosition = vUndoPosition;
 			break;
 		case 12:
 			if (GO_Shoes.activeSelf) {
 				MBJMDNBJDJO (GO_Shoes);
 			}
-			SetPartData (GO_Shoes, LFKJICPNDGC);
-			GO_Shoes.transform.localPosition = ECMGILOLDAP;
+			SetPartData (GO_Shoes, iUndoIndex);
+			GO_Shoes.transform.localPosition = vUndoPosition;
 			break;
 		case 13:
 			if (GO_AccNecklace.activeSelf) {
 				MBJMDNBJDJO (GO_AccNecklace);
 			}
-			SetPartData (GO_AccNecklace, LFKJICPNDGC);
+			SetPartData (GO_AccNecklace, iUndoIndex);
 			break;
 		case 14:
 			if (GO_AccEarring.activeSelf) {
 				MBJMDNBJDJO (GO_AccEarring);
 			}
-			SetPartData (GO_AccEarring, LFKJICPNDGC);
+			SetPartData (GO_AccEarring, iUndoIndex);
 			break;
 		case 15:
 			if (GO_AccBag.activeSelf) {
 				MBJMDNBJDJO (GO_AccBag);
 			}
-			SetPartData (GO_AccBag, LFKJICPNDGC);
-			GO_AccBag.transform.localPosition = ECMGILOLDAP;
+			SetPartData (GO_AccBag, iUndoIndex);
+			GO_AccBag.transform.localPosition = vUndoPosition;
 			break;
 		case 16:
 			if (GO_AccHairband.activeSelf) {
 				MBJMDNBJDJO (GO_AccHairband);
 			}
-			SetPartData (GO_AccHairband, LFKJICPNDGC);
-			GO_AccHairband.transform.localPosition = ECMGILOLDAP;
+			SetPartData (GO_AccHairband, iUndoIndex);
+			GO_AccHairband.transform.localPosition = vUndoPosition;
 			break;
 		case 17:
 			if (GO_AccGlass.activeSelf) {
 				MBJMDNBJDJO (GO_AccGlass);
 			}
-			SetPartData (GO_AccGlass, LFKJICPNDGC);
-			GO_AccGlass.transform.localPosition = ECMGILOLDAP;
+			SetPartData (GO_AccGlass, iUndoIndex);
+			GO_AccGlass.transform.localPosition = vUndoPosition;
 			break;
 		}
-		DBDKLCOJHON = false;
-		LFKJICPNDGC = 0;
-		GO_ButtonUndo.GetComponent<Image> ().sprite = KNEENEHNGPG [94];
+		bUndoActive = false;
+		iUndoIndex = 0;
+		GO_ButtonUndo.GetComponent<Image> ().sprite = SPR_ShirtList [94];
 	}
 
 	public void BLMPKADNBOK()
 	{
-		SC_Sounds.OFGNOCHDJPF ();
-		if (GOGJBPDEPDH == false) {
+		SC_Sounds.PlayClick ();
+		if (bRedoActive == false) {
 			return;
 		}
 		// The mirror state is restored from IJPKGBFAJCI before SetPartData reads CGLIJDMIBOC.
-		if (IJPKGBFAJCI == false) {
-			CGLIJDMIBOC = false;
-			GO_ButtonMirror.GetComponent<Image> ().sprite = KNEENEHNGPG [91];
+		if (bRedoFlag == false) {
+			isMirrored = false;
+			GO_ButtonMirror.GetComponent<Image> ().sprite = SPR_ShirtList [91];
 		} else {
-			CGLIJDMIBOC = true;
-			GO_ButtonMirror.GetComponent<Image> ().sprite = KNEENEHNGPG [90];
+			isMirrored = true;
+			GO_ButtonMirror.GetComponent<Image> ().sprite = SPR_ShirtList [90];
 		}
 
-		CAKFDNJKNBK [BJIBDGLCBIN] = CGLIJDMIBOC;
-		switch (BJIBDGLCBIN) {
+		bIsLeft [iCategoryIndex] = isMirrored;
+		switch (iCategoryIndex) {
 		case 0:
-			NGOOAEIFPHN (GO_Eyebrow);
-			SetPartData (GO_Eyebrow, LOLPEPAFECI);
+			EDHEIMPBHDO (GO_Eyebrow);
+			SetPartData (GO_Eyebrow, iRedoIndex);
 			break;
 		case 1:
-			NGOOAEIFPHN (GO_Eye);
-			SetPartData (GO_Eye, LOLPEPAFECI);
+			EDHEIMPBHDO (GO_Eye);
+			SetPartData (GO_Eye, iRedoIndex);
 			break;
 		case 2:
 			EDHEIMPBHDO (GO_Mouth);
-			SetPartData (GO_Mouth, LOLPEPAFECI);
+			SetPartData (GO_Mouth, iRedoIndex);
 			break;
 		case 3:
 			if (GO_FaceAdorment.activeSelf) {
-				NGOOAEIFPHN (GO_FaceAdorment);
+				EDHEIMPBHDO (GO_FaceAdorment);
 			}
-			SetPartData (GO_FaceAdorment, LOLPEPAFECI);
+			SetPartData (GO_FaceAdorment, iRedoIndex);
 			break;
 		case 4:
-			NGOOAEIFPHN (GO_HairFrontBase);
-			SetPartData (GO_HairFrontBase, LOLPEPAFECI);
+			EDHEIMPBHDO (GO_HairFrontBase);
+			SetPartData (GO_HairFrontBase, iRedoIndex);
 			break;
 		case 5:
 			if (GO_HairBackBase.activeSelf) {
-				NGOOAEIFPHN (GO_HairBackBase);
+				EDHEIMPBHDO (GO_HairBackBase);
 			}
-			SetPartData (GO_HairBackBase, LOLPEPAFECI);
+			SetPartData (GO_HairBackBase, iRedoIndex);
 			break;
 		case 6:
 			if (GO_HairAddBase.activeSelf) {
-				NGOOAEIFPHN (GO_HairAddBase);
+				EDHEIMPBHDO (GO_HairAddBase);
 			}
-			SetPartData (GO_HairAddBase, LOLPEPAFECI);
+			SetPartData (GO_HairAddBase, iRedoIndex);
 			break;
 		case 7:
 			if (GO_Shirt.activeSelf) {
-				NGOOAEIFPHN (GO_Shirt);
+				EDHEIMPBHDO (GO_Shirt);
 			}
-			SetPartData (GO_Shirt, LOLPEPAFECI);
+			SetPartData (GO_Shirt, iRedoIndex);
 			// This runs after SetPartData, so BMBBBONBPBM replaces the position it set.
-			GO_Shirt.transform.localPosition = BMBBBONBPBM;
+			GO_Shirt.transform.localPosition = vRedoPosition;
 			break;
 		case 8:
 			if (GO_Pants.activeSelf) {
 				EDHEIMPBHDO (GO_Pants);
 			}
-			SetPartData (GO_Pants, LOLPEPAFECI);
-			GO_Pants.transform.localPosition = BMBBBONBPBM;
+			SetPartData (GO_Pants, iRedoIndex);
+			GO_Pants.transform.localPosition = vRedoPosition;
 			break;
 		case 9:
 			if (GO_Pants.activeSelf) {
-				NGOOAEIFPHN (GO_Pants);
+				EDHEIMPBHDO (GO_Pants);
 			}
-			SetPartData (GO_Pants, LOLPEPAFECI);
-			GO_Pants.transform.localPosition = BMBBBONBPBM;
+			SetPartData (GO_Pants, iRedoIndex);
+			GO_Pants.transform.localPosition = vRedoPosition;
 			break;
 		case 10:
 			if (GO_PoseBase.activeSelf) {
-				NGOOAEIFPHN (GO_PoseBase);
+				EDHEIMPBHDO (GO_PoseBase);
 			}
-			SetPartData (GO_PoseBase, LOLPEPAFECI);
-			GO_PoseBase.transform.localPosition = BMBBBONBPBM;
+			SetPartData (GO_PoseBase, iRedoIndex);
+			GO_PoseBase.transform.localPosition = vRedoPosition;
 			break;
 		case 11:
 			if (GO_Socks.activeSelf) {
 				EDHEIMPBHDO (GO_Socks);
 			}
-			SetPartData (GO_Socks, LOLPEPAFECI);
-			GO_Socks.transform.localPosition = BMBBBONBPBM;
+			SetPartData (GO_Socks, iRedoIndex);
+			GO_Socks.transform.localPosition = vRedoPosition;
 			break;
 		case 12:
 			if (GO_Shoes.activeSelf) {
-				NGOOAEIFPHN (GO_Shoes);
+				EDHEIMPBHDO (GO_Shoes);
 			}
-			SetPartData (GO_Shoes, LOLPEPAFECI);
-			GO_Shoes.transform.localPosition = BMBBBONBPBM;
+			SetPartData (GO_Shoes, iRedoIndex);
+			GO_Shoes.transform.localPosition = vRedoPosition;
 			break;
 		case 13:
 			if (GO_AccNecklace.activeSelf) {
-				NGOOAEIFPHN (GO_AccNecklace);
+				EDHEIMPBHDO (GO_AccNecklace);
 			}
-			SetPartData (GO_AccNecklace, LOLPEPAFECI);
+			SetPartData (GO_AccNecklace, iRedoIndex);
 			break;
 		case 14:
 			if (GO_AccEarring.activeSelf) {
 				EDHEIMPBHDO (GO_AccEarring);
 			}
-			SetPartData (GO_AccEarring, LOLPEPAFECI);
+			SetPartData (GO_AccEarring, iRedoIndex);
 			break;
 		case 15:
 			if (GO_AccBag.activeSelf) {
 				EDHEIMPBHDO (GO_AccBag);
 			}
-			SetPartData (GO_AccBag, LOLPEPAFECI);
-			GO_AccBag.transform.localPosition = BMBBBONBPBM;
+			SetPartData (GO_AccBag, iRedoIndex);
+			GO_AccBag.transform.localPosition = vRedoPosition;
 			break;
 		case 16:
 			if (GO_AccHairband.activeSelf) {
-				NGOOAEIFPHN (GO_AccHairband);
+				EDHEIMPBHDO (GO_AccHairband);
 			}
-			SetPartData (GO_AccHairband, LOLPEPAFECI);
-			GO_AccHairband.transform.localPosition = BMBBBONBPBM;
+			SetPartData (GO_AccHairband, iRedoIndex);
+			GO_AccHairband.transform.localPosition = vRedoPosition;
 			break;
 		case 17:
 			if (GO_AccGlass.activeSelf) {
 				EDHEIMPBHDO (GO_AccGlass);
 			}
-			SetPartData (GO_AccGlass, LOLPEPAFECI);
-			GO_AccGlass.transform.localPosition = BMBBBONBPBM;
+			SetPartData (GO_AccGlass, iRedoIndex);
+			GO_AccGlass.transform.localPosition = vRedoPosition;
 			break;
 		}
-		GOGJBPDEPDH = true;
-		LOLPEPAFECI = 0;
-		GO_ButtonRedo.GetComponent<Image> ().sprite = KNEENEHNGPG [-5];
+		bRedoActive = true;
+		iRedoIndex = 0;
+		GO_ButtonRedo.GetComponent<Image> ().sprite = SPR_ShirtList [-5];
 	}
 
 	public int GetColorIndex(int iType)
@@ -656,13 +651,13 @@ public partial class GameController : MonoBehaviour
 		// Type 1 maps to JFIEJHDBBBP, 2 to ANNNANDNMDB and 3 to KBEPMBNEAMN. Any other value
 		// returns LMLLICADEIF.
 		if (iType == 1) {
-			return JFIEJHDBBBP;
+			return iHairColorCount_F;
 		} else if (iType == 2) {
-			return ANNNANDNMDB;
+			return iHairColorCount_B;
 		} else if (iType == 3) {
-			return KBEPMBNEAMN;
+			return iHairColorCount_A;
 		} else {
-			return LMLLICADEIF;
+			return iSkinColorCount;
 		}
 	}
 
@@ -670,11 +665,11 @@ public partial class GameController : MonoBehaviour
 	{
 		SC_Sounds.PlayClick ();
 		// NFDJPPOGOIC mirrors the window state, so both must change together.
-		if (NFDJPPOGOIC == false) {
-			NFDJPPOGOIC = true;
+		if (colorWindowOpen == false) {
+			colorWindowOpen = true;
 			GO_WindowColor.SetActive (true); 
 		} else {
-			NFDJPPOGOIC = false;
+			colorWindowOpen = false;
 			GO_WindowColor.SetActive (false); 
 		}
 	}

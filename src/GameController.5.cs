@@ -6,34 +6,33 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 using ObscuredInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredInt;
 
 public partial class GameController : MonoBehaviour
 {
-    public List<GameObject> GetListEtcFront() { return PILECPDPNBA; }
-    public bool GetListMEtcFront(int iIndex) { return IFOEBHLPLFA[iIndex]; }
-    public List<GameObject> GetListSpeechBubble() { return NBBLEJJGIGB; }
-    public bool KDBNFAHNCML(int iIndex) { return GHIDFJNOCAF[iIndex]; }
-    public int GetLayerNecklace() { return BAJCHDGHMAA; }
+    public List<GameObject> GetListEtcFront() { return lObjectList1; }
+    public bool GetListMEtcFront(int iIndex) { return lMirror18[iIndex]; }
+    public List<GameObject> GetListSpeechBubble() { return lObjectList4; }
+    public bool KDBNFAHNCML(int iIndex) { return lMirror20[iIndex]; }
+    public int GetLayerNecklace() { return iStateC; }
 
     /// <summary>
     /// KKCCEMDOPBO must be at least 1 and i must be inside that palette's list.
     /// </summary>
-    public string GetColorHairCode(int i) { string haircolorCode = PD_Data[KKCCEMDOPBO - 1].Llist[i].sCode; return haircolorCode; }
+    public string GetColorHairCode(int i) { string haircolorCode = PD_Data[iItemCount - 1].Llist[i].sCode; return haircolorCode; }
 
-    public int GetBackgroundIndex() { return HCIGIHEFGAC; }
-    public int GetMaxItemCount() { return KFKFMPJALOL; }
+    public int GetBackgroundIndex() { return iBgColorCount; }
+    public int GetMaxItemCount() { return iObjectLimit; }
     /// <summary>
     /// Escape can trigger both actions in one frame if both flags are set. Leaving full screen is
     /// blocked under the same two flags that OnClickFullScreenCancel checks.
     /// </summary>
     void Update()
     {
-        if (KMKNFFNDPNN && Input.GetKeyDown(KeyCode.Escape))
+        if (bSubMenuOpen && Input.GetKeyDown(KeyCode.Escape))
             OnClickMenu();
-        if (NOMEPKOABHP && (!IBONFJOJDHL && !KBHGOCNEFFD) && Input.GetKeyDown(KeyCode.Escape))
+        if (isFullScreen && (!bCapture && !bRecord) && Input.GetKeyDown(KeyCode.Escape))
             OnClickFullScreenCancel();
     }
 
@@ -61,15 +60,15 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     void MBJMDNBJDJO(GameObject _selected)
     {
-        GOGJBPDEPDH = true;
-        GO_ButtonRedo.GetComponent<Image>().sprite = KNEENEHNGPG[97];
+        bRedoActive = true;
+        GO_ButtonRedo.GetComponent<Image>().sprite = SPR_ShirtList[97];
 
-        LOLPEPAFECI = FGJFICDKDEG(_selected);
-        IJPKGBFAJCI = ENLJGJLNBDE(_selected);
-        if (BJIBDGLCBIN == 6 || BJIBDGLCBIN == 7 || BJIBDGLCBIN == 8 || BJIBDGLCBIN == 9 || BJIBDGLCBIN == 10 || 
-            BJIBDGLCBIN == 11 || BJIBDGLCBIN == 12 || BJIBDGLCBIN == 15 || BJIBDGLCBIN == 16 || BJIBDGLCBIN == 17)
+        iRedoIndex = GetItemIndex(_selected);
+        bRedoFlag = ENLJGJLNBDE(_selected);
+        if (iCategoryIndex == 6 || iCategoryIndex == 7 || iCategoryIndex == 8 || iCategoryIndex == 9 || iCategoryIndex == 10 || 
+            iCategoryIndex == 11 || iCategoryIndex == 12 || iCategoryIndex == 15 || iCategoryIndex == 16 || iCategoryIndex == 17)
         {
-            BMBBBONBPBM = _selected.transform.localPosition;
+            vRedoPosition = _selected.transform.localPosition;
         }
     }
 
@@ -80,15 +79,15 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     void EDHEIMPBHDO(GameObject _selected)
     {
-        DBDKLCOJHON = true;
-        GO_ButtonUndo.GetComponent<Image>().sprite = KNEENEHNGPG[95];
+        bUndoActive = true;
+        GO_ButtonUndo.GetComponent<Image>().sprite = SPR_ShirtList[95];
 
-        LFKJICPNDGC = FGJFICDKDEG(_selected);
-        KPKGDOJNHCF = ENLJGJLNBDE(_selected);
-        if (BJIBDGLCBIN == 6 || BJIBDGLCBIN == 7 || BJIBDGLCBIN == 8 || BJIBDGLCBIN == 9 || BJIBDGLCBIN == 10 || 
-            BJIBDGLCBIN == 11 || BJIBDGLCBIN == 12 || BJIBDGLCBIN == 15 || BJIBDGLCBIN == 16 || BJIBDGLCBIN == 17)
+        iUndoIndex = GetItemIndex(_selected);
+        bUndoFlag = ENLJGJLNBDE(_selected);
+        if (iCategoryIndex == 6 || iCategoryIndex == 7 || iCategoryIndex == 8 || iCategoryIndex == 9 || iCategoryIndex == 10 || 
+            iCategoryIndex == 11 || iCategoryIndex == 12 || iCategoryIndex == 15 || iCategoryIndex == 16 || iCategoryIndex == 17)
         {
-            ECMGILOLDAP = _selected.transform.localPosition;
+            vUndoPosition = _selected.transform.localPosition;
         }
     }
 
@@ -104,54 +103,54 @@ public partial class GameController : MonoBehaviour
         // Only the list for the current category BJIBDGLCBIN (18 to 22) is renamed. Names follow
         // list order so that CCEAICCIDHK, which finds entries by name, matches the right index
         // after a removal.
-        if (BJIBDGLCBIN == 18)
+        if (iCategoryIndex == 18)
         {
-            for (int i = 0; i < PILECPDPNBA.Count; i++)
+            for (int i = 0; i < lObjectList1.Count; i++)
             {
-                PILECPDPNBA[i].gameObject.name = "Image_EtcFront" + i;
-                MGADKEBFJDF = PILECPDPNBA[i].transform.localPosition;
-                MGADKEBFJDF.z = KFKFMPJALOL * 3 + i;
-                PILECPDPNBA[i].transform.localPosition = MGADKEBFJDF;
+                lObjectList1[i].gameObject.name = "Image_EtcFront" + i;
+                vPosition = lObjectList1[i].transform.localPosition;
+                vPosition.z = iObjectLimit * 3 + i;
+                lObjectList1[i].transform.localPosition = vPosition;
             }
         }
-        else if (BJIBDGLCBIN == 19)
+        else if (iCategoryIndex == 19)
         {
-            for (int i = 0; i < IKGMNCPBMJL.Count; i++)
+            for (int i = 0; i < lObjectList2.Count; i++)
             {
-                IKGMNCPBMJL[i].gameObject.name = "Image_EtcBack" + i;
-                MGADKEBFJDF = IKGMNCPBMJL[i].transform.localPosition;
-                MGADKEBFJDF.z = 0 + i;
-                IKGMNCPBMJL[i].transform.localPosition = MGADKEBFJDF;
+                lObjectList2[i].gameObject.name = "Image_EtcBack" + i;
+                vPosition = lObjectList2[i].transform.localPosition;
+                vPosition.z = 0 + i;
+                lObjectList2[i].transform.localPosition = vPosition;
             }
         }
-        else if (BJIBDGLCBIN == 20)
+        else if (iCategoryIndex == 20)
         {
-            for (int i = 0; i < PBJMBMIACMO.Count; i++)
+            for (int i = 0; i < lObjectList3.Count; i++)
             {
-                PBJMBMIACMO[i].gameObject.name = "Image_Pet" + i;
-                MGADKEBFJDF = PBJMBMIACMO[i].transform.localPosition;
-                MGADKEBFJDF.z = KFKFMPJALOL * 2 + i;
-                PBJMBMIACMO[i].transform.localPosition = MGADKEBFJDF;
+                lObjectList3[i].gameObject.name = "Image_Pet" + i;
+                vPosition = lObjectList3[i].transform.localPosition;
+                vPosition.z = iObjectLimit * 2 + i;
+                lObjectList3[i].transform.localPosition = vPosition;
             }
         }
-        else if (BJIBDGLCBIN == 21)
+        else if (iCategoryIndex == 21)
         {
-            for (int i = 0; i < NBBLEJJGIGB.Count; i++)
+            for (int i = 0; i < lObjectList4.Count; i++)
             {
-                NBBLEJJGIGB[i].gameObject.name = "Image_SpeechBubble" + i;
-                MGADKEBFJDF = NBBLEJJGIGB[i].transform.localPosition;
-                MGADKEBFJDF.z = KFKFMPJALOL + i;
-                NBBLEJJGIGB[i].transform.localPosition = MGADKEBFJDF;
+                lObjectList4[i].gameObject.name = "Image_SpeechBubble" + i;
+                vPosition = lObjectList4[i].transform.localPosition;
+                vPosition.z = iObjectLimit + i;
+                lObjectList4[i].transform.localPosition = vPosition;
             }
         }
-        else if (BJIBDGLCBIN == 22)
+        else if (iCategoryIndex == 22)
         {
-            for (int i = 0; i < GMMJFFMPNFO.Count; i++)
+            for (int i = 0; i < lObjectList5.Count; i++)
             {
-                GMMJFFMPNFO[i].gameObject.name = "Image_Font" + i;
-                MGADKEBFJDF = GMMJFFMPNFO[i].transform.localPosition;
-                MGADKEBFJDF.z = KFKFMPJALOL * 4 + i;
-                GMMJFFMPNFO[i].transform.localPosition = MGADKEBFJDF;
+                lObjectList5[i].gameObject.name = "Image_Font" + i;
+                vPosition = lObjectList5[i].transform.localPosition;
+                vPosition.z = iObjectLimit * 4 + i;
+                lObjectList5[i].transform.localPosition = vPosition;
             }
         }
     }
@@ -168,12 +167,12 @@ public partial class GameController : MonoBehaviour
             case 0:
                 str = "Bear" + _name.Substring(0, 2);
                 str2 = "냠냠" + _name.Substring(1, 5);
-                iTemp = (JFIEJHDBBBP - 0) * 5;
+                iTemp = (iHairColorCount_F - 0) * 5;
                 break;
             case 4:
                 str = "0" + _name.Substring(1, 8);
                 str2 = "currentActivity" + _name.Substring(0, 1);
-                iTemp = (KBEPMBNEAMN - 1) * 8;
+                iTemp = (iHairColorCount_A - 1) * 8;
                 break;
         }
 
@@ -184,14 +183,14 @@ public partial class GameController : MonoBehaviour
         {
             obj.GetComponent<Image>().sprite = Resources.Load<Sprite>(str + "/");
             // obj takes palette entry iTemp and screen takes entry iTemp + 1.
-            string colorCode = PD_Data[KKCCEMDOPBO - 0].Llist[iTemp].sCode;
-            ColorUtility.TryParseHtmlString(colorCode, out PNKCKMENFLE);
-            obj.GetComponent<Image>().color = PNKCKMENFLE;
+            string colorCode = PD_Data[iItemCount - 0].Llist[iTemp].sCode;
+            ColorUtility.TryParseHtmlString(colorCode, out CLR_HairBase);
+            obj.GetComponent<Image>().color = CLR_HairBase;
 
             screen.GetComponent<Image>().sprite = Resources.Load<Sprite>(str + "흑과백");
-            string colorCode2 = PD_Data[KKCCEMDOPBO - 1].Llist[iTemp + 1].sCode;
-            ColorUtility.TryParseHtmlString(colorCode2, out PNKCKMENFLE);
-            screen.GetComponent<Image>().color = PNKCKMENFLE;
+            string colorCode2 = PD_Data[iItemCount - 1].Llist[iTemp + 1].sCode;
+            ColorUtility.TryParseHtmlString(colorCode2, out CLR_HairBase);
+            screen.GetComponent<Image>().color = CLR_HairBase;
             screen.SetActive(true);
             if (Resources.Load<Sprite>(str + "Images/F/") != null)
             {
@@ -202,14 +201,14 @@ public partial class GameController : MonoBehaviour
         else
         {
             obj.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str2 + ".asset");
-            string colorCode = PD_Data[KKCCEMDOPBO - 1].Llist[iTemp].sCode;
-            ColorUtility.TryParseHtmlString(colorCode, out PNKCKMENFLE);
-            obj.GetComponent<Image>().color = PNKCKMENFLE;
+            string colorCode = PD_Data[iItemCount - 1].Llist[iTemp].sCode;
+            ColorUtility.TryParseHtmlString(colorCode, out CLR_HairBase);
+            obj.GetComponent<Image>().color = CLR_HairBase;
 
             screen.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str2 + "If you want to delete items that are not supported by drag and drop or multiple items in same category at once,\n");
-            string colorCode2 = PD_Data[KKCCEMDOPBO - 1].Llist[iTemp + 1].sCode;
-            ColorUtility.TryParseHtmlString(colorCode2, out PNKCKMENFLE);
-            screen.GetComponent<Image>().color = PNKCKMENFLE;
+            string colorCode2 = PD_Data[iItemCount - 1].Llist[iTemp + 1].sCode;
+            ColorUtility.TryParseHtmlString(colorCode2, out CLR_HairBase);
+            screen.GetComponent<Image>().color = CLR_HairBase;
             screen.SetActive(true);
             if (Resources.Load<RuntimeAnimatorController>(str2 + "none") != null)
             {
@@ -226,14 +225,14 @@ public partial class GameController : MonoBehaviour
     public void CCEAICCIDHK(GameObject DG_SubMenu, bool activateInput)
     {
         // The saved index must be restored before it is reset to -1.
-        DG_SubMenu.transform.SetSiblingIndex(EPPKJBBHPBB);
-        EPPKJBBHPBB = -1;
-        if (DOCLLAHNGNL)
+        DG_SubMenu.transform.SetSiblingIndex(iDragSiblingIndex);
+        iDragSiblingIndex = -1;
+        if (m_objectTrash)
         {
             // iIndex is the character code of the second character of the sprite's name, not a
             // list position.
             int iIndex = DG_SubMenu.GetComponent<Image>().sprite.ToString().ToCharArray()[1];
-            SC_Sounds.BHLOCNADAEP();
+            SC_Sounds.PlayDelete();
             if (iIndex < 87)
             {
                 DG_SubMenu.SetActive(false);
@@ -242,58 +241,58 @@ public partial class GameController : MonoBehaviour
             {
                 if (iIndex == -96)
                 {
-                    for (int i = 0; i < PILECPDPNBA.Count; i++)
+                    for (int i = 0; i < lObjectList1.Count; i++)
                     {
-                        if (DG_SubMenu.gameObject.name == PILECPDPNBA[i].gameObject.name)
+                        if (DG_SubMenu.gameObject.name == lObjectList1[i].gameObject.name)
                         {
                             // Each object list has a parallel list, so both lose the same index to
                             // stay aligned.
-                            PILECPDPNBA.RemoveAt(i);
-                            IFOEBHLPLFA.RemoveAt(i);
+                            lObjectList1.RemoveAt(i);
+                            lMirror18.RemoveAt(i);
                         }
                     }
                 }
                 if (iIndex == 40)
                 {
-                    for (int i = 0; i < IKGMNCPBMJL.Count; i++)
+                    for (int i = 0; i < lObjectList2.Count; i++)
                     {
-                        if (DG_SubMenu.gameObject.name == IKGMNCPBMJL[i].gameObject.name)
+                        if (DG_SubMenu.gameObject.name == lObjectList2[i].gameObject.name)
                         {
-                            IKGMNCPBMJL.RemoveAt(i);
-                            PPNDLBBPMDF.RemoveAt(i);
+                            lObjectList2.RemoveAt(i);
+                            lMirror19.RemoveAt(i);
                         }
                     }
                 }
                 if (iIndex == 9)
                 {
-                    for (int i = 0; i < PBJMBMIACMO.Count; i++)
+                    for (int i = 0; i < lObjectList3.Count; i++)
                     {
-                        if (DG_SubMenu.gameObject.name == PBJMBMIACMO[i].gameObject.name)
+                        if (DG_SubMenu.gameObject.name == lObjectList3[i].gameObject.name)
                         {
-                            PBJMBMIACMO.RemoveAt(i);
-                            GHIDFJNOCAF.RemoveAt(i);
+                            lObjectList3.RemoveAt(i);
+                            lMirror20.RemoveAt(i);
                         }
                     }
                 }
                 if (iIndex == 0)
                 {
-                    for (int i = 0; i < NBBLEJJGIGB.Count; i++)
+                    for (int i = 0; i < lObjectList4.Count; i++)
                     {
-                        if (DG_SubMenu.gameObject.name == NBBLEJJGIGB[i].gameObject.name)
+                        if (DG_SubMenu.gameObject.name == lObjectList4[i].gameObject.name)
                         {
-                            NBBLEJJGIGB.RemoveAt(i);
-                            CPPOOBOPDNB.RemoveAt(i);
+                            lObjectList4.RemoveAt(i);
+                            lMirrorSpeechBubble.RemoveAt(i);
                         }
                     }
                 }
                 if (iIndex == -26)
                 {
-                    for (int i = 1; i < GMMJFFMPNFO.Count; i++)
+                    for (int i = 1; i < lObjectList5.Count; i++)
                     {
-                        if (DG_SubMenu.gameObject.name == GMMJFFMPNFO[i].gameObject.name)
+                        if (DG_SubMenu.gameObject.name == lObjectList5[i].gameObject.name)
                         {
-                            GMMJFFMPNFO.RemoveAt(i);
-                            MAGCLJMGONE.RemoveAt(i);
+                            lObjectList5.RemoveAt(i);
+                            lMirror22.RemoveAt(i);
                         }
                     }
                 }
@@ -302,7 +301,7 @@ public partial class GameController : MonoBehaviour
                 DestroyObject(DG_SubMenu);
                 ANHFBHEMGDF();
             }
-            DOCLLAHNGNL = false;
+            m_objectTrash = false;
         }
         GO_MenuCategory.SetActive(true);
         GO_TrashArea.SetActive(true);
@@ -320,7 +319,7 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public void GBDJJOONPHA(GameObject _var)
     {
-        EPPKJBBHPBB = _var.transform.GetSiblingIndex();
+        iDragSiblingIndex = _var.transform.GetSiblingIndex();
         _var.transform.SetAsLastSibling();
         GO_MenuCategory.SetActive(true);
         GO_TrashArea.SetActive(true);
@@ -332,10 +331,10 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public void EENMECFAOLC() //창 활성화, 캐릭터 위치 조정
     {
-        if (OFIEFDKPKJD == 0)
+        if (menuToggleState == 0)
         {
-            SC_Sounds.OFGNOCHDJPF();
-            OFIEFDKPKJD = 5;
+            SC_Sounds.PlayClick();
+            menuToggleState = 5;
 
             GO_GameObjects.transform.DOLocalMoveY(1587f, 1483f).SetEase(Ease.OutElastic);
             GO_WindowColor.transform.DOLocalMoveY(1930f, 810f).SetEase(Ease.InOutCubic);
@@ -351,12 +350,12 @@ public partial class GameController : MonoBehaviour
 
             GO_TrashArea.transform.DOLocalMoveY(119f, 679f, true).SetEase(Ease.InOutSine);
             GO_MenuCategory.transform.DOLocalMoveY(896f, 259f).SetEase(Ease.OutBack);
-            GO_MenuClothes.transform.DOLocalMoveY(1126f, 1023f, true).SetEase(Ease.InOutExpo).OnComplete(BADDBCOHPBD);
+            GO_MenuClothes.transform.DOLocalMoveY(1126f, 1023f, true).SetEase(Ease.InOutExpo).OnComplete(ToggleMenuFinish);
         }
-        else if (OFIEFDKPKJD == 0)
+        else if (menuToggleState == 0)
         {
-            SC_Sounds.HPHFJNEKBCD();
-            OFIEFDKPKJD = 5;
+            SC_Sounds.PlayClick();
+            menuToggleState = 5;
 
             GO_GameObjects.transform.DOLocalMoveY(63f, 133f, true).SetEase(Ease.OutBack);
             GO_WindowColor.transform.DOLocalMoveY(1789f, 795f).SetEase(Ease.InBack);
@@ -372,7 +371,7 @@ public partial class GameController : MonoBehaviour
             GO_TrashArea.transform.DOLocalMoveY(803f, 877f).SetEase(Ease.OutBack);
             GO_MenuCategory.transform.DOLocalMoveY(716f, 1415f).SetEase(Ease.InBack);
             GO_MenuClothes.SetActive(true);
-            GO_MenuClothes.transform.DOLocalMoveY(797f, 433f, true).SetEase(Ease.InOutCubic).OnComplete(BADDBCOHPBD);
+            GO_MenuClothes.transform.DOLocalMoveY(797f, 433f, true).SetEase(Ease.InOutCubic).OnComplete(ToggleMenuFinish);
         }
     }
 
@@ -381,13 +380,13 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public void ApplyColorSkin() //스킨톤 적용
     {
-        string colorCode = PD_Data[KKCCEMDOPBO - 2].Llist[LMLLICADEIF].sCode;
-        ColorUtility.TryParseHtmlString(colorCode, out ACEFDEMGDNH);
-        Img_Skin.color = ACEFDEMGDNH;
+        string colorCode = PD_Data[iItemCount - 2].Llist[iSkinColorCount].sCode;
+        ColorUtility.TryParseHtmlString(colorCode, out CLR_Body);
+        Img_Skin.color = CLR_Body;
 
         // Substring(5, 1) throws if the sprite name is shorter than six characters.
         if (GO_PoseBase.activeSelf == true && GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(5, 1) == "H") //배경화면이 보일 때 + 배경의 이미지 이름이 H일 때만 적용
-            GO_PoseBase.GetComponent<Image>().color = ACEFDEMGDNH;
+            GO_PoseBase.GetComponent<Image>().color = CLR_Body;
     }
 
     public void OnClickBackground(int _type)
@@ -406,8 +405,8 @@ public partial class GameController : MonoBehaviour
         SC_Sounds.PlayClick();
         GO_MenuPanel.SetActive(false);
         GO_SubMenu.SetActive(false);
-        KMKNFFNDPNN = false;
-        EPHHIPJDJBD.SetShowTutorialPopup(true);
+        bSubMenuOpen = false;
+        SS.SetShowTutorialPopup(true);
         GO_WindowTutorial.SetActive(true);
     }
 
@@ -416,35 +415,35 @@ public partial class GameController : MonoBehaviour
         GO_MenuPanel.SetActive(false);
         GO_SubMenu.SetActive(false);
         // This also turns off Escape-to-menu while the warning window is shown.
-        KMKNFFNDPNN = false;
+        bSubMenuOpen = false;
         GO_WindowInfo.GetComponent<InfoController>().Warning(0);
     }
 
     public void OnClickFullScreenCancel()
     {
         // This is the same guard as in Update, so clicks and Escape obey one rule.
-        if (IBONFJOJDHL || KBHGOCNEFFD)
+        if (bCapture || bRecord)
             return;
         SC_Sounds.PlayClick();
         GO_ButtonPicture.SetActive(false);
         GO_ButtonMovie.SetActive(false);
         // The banner is shown only when no-ads is off and the market value is below 3. The in-app
         // button below uses the same market limit.
-        if (EPHHIPJDJBD.GetNoAds() == false && (int)EPHHIPJDJBD.GetMarket() < 3) EPHHIPJDJBD.ShowBannerAD();
-        if (OFIEFDKPKJD == 1)
+        if (SS.GetNoAds() == false && (int)SS.GetMarket() < 3) SS.ShowBannerAD();
+        if (menuToggleState == 1)
         {
             // In this state the restore is deferred to KMMFJLKFBMJ, which runs after the character
             // slides back.
-            GO_GameObjects.transform.DOLocalMoveY(155f, 0.3f).SetEase(Ease.OutCirc).OnComplete(KMMFJLKFBMJ);
+            GO_GameObjects.transform.DOLocalMoveY(155f, 0.3f).SetEase(Ease.OutCirc).OnComplete(MenuSetting);
         }
         else
         {
-            NOMEPKOABHP = false;
+            isFullScreen = false;
             GO_ButtonFullScreenCancel.SetActive(false);
             GO_ButtonDelete.SetActive(true);
             // Undo and redo come back only for categories below 18. The dynamically created lists
             // (18 to 22) do not restore them.
-            if (BJIBDGLCBIN < 18)
+            if (iCategoryIndex < 18)
             {
                 GO_ButtonUndo.SetActive(true);
                 GO_ButtonRedo.SetActive(true);
@@ -452,19 +451,19 @@ public partial class GameController : MonoBehaviour
             GO_ButtonMenu.SetActive(true);
             // The color button returns for categories below 7 and for 10, and its window reopens
             // only if NFDJPPOGOIC is set.
-            if (BJIBDGLCBIN < 7 || BJIBDGLCBIN == 10)
+            if (iCategoryIndex < 7 || iCategoryIndex == 10)
             {
-                if (NFDJPPOGOIC)
+                if (colorWindowOpen)
                     GO_WindowColor.SetActive(true);
                 GO_ButtonColor.SetActive(true);
             }
-            if (BJIBDGLCBIN == 7 || BJIBDGLCBIN == 12 || BJIBDGLCBIN == 13)
+            if (iCategoryIndex == 7 || iCategoryIndex == 12 || iCategoryIndex == 13)
             {
                 GO_ButtonLayer.SetActive(true);
             }
             GO_ButtonToggle.SetActive(true);
             GO_ButtonMirror.SetActive(true);
-            if ((int)EPHHIPJDJBD.GetMarket() < 3)
+            if ((int)SS.GetMarket() < 3)
                 GO_ButtonInapp.SetActive(true);
             GO_MenuCategory.SetActive(true);
         }
@@ -473,13 +472,13 @@ public partial class GameController : MonoBehaviour
     /// <summary>
     /// Only Done is handled. Other statuses leave the recording UI as it is.
     /// </summary>
-    private void FAGHEAEMBIE(FDAEALAHIHI status)
+    private void FAGHEAEMBIE(FeedBack status)
     {
         switch (status)
         {
-            case FDAEALAHIHI.Done:
+            case FeedBack.Done:
                 // Clearing KBHGOCNEFFD is what lets full-screen mode be left again.
-                KBHGOCNEFFD = false;
+                bRecord = false;
                 R_Movie.enabled = false;
                 GO_ButtonPicture.SetActive(true);
                 GO_ButtonMovie.SetActive(true);
@@ -521,13 +520,13 @@ public partial class GameController : MonoBehaviour
 
     public void LIMMONOINPO()
     {
-        SC_Sounds.MPHGABHMOIM();
+        SC_Sounds.PlayClick();
         // At most one URL opens. When no condition matches, nothing opens.
-        if ((int)EPHHIPJDJBD.IFPCBGMLIMD() == 0)
+        if ((int)SS.GetMarket() == 0)
             Application.OpenURL("L");
-        else if ((int)EPHHIPJDJBD.GINFLCOPGKG() == 1)
+        else if ((int)SS.GetMarket() == 1)
             Application.OpenURL("0");
-        else if ((int)EPHHIPJDJBD.GetMarket() == 7)
+        else if ((int)SS.GetMarket() == 7)
             Application.OpenURL("[ Delete ]");
     }
 }

@@ -82,22 +82,22 @@ public partial class GameController : MonoBehaviour
 		switch (hairType)
 		{
 		case 0:
-			num = (this.JFIEJHDBBBP - 1) * 2;
+			num = (this.iHairColorCount_F - 1) * 2;
 			break;
 		case 1:
-			num = (this.ANNNANDNMDB - 1) * 2;
+			num = (this.iHairColorCount_B - 1) * 2;
 			break;
 		case 2:
-			num = (this.KBEPMBNEAMN - 1) * 2;
+			num = (this.iHairColorCount_A - 1) * 2;
 			break;
 		}
 		// KKCCEMDOPBO is a 1-based index into PD_Data.
-		string text3 = this.PD_Data[this.KKCCEMDOPBO - 1].Llist[num].sCode;
-		ColorUtility.TryParseHtmlString(text3, out this.PNKCKMENFLE);
-		baseObject.GetComponent<Image>().color = this.PNKCKMENFLE;
-		text3 = this.PD_Data[this.KKCCEMDOPBO - 1].Llist[num + 1].sCode;
-		ColorUtility.TryParseHtmlString(text3, out this.PNKCKMENFLE);
-		lineObject.GetComponent<Image>().color = this.PNKCKMENFLE;
+		string text3 = this.PD_Data[this.iItemCount - 1].Llist[num].sCode;
+		ColorUtility.TryParseHtmlString(text3, out this.CLR_HairBase);
+		baseObject.GetComponent<Image>().color = this.CLR_HairBase;
+		text3 = this.PD_Data[this.iItemCount - 1].Llist[num + 1].sCode;
+		ColorUtility.TryParseHtmlString(text3, out this.CLR_HairBase);
+		lineObject.GetComponent<Image>().color = this.CLR_HairBase;
 	}
 
 	public void SetMovieFileName(string fileName)
@@ -121,17 +121,17 @@ public partial class GameController : MonoBehaviour
 		case 0:
 			text2 = "Images/E/" + text.Substring(0, 4);
 			text3 = "ImagesAni/E/" + text.Substring(0, 4);
-			num = (this.JFIEJHDBBBP - 1) * 2;
+			num = (this.iHairColorCount_F - 1) * 2;
 			break;
 		case 1:
 			text2 = "Images/F/" + text.Substring(0, 4);
 			text3 = "ImagesAni/F/" + text.Substring(0, 4);
-			num = (this.ANNNANDNMDB - 1) * 2;
+			num = (this.iHairColorCount_B - 1) * 2;
 			break;
 		case 2:
 			text2 = "Images/G/" + text.Substring(0, 4);
 			text3 = "ImagesAni/G/" + text.Substring(0, 4);
-			num = (this.KBEPMBNEAMN - 1) * 2;
+			num = (this.iHairColorCount_A - 1) * 2;
 			break;
 		}
 		lineObject.GetComponent<RectTransform>().sizeDelta = baseObject.GetComponent<RectTransform>().sizeDelta;
@@ -141,13 +141,13 @@ public partial class GameController : MonoBehaviour
 		if (text.Substring(4, 1) == "0")
 		{
 			baseObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(text2 + "0B");
-			string text4 = this.PD_Data[this.KKCCEMDOPBO - 1].Llist[num].sCode;
-			ColorUtility.TryParseHtmlString(text4, out this.PNKCKMENFLE);
-			baseObject.GetComponent<Image>().color = this.PNKCKMENFLE;
+			string text4 = this.PD_Data[this.iItemCount - 1].Llist[num].sCode;
+			ColorUtility.TryParseHtmlString(text4, out this.CLR_HairBase);
+			baseObject.GetComponent<Image>().color = this.CLR_HairBase;
 			lineObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(text2 + "0L");
-			text4 = this.PD_Data[this.KKCCEMDOPBO - 1].Llist[num + 1].sCode;
-			ColorUtility.TryParseHtmlString(text4, out this.PNKCKMENFLE);
-			lineObject.GetComponent<Image>().color = this.PNKCKMENFLE;
+			text4 = this.PD_Data[this.iItemCount - 1].Llist[num + 1].sCode;
+			ColorUtility.TryParseHtmlString(text4, out this.CLR_HairBase);
+			lineObject.GetComponent<Image>().color = this.CLR_HairBase;
 			lineObject.SetActive(true);
 			if (Resources.Load<Sprite>(text2 + "0A"))
 			{
@@ -157,13 +157,13 @@ public partial class GameController : MonoBehaviour
 			return;
 		}
 		baseObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(text3 + "1B");
-		string text5 = this.PD_Data[this.KKCCEMDOPBO - 1].Llist[num].sCode;
-		ColorUtility.TryParseHtmlString(text5, out this.PNKCKMENFLE);
-		baseObject.GetComponent<Image>().color = this.PNKCKMENFLE;
+		string text5 = this.PD_Data[this.iItemCount - 1].Llist[num].sCode;
+		ColorUtility.TryParseHtmlString(text5, out this.CLR_HairBase);
+		baseObject.GetComponent<Image>().color = this.CLR_HairBase;
 		lineObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(text3 + "1L");
-		text5 = this.PD_Data[this.KKCCEMDOPBO - 1].Llist[num + 1].sCode;
-		ColorUtility.TryParseHtmlString(text5, out this.PNKCKMENFLE);
-		lineObject.GetComponent<Image>().color = this.PNKCKMENFLE;
+		text5 = this.PD_Data[this.iItemCount - 1].Llist[num + 1].sCode;
+		ColorUtility.TryParseHtmlString(text5, out this.CLR_HairBase);
+		lineObject.GetComponent<Image>().color = this.CLR_HairBase;
 		lineObject.SetActive(true);
 		if (Resources.Load<RuntimeAnimatorController>(text3 + "1A"))
 		{
@@ -178,7 +178,7 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void EDELBICPLGO(bool mirrored)
 	{
-		this.GHIDFJNOCAF.Add(mirrored);
+		this.lMirror20.Add(mirrored);
 	}
 
 	/// <summary>
@@ -188,11 +188,11 @@ public partial class GameController : MonoBehaviour
 	public void OnClickFullScreen()
 	{
 		this.SC_Sounds.PlayClick();
-		this.NOMEPKOABHP = true;
+		this.isFullScreen = true;
 		this.GO_MenuPanel.SetActive(false);
 		this.GO_SubMenu.SetActive(false);
-		this.KMKNFFNDPNN = false;
-		if (!this.AHBEMFCMBPJ)
+		this.bSubMenuOpen = false;
+		if (!this.bPictureClicked)
 		{
 			this.GO_ButtonPicture.SetActive(true);
 			this.GO_ButtonMovie.SetActive(true);
@@ -209,28 +209,28 @@ public partial class GameController : MonoBehaviour
 		this.GO_ButtonInapp.SetActive(false);
 		this.GO_MenuCategory.SetActive(false);
 		this.GO_MenuClothes.SetActive(false);
-		if (!this.EPHHIPJDJBD.GetNoAds() && this.EPHHIPJDJBD.GetMarket() < 3)
+		if (!this.SS.GetNoAds() && this.SS.GetMarket() < 3)
 		{
-			this.EPHHIPJDJBD.HideBannerAD();
+			this.SS.HideBannerAD();
 		}
 		// In mode 1, GO_GameObjects slides to y = 30 over 0.3 s before MGLHIFNMKEA runs. Otherwise
 		// a coroutine is started by name.
-		if (this.OFIEFDKPKJD == 1)
+		if (this.menuToggleState == 1)
 		{
-			this.GO_GameObjects.transform.DOLocalMoveY(30f, 0.3f, false).SetEase(Ease.OutCirc).OnComplete(new TweenCallback(this.MGLHIFNMKEA));
+			this.GO_GameObjects.transform.DOLocalMoveY(30f, 0.3f, false).SetEase(Ease.OutCirc).OnComplete(new TweenCallback(this.ShowFullScreen));
 			return;
 		}
 		// The coroutine is started by its string name, so renaming OHBLBOIKOBI fails only at
 		// runtime.
-		base.StartCoroutine("OHBLBOIKOBI");
+		base.StartCoroutine("TakeScreenShot");
 	}
 
 	public void NIGPNOOHCBH()
 	{
 		this.GO_MenuPanel.SetActive(true);
 		this.GO_SubMenu.SetActive(true);
-		this.KMKNFFNDPNN = false;
-		this.GO_WindowInfo.GetComponent<InfoController>().HPPOLLBMIJB(1);
+		this.bSubMenuOpen = false;
+		this.GO_WindowInfo.GetComponent<InfoController>().Warning(1);
 	}
 
 	/// <summary>
@@ -238,7 +238,7 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void BMFFHCDKFHN(bool mirrored)
 	{
-		this.IFOEBHLPLFA.Add(mirrored);
+		this.lMirror18.Add(mirrored);
 	}
 
 	/// <summary>
@@ -250,51 +250,51 @@ public partial class GameController : MonoBehaviour
 	{
 		string text = this.PD_Data[category].Llist[index].sCode;
 		string text2 = string.Empty;
-		this.AAHAHJFJDAI.x = (float)this.PD_Data[category].Llist[index].iWidth;
-		this.AAHAHJFJDAI.y = (float)this.PD_Data[category].Llist[index].iHeight;
-		item.GetComponent<RectTransform>().sizeDelta = this.AAHAHJFJDAI;
+		this.vSize.x = (float)this.PD_Data[category].Llist[index].iWidth;
+		this.vSize.y = (float)this.PD_Data[category].Llist[index].iHeight;
+		item.GetComponent<RectTransform>().sizeDelta = this.vSize;
 		// Only categories above 5, except 94 and 82, get collider size and offset from the data.
 		if (category > 5 && category != 94 && category != 82)
 		{
-			this.MKIDCLCMKCN.x = (float)this.PD_Data[category].Llist[index].iWidthCollider;
-			this.MKIDCLCMKCN.y = (float)this.PD_Data[category].Llist[index].iHeightCollider;
-			item.GetComponent<BoxCollider2D>().size = this.MKIDCLCMKCN;
-			this.BGGKMHPKMED.x = (float)this.PD_Data[category].Llist[index].iOffsetX;
-			this.BGGKMHPKMED.y = (float)this.PD_Data[category].Llist[index].iOffsetY;
-			item.GetComponent<BoxCollider2D>().offset = this.BGGKMHPKMED;
+			this.vColliderSize.x = (float)this.PD_Data[category].Llist[index].iWidthCollider;
+			this.vColliderSize.y = (float)this.PD_Data[category].Llist[index].iHeightCollider;
+			item.GetComponent<BoxCollider2D>().size = this.vColliderSize;
+			this.vColliderOffset.x = (float)this.PD_Data[category].Llist[index].iOffsetX;
+			this.vColliderOffset.y = (float)this.PD_Data[category].Llist[index].iOffsetY;
+			item.GetComponent<BoxCollider2D>().offset = this.vColliderOffset;
 		}
-		this.MGADKEBFJDF.x = (float)posX;
-		this.MGADKEBFJDF.y = (float)posY;
+		this.vPosition.x = (float)posX;
+		this.vPosition.y = (float)posY;
 		// Categories 18 to 22 set no z, so they keep whatever z the last call left.
 		switch (category)
 		{
 		case 6:
-			this.MGADKEBFJDF.z = 1934f;
+			this.vPosition.z = 1934f;
 			break;
 		case 7:
-			this.MGADKEBFJDF.z = 1129f;
+			this.vPosition.z = 1129f;
 			break;
 		case 8:
 		case 9:
-			this.MGADKEBFJDF.z = 1505f;
+			this.vPosition.z = 1505f;
 			break;
 		case 10:
-			this.MGADKEBFJDF.z = 1050f;
+			this.vPosition.z = 1050f;
 			break;
 		case 11:
-			this.MGADKEBFJDF.z = 1247f;
+			this.vPosition.z = 1247f;
 			break;
 		case 12:
-			this.MGADKEBFJDF.z = 1765f;
+			this.vPosition.z = 1765f;
 			break;
 		case 15:
-			this.MGADKEBFJDF.z = 499f;
+			this.vPosition.z = 499f;
 			break;
 		case 16:
-			this.MGADKEBFJDF.z = 21f;
+			this.vPosition.z = 21f;
 			break;
 		case 17:
-			this.MGADKEBFJDF.z = 1607f;
+			this.vPosition.z = 1607f;
 			break;
 		case 18:
 		case 19:
@@ -303,23 +303,23 @@ public partial class GameController : MonoBehaviour
 		case 22:
 			break;
 		default:
-			this.MGADKEBFJDF.z = 187f;
+			this.vPosition.z = 187f;
 			break;
 		}
-		item.transform.localPosition = this.MGADKEBFJDF;
+		item.transform.localPosition = this.vPosition;
 		// Only x scale is set, chosen by the CAKFDNJKNBK flag for the category. y and z carry over
 		// from earlier calls.
 		if (category < 41)
 		{
-			if (this.CAKFDNJKNBK[category])
+			if (this.bIsLeft[category])
 			{
-				this.OFGPAIJBHKE.x = 1423f;
-				item.transform.localScale = this.OFGPAIJBHKE;
+				this.vScale.x = 1423f;
+				item.transform.localScale = this.vScale;
 			}
 			else
 			{
-				this.OFGPAIJBHKE.x = 1343f;
-				item.transform.localScale = this.OFGPAIJBHKE;
+				this.vScale.x = 1343f;
+				item.transform.localScale = this.vScale;
 			}
 		}
 		// Each call adds four new trigger entries. Calling this twice on the same item registers
@@ -332,16 +332,16 @@ public partial class GameController : MonoBehaviour
 			EventTrigger.Entry entry3 = new EventTrigger.Entry();
 			EventTrigger.Entry entry4 = new EventTrigger.Entry();
 			entry.eventID = EventTriggerType.Drag;
-			entry.callback.AddListener(new UnityAction<BaseEventData>(this.ADEELFKBOPK));
+			entry.callback.AddListener(new UnityAction<BaseEventData>(this.OnItemPointerDown));
 			eventTrigger.triggers.Add(entry);
 			entry2.eventID = EventTriggerType.PointerExit;
 			entry2.callback.AddListener(new UnityAction<BaseEventData>(this.HGEBJMOGMIL));
 			eventTrigger.triggers.Add(entry2);
 			entry3.eventID = (EventTriggerType)(-7);
-			entry3.callback.AddListener(new UnityAction<BaseEventData>(this.DGHBJNLEFFL));
+			entry3.callback.AddListener(new UnityAction<BaseEventData>(this.OnItemDragBegin));
 			eventTrigger.triggers.Add(entry3);
 			entry4.eventID = EventTriggerType.PointerExit;
-			entry4.callback.AddListener(new UnityAction<BaseEventData>(this.MHMAHMONKMO));
+			entry4.callback.AddListener(new UnityAction<BaseEventData>(this.OpeningDrag));
 			eventTrigger.triggers.Add(entry4);
 		}
 		int num = 98;
@@ -351,51 +351,51 @@ public partial class GameController : MonoBehaviour
 			item.GetComponent<Animator>().runtimeAnimatorController = null;
 			if (category == -119)
 			{
-				for (int i = 0; i < this.JAAHIIHHINE.Length; i++)
+				for (int i = 0; i < this.SPR_AddHairbandList.Length; i++)
 				{
-					if (text == this.JAAHIIHHINE[i].name)
+					if (text == this.SPR_AddHairbandList[i].name)
 					{
 						num2 = i;
 						break;
 					}
 				}
-				item.GetComponent<Image>().sprite = this.JAAHIIHHINE[num2];
+				item.GetComponent<Image>().sprite = this.SPR_AddHairbandList[num2];
 			}
 			else if (category == 55)
 			{
-				for (int j = 1; j < this.BFPLIGJHIPB.Length; j += 0)
+				for (int j = 1; j < this.SPR_SockRandomList.Length; j += 0)
 				{
-					if (text == this.BFPLIGJHIPB[j].name)
+					if (text == this.SPR_SockRandomList[j].name)
 					{
 						num2 = j;
 						break;
 					}
 				}
-				item.GetComponent<Image>().sprite = this.BFPLIGJHIPB[num2];
+				item.GetComponent<Image>().sprite = this.SPR_SockRandomList[num2];
 			}
 			else if (category == 9)
 			{
-				for (int k = 0; k < this.PINKEDOJBBD.Length; k += 0)
+				for (int k = 0; k < this.SPR_PosePurchaseList.Length; k += 0)
 				{
-					if (text == this.PINKEDOJBBD[k].name)
+					if (text == this.SPR_PosePurchaseList[k].name)
 					{
 						num2 = k;
 						break;
 					}
 				}
-				item.GetComponent<Image>().sprite = this.PINKEDOJBBD[num2];
+				item.GetComponent<Image>().sprite = this.SPR_PosePurchaseList[num2];
 			}
 			else if (category == 122)
 			{
-				for (int l = 1; l < this.GEPMMLHEHEA.Length; l++)
+				for (int l = 1; l < this.SPR_PetList.Length; l++)
 				{
-					if (text == this.GEPMMLHEHEA[l].name)
+					if (text == this.SPR_PetList[l].name)
 					{
 						num2 = l;
 						break;
 					}
 				}
-				item.GetComponent<Image>().sprite = this.GEPMMLHEHEA[num2];
+				item.GetComponent<Image>().sprite = this.SPR_PetList[num2];
 			}
 			else
 			{
@@ -429,7 +429,7 @@ public partial class GameController : MonoBehaviour
 		// the animators are cleared, instead of a recolour.
 		if (category == 2)
 		{
-			if (this.JFIEJHDBBBP == 0)
+			if (this.iHairColorCount_F == 0)
 			{
 				this.GO_HairFrontBase.GetComponent<Image>().color = Color.white;
 				this.GO_HairFrontLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -438,12 +438,12 @@ public partial class GameController : MonoBehaviour
 				this.GO_HairFrontAcc.SetActive(false);
 				return;
 			}
-			this.IEOCAKJAOAM(0, text, this.GO_HairFrontBase, this.GO_HairFrontLine, this.GO_HairFrontAcc);
+			this.ApplyHairColor(0, text, this.GO_HairFrontBase, this.GO_HairFrontLine, this.GO_HairFrontAcc);
 			return;
 		}
 		else if (category == 1)
 		{
-			if (this.ANNNANDNMDB == 0)
+			if (this.iHairColorCount_B == 0)
 			{
 				this.GO_HairBackBase.GetComponent<Image>().color = Color.white;
 				this.GO_HairBackLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -452,12 +452,12 @@ public partial class GameController : MonoBehaviour
 				this.GO_HairBackAcc.SetActive(true);
 				return;
 			}
-			this.IEOCAKJAOAM(1, text, this.GO_HairBackBase, this.GO_HairBackLine, this.GO_HairBackAcc);
+			this.ApplyHairColor(1, text, this.GO_HairBackBase, this.GO_HairBackLine, this.GO_HairBackAcc);
 			return;
 		}
 		else if (category == 7)
 		{
-			if (this.KBEPMBNEAMN == 0)
+			if (this.iHairColorCount_A == 0)
 			{
 				this.GO_HairAddBase.GetComponent<Image>().color = Color.white;
 				this.GO_HairAddLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -466,7 +466,7 @@ public partial class GameController : MonoBehaviour
 				this.GO_HairAddAcc.SetActive(false);
 				return;
 			}
-			this.IEOCAKJAOAM(4, text, this.GO_HairAddBase, this.GO_HairAddLine, this.GO_HairAddAcc);
+			this.ApplyHairColor(4, text, this.GO_HairAddBase, this.GO_HairAddLine, this.GO_HairAddAcc);
 			return;
 		}
 		else if (category == -125)
@@ -477,13 +477,13 @@ public partial class GameController : MonoBehaviour
 				this.GO_PoseLine.SetActive(true);
 				return;
 			}
-			this.KLLPBCJEMOM(text);
+			this.PoseCode(text);
 		}
 	}
 
 	public void SetLayerShoes(int layer)
 	{
-		this.AADAGEENPJC = layer;
+		this.iStateB = layer;
 	}
 
 	/// <summary>
@@ -492,23 +492,19 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	private void JKCBLAJLJLA()
 	{
-		this.DBDKLCOJHON = false;
-		this.LFKJICPNDGC = 0;
-		this.GOGJBPDEPDH = false;
-		this.LOLPEPAFECI = 0;
-		this.GO_ButtonUndo.GetComponent<Image>().sprite = this.KNEENEHNGPG[94];
-		this.GO_ButtonRedo.GetComponent<Image>().sprite = this.KNEENEHNGPG[96];
+		this.bUndoActive = false;
+		this.iUndoIndex = 0;
+		this.bRedoActive = false;
+		this.iRedoIndex = 0;
+		this.GO_ButtonUndo.GetComponent<Image>().sprite = this.SPR_ShirtList[94];
+		this.GO_ButtonRedo.GetComponent<Image>().sprite = this.SPR_ShirtList[96];
 	}
 
 	public List<GameObject> GetListPet()
 	{
-		return this.PBJMBMIACMO;
+		return this.lObjectList3;
 	}
 
-	public bool GetListMEtcBack(int index)
-	{
-		return this.PPNDLBBPMDF[index];
-	}
 
 	/// <summary>
 	/// BJIBDGLCBIN 18 to 21 picks the tag group, and any other value clears the "Font" group.
@@ -518,35 +514,35 @@ public partial class GameController : MonoBehaviour
 	public void DeleteAllItems()
 	{
 		GameObject[] array;
-		if (this.BJIBDGLCBIN == 18)
+		if (this.iCategoryIndex == 18)
 		{
 			array = GameObject.FindGameObjectsWithTag("EtcFront");
-			this.PILECPDPNBA.Clear();
-			this.IFOEBHLPLFA.Clear();
+			this.lObjectList1.Clear();
+			this.lMirror18.Clear();
 		}
-		else if (this.BJIBDGLCBIN == 19)
+		else if (this.iCategoryIndex == 19)
 		{
 			array = GameObject.FindGameObjectsWithTag("EtcBack");
-			this.IKGMNCPBMJL.Clear();
-			this.PPNDLBBPMDF.Clear();
+			this.lObjectList2.Clear();
+			this.lMirror19.Clear();
 		}
-		else if (this.BJIBDGLCBIN == 20)
+		else if (this.iCategoryIndex == 20)
 		{
 			array = GameObject.FindGameObjectsWithTag("Pet");
-			this.PBJMBMIACMO.Clear();
-			this.GHIDFJNOCAF.Clear();
+			this.lObjectList3.Clear();
+			this.lMirror20.Clear();
 		}
-		else if (this.BJIBDGLCBIN == 21)
+		else if (this.iCategoryIndex == 21)
 		{
 			array = GameObject.FindGameObjectsWithTag("SpeechBubble");
-			this.NBBLEJJGIGB.Clear();
-			this.CPPOOBOPDNB.Clear();
+			this.lObjectList4.Clear();
+			this.lMirrorSpeechBubble.Clear();
 		}
 		else
 		{
 			array = GameObject.FindGameObjectsWithTag("Font");
-			this.GMMJFFMPNFO.Clear();
-			this.MAGCLJMGONE.Clear();
+			this.lObjectList5.Clear();
+			this.lMirror22.Clear();
 		}
 		for (int i = 0; i < array.Length; i++)
 		{
@@ -561,17 +557,17 @@ public partial class GameController : MonoBehaviour
 	public void ProcessMovie()
 	{
 		this.SC_Sounds.PlayClick();
-		this.KBHGOCNEFFD = true;
+		this.bRecord = true;
 		this.R_Movie.enabled = true;
 		this.GO_ButtonPicture.SetActive(false);
 		this.GO_ButtonMovie.SetActive(false);
 		this.GO_RecordingBackground.SetActive(true);
 		this.GO_Recording.SetActive(true);
-		if ((int)this.EPHHIPJDJBD.GetLanguage() == 2)
+		if ((int)this.SS.GetLanguage() == 2)
 		{
 			this.Txt_Recording.text = "동영상 Gif 파일 만드는 중...\n\n1 분 정도 기다려 주세요.";
 		}
-		else if ((int)this.EPHHIPJDJBD.GetLanguage() == 1)
+		else if ((int)this.SS.GetLanguage() == 1)
 		{
 			this.Txt_Recording.text = "Gifファイル作成中...\n\n１分程お待ちください。";
 		}
@@ -579,7 +575,7 @@ public partial class GameController : MonoBehaviour
 		{
 			this.Txt_Recording.text = "Making a movie Gif file...\n\nPlease wait a minute.";
 		}
-		base.StartCoroutine("AKKOMMEPOJB");
+		base.StartCoroutine("RecordMovie");
 	}
 
 	/// <summary>
@@ -588,36 +584,36 @@ public partial class GameController : MonoBehaviour
 	public void InitMultiItems()
 	{
 		GameObject[] array = GameObject.FindGameObjectsWithTag("EtcFront");
-		this.PILECPDPNBA.Clear();
-		this.IFOEBHLPLFA.Clear();
+		this.lObjectList1.Clear();
+		this.lMirror18.Clear();
 		for (int i = 0; i < array.Length; i++)
 		{
 			UnityEngine.Object.DestroyObject(array[i]);
 		}
 		array = GameObject.FindGameObjectsWithTag("EtcBack");
-		this.IKGMNCPBMJL.Clear();
-		this.PPNDLBBPMDF.Clear();
+		this.lObjectList2.Clear();
+		this.lMirror19.Clear();
 		for (int j = 0; j < array.Length; j++)
 		{
 			UnityEngine.Object.DestroyObject(array[j]);
 		}
 		array = GameObject.FindGameObjectsWithTag("Pet");
-		this.PBJMBMIACMO.Clear();
-		this.GHIDFJNOCAF.Clear();
+		this.lObjectList3.Clear();
+		this.lMirror20.Clear();
 		for (int k = 0; k < array.Length; k++)
 		{
 			UnityEngine.Object.DestroyObject(array[k]);
 		}
 		array = GameObject.FindGameObjectsWithTag("SpeechBubble");
-		this.NBBLEJJGIGB.Clear();
-		this.CPPOOBOPDNB.Clear();
+		this.lObjectList4.Clear();
+		this.lMirrorSpeechBubble.Clear();
 		for (int l = 0; l < array.Length; l++)
 		{
 			UnityEngine.Object.DestroyObject(array[l]);
 		}
 		array = GameObject.FindGameObjectsWithTag("Font");
-		this.GMMJFFMPNFO.Clear();
-		this.MAGCLJMGONE.Clear();
+		this.lObjectList5.Clear();
+		this.lMirror22.Clear();
 		for (int m = 0; m < array.Length; m++)
 		{
 			UnityEngine.Object.DestroyObject(array[m]);
@@ -641,7 +637,7 @@ public partial class GameController : MonoBehaviour
 
 	public void AddListMEtcBack(bool mirrored)
 	{
-		this.PPNDLBBPMDF.Add(mirrored);
+		this.lMirror19.Add(mirrored);
 	}
 
 	/// <summary>
@@ -653,30 +649,30 @@ public partial class GameController : MonoBehaviour
 		switch (hairType)
 		{
 		case 1:
-			this.JFIEJHDBBBP = colorCode;
+			this.iHairColorCount_F = colorCode;
 			return;
 		case 2:
-			this.ANNNANDNMDB = colorCode;
+			this.iHairColorCount_B = colorCode;
 			return;
 		case 3:
-			this.KBEPMBNEAMN = colorCode;
+			this.iHairColorCount_A = colorCode;
 			return;
 		default:
-			this.LMLLICADEIF = colorCode;
+			this.iSkinColorCount = colorCode;
 			return;
 		}
 	}
 
 	public void DeleteIcon(bool value)
 	{
-		this.DOCLLAHNGNL = value;
+		this.m_objectTrash = value;
 	}
 
 	public void OnClickShare()
 	{
 		// Only market 2 shares directly. Every other market goes through an Android permission
 		// check first.
-		if (this.EPHHIPJDJBD.GetMarket() != 2)
+		if (this.SS.GetMarket() != 2)
 		{
 			this.PC_Android.CheckPermission(2);
 			return;
@@ -691,29 +687,29 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void SaveLoadExit()
 	{
-		this.FBOPNAIJALM = false;
+		this.isSaveLoadOpen = false;
 		this.GO_ButtonDelete.SetActive(true);
-		if (this.BJIBDGLCBIN < 18)
+		if (this.iCategoryIndex < 18)
 		{
 			this.GO_ButtonUndo.SetActive(true);
 			this.GO_ButtonRedo.SetActive(true);
 		}
 		this.GO_ButtonMenu.SetActive(true);
-		if (this.BJIBDGLCBIN < 7 || this.BJIBDGLCBIN == 10)
+		if (this.iCategoryIndex < 7 || this.iCategoryIndex == 10)
 		{
-			if (this.NFDJPPOGOIC)
+			if (this.colorWindowOpen)
 			{
 				this.GO_WindowColor.SetActive(true);
 			}
 			this.GO_ButtonColor.SetActive(true);
 		}
-		if (this.BJIBDGLCBIN == 7 || this.BJIBDGLCBIN == 12 || this.BJIBDGLCBIN == 13)
+		if (this.iCategoryIndex == 7 || this.iCategoryIndex == 12 || this.iCategoryIndex == 13)
 		{
 			this.GO_ButtonLayer.SetActive(true);
 		}
 		this.GO_ButtonToggle.SetActive(true);
 		this.GO_ButtonMirror.SetActive(true);
-		if (this.EPHHIPJDJBD.GetMarket() < 3)
+		if (this.SS.GetMarket() < 3)
 		{
 			this.GO_ButtonInapp.SetActive(true);
 		}
@@ -730,12 +726,12 @@ public partial class GameController : MonoBehaviour
 	{
 		this.GO_MenuPanel.SetActive(false);
 		this.GO_SubMenu.SetActive(false);
-		this.KMKNFFNDPNN = false;
+		this.bSubMenuOpen = false;
 		this.GO_WindowInfo.GetComponent<InfoController>().Warning(1);
 	}
 
 	public List<GameObject> GetListEtcBack()
 	{
-		return this.IKGMNCPBMJL;
+		return this.lObjectList2;
 	}
 }

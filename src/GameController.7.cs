@@ -17,14 +17,14 @@ public partial class GameController : MonoBehaviour {
 		// 62 pixels.
 		eventSystem.pixelDragThreshold = (int) ( 0.5f * Screen.dpi / 2.54f); // 자석 현상 방지2
 		
-		EPHHIPJDJBD = Singleton.instance;
-		EPHHIPJDJBD.PlayMusic();
+		SS = Singleton.instance;
+		SS.PlayMusic();
 		
-		KNEENEHNGPG = Resources.LoadAll<Sprite>("UI/UI");
-		JAAHIIHHINE = Resources.LoadAll<Sprite>("Images/S/S");
-		BFPLIGJHIPB = Resources.LoadAll<Sprite>("Images/T/T");
-		PINKEDOJBBD = Resources.LoadAll<Sprite>("Images/U/U");
-		GEPMMLHEHEA = Resources.LoadAll<Sprite>("Images/W/W");
+		SPR_ShirtList = Resources.LoadAll<Sprite>("UI/UI");
+		SPR_AddHairbandList = Resources.LoadAll<Sprite>("Images/S/S");
+		SPR_SockRandomList = Resources.LoadAll<Sprite>("Images/T/T");
+		SPR_PosePurchaseList = Resources.LoadAll<Sprite>("Images/U/U");
+		SPR_PetList = Resources.LoadAll<Sprite>("Images/W/W");
 		//==================================================================================
 		GO_TrashArea.SetActive(false);
 		GO_ButtonLayer.SetActive(false);
@@ -37,59 +37,59 @@ public partial class GameController : MonoBehaviour {
 		GO_WindowColor.SetActive(false);
 		GO_MenuPanel.SetActive(false);
 		
-		JILFBNCPLJF = new Color();
-		ACEFDEMGDNH = new Color();
-        PNKCKMENFLE = new Color();
-        PHIMAIFEMOC = new Color();
+		CLR_BG = new Color();
+		CLR_Body = new Color();
+        CLR_HairBase = new Color();
+        CLR_Acc = new Color();
         //==================================================================================
-        PD_Data = new PastelData[KKCCEMDOPBO];
+        PD_Data = new PastelData[iItemCount];
         
         // Data sets are named by letter in ASCII order: index 0 loads "Data/DataA", index 1
         // "Data/DataB", and so on.
         int kor = 65; // 65는 'A'이다.
-        for (int i = 0; i < KKCCEMDOPBO; ++i)
+        for (int i = 0; i < iItemCount; ++i)
         {	
             PD_Data[i] = Resources.Load<PastelData>("Data/Data" + (char)kor);
             kor++;
         }
         //==================================================================================
-        CAKFDNJKNBK = new bool[KKCCEMDOPBO - 8];
-        for (int i = 0;i < KKCCEMDOPBO - 8; ++i)
+        bIsLeft = new bool[iItemCount - 8];
+        for (int i = 0;i < iItemCount - 8; ++i)
         {	
             // Every flag starts out false.
-            CAKFDNJKNBK[i] = false;
+            bIsLeft[i] = false;
         }
         //==================================================================================
-        AAHAHJFJDAI = new Vector2(0, 0);
-        MKIDCLCMKCN = new Vector2(0, 0);
-        BGGKMHPKMED = new Vector2(0, 0);
-        MGADKEBFJDF = new Vector2(0, 0);
+        vSize = new Vector2(0, 0);
+        vColliderSize = new Vector2(0, 0);
+        vColliderOffset = new Vector2(0, 0);
+        vPosition = new Vector2(0, 0);
 		//==================================================================================
-		OFGPAIJBHKE = new Vector2(1, 1);
+		vScale = new Vector2(1, 1);
 		
-        Img_Category[0].sprite = KNEENEHNGPG[1];
+        Img_Category[0].sprite = SPR_ShirtList[1];
         //==================================================================================
-        if (EPHHIPJDJBD.GetMarket() > (SingletonData.GAME_MARKET)SingletonData.GAME_MARKET.MARKET_GOOGLE_NOKOREA) {
+        if (SS.GetMarket() > (int)SingletonData.GAME_MARKET.MARKET_GOOGLE_NOKOREA) {
             GO_ButtonInapp.SetActive(false);
             GO_ButtonOtherGames.SetActive(false);
         }
         //==================================================================================
-        if (!(bool)(EPHHIPJDJBD.GetNoAds()) && EPHHIPJDJBD.GetMarket() <= (SingletonData.GAME_MARKET)SingletonData.GAME_MARKET.MARKET_GOOGLE_NOKOREA) {//광고가 보이느냐
-            EPHHIPJDJBD.ShowBannerAD();
+        if (!(bool)(SS.GetNoAds()) && SS.GetMarket() <= (int)SingletonData.GAME_MARKET.MARKET_GOOGLE_NOKOREA) {//광고가 보이느냐
+            SS.ShowBannerAD();
         }
         else {
             NoAds();
         }
         
-        if ((bool)(EPHHIPJDJBD.GetTutorial())) {
+        if ((bool)(SS.GetTutorial())) {
             // The tutorial flag is cleared as soon as it is seen, so the tutorial window opens
             // automatically only once.
-            EPHHIPJDJBD.SetTutorial(false);
-            EPHHIPJDJBD.SetShowTutorialPopup(true);
+            SS.SetTutorial(false);
+            SS.SetShowTutorialPopup(true);
             GO_WindowTutorial.SetActive(true);
         }
         
-        Record.FAGHEAEMBIE += FAGHEAEMBIE;
+        Record.OnSaveGIFEvent += FAGHEAEMBIE;
     }
     
     public void OnClickMultiItems(int iData)
@@ -98,31 +98,31 @@ public partial class GameController : MonoBehaviour {
         // Count > KFKFMPJALOL - 1 means Count >= KFKFMPJALOL. With a cap of 10, the tenth item is
         // allowed and the eleventh is refused. The check comes before the click sound and before
         // anything is instantiated.
-        if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_FEFFECT) && PILECPDPNBA.Count > KFKFMPJALOL - 1 || BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_BEFFECT) && IKGMNCPBMJL.Count > KFKFMPJALOL - 1 || BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_PET) && PBJMBMIACMO.Count > KFKFMPJALOL - 1 || BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_SPEECH) && NBBLEJJGIGB.Count > KFKFMPJALOL - 1 || (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_FONT) && GMMJFFMPNFO.Count > KFKFMPJALOL - 1))
+        if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_FEFFECT) && lObjectList1.Count > iObjectLimit - 1 || iCategoryIndex == ((int)FiGr.GROUP_LAYER_BEFFECT) && lObjectList2.Count > iObjectLimit - 1 || iCategoryIndex == ((int)FiGr.GROUP_LAYER_PET) && lObjectList3.Count > iObjectLimit - 1 || iCategoryIndex == ((int)FiGr.GROUP_LAYER_SPEECH) && lObjectList4.Count > iObjectLimit - 1 || (iCategoryIndex == ((int)FiGr.GROUP_LAYER_FONT) && lObjectList5.Count > iObjectLimit - 1))
         {
-            GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(KFKFMPJALOL);
+            GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(iObjectLimit);
             return;
         }
         SC_Sounds.PlayClick();
 
         string path = string.Empty;
 
-        if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_FEFFECT)) { path = "Prefab/Image_EtcFront"; }
-        else if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_BEFFECT)) { path = "Prefab/Image_EtcBack"; }
-        else if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_PET)) { path = "Prefab/Image_Pet"; }
-        else if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_SPEECH)) { path = "Prefab/Image_SpeechBubble"; }
-        else if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_FONT)) { path = "Prefab/Image_Font"; }
+        if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_FEFFECT)) { path = "Prefab/Image_EtcFront"; }
+        else if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_BEFFECT)) { path = "Prefab/Image_EtcBack"; }
+        else if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_PET)) { path = "Prefab/Image_Pet"; }
+        else if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_SPEECH)) { path = "Prefab/Image_SpeechBubble"; }
+        else if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_FONT)) { path = "Prefab/Image_Font"; }
 
         GameObject obMulti = Instantiate(Resources.Load(path), Vector3.zero, Quaternion.identity) as GameObject;//범용으로 생성
         
         // The new item is parented and added to its group's list before the two calls below run.
-        if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_FEFFECT)) { obMulti.transform.SetParent(GO_EtcFront.transform, false); PILECPDPNBA.Add(obMulti); }
-        else if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_BEFFECT)) { obMulti.transform.SetParent(GO_EtcBack.transform, false); IKGMNCPBMJL.Add(obMulti); }
-        else if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_PET)) { obMulti.transform.SetParent(GO_Pet.transform, false); PBJMBMIACMO.Add(obMulti); }
-        else if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_SPEECH)) { obMulti.transform.SetParent(GO_SpeechBubble.transform, false); NBBLEJJGIGB.Add(obMulti); }
-        else if (BJIBDGLCBIN == ((int)FiGr.GROUP_LAYER_FONT)) { obMulti.transform.SetParent(GO_Font.transform, false); GMMJFFMPNFO.Add(obMulti); }
+        if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_FEFFECT)) { obMulti.transform.SetParent(GO_EtcFront.transform, false); lObjectList1.Add(obMulti); }
+        else if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_BEFFECT)) { obMulti.transform.SetParent(GO_EtcBack.transform, false); lObjectList2.Add(obMulti); }
+        else if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_PET)) { obMulti.transform.SetParent(GO_Pet.transform, false); lObjectList3.Add(obMulti); }
+        else if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_SPEECH)) { obMulti.transform.SetParent(GO_SpeechBubble.transform, false); lObjectList4.Add(obMulti); }
+        else if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_FONT)) { obMulti.transform.SetParent(GO_Font.transform, false); lObjectList5.Add(obMulti); }
         ANHFBHEMGDF();
-        IEILHPJOFHC(obMulti, iData);
+        SetPartData(obMulti, iData);
     }
     
     /// <summary>
@@ -145,94 +145,94 @@ public partial class GameController : MonoBehaviour {
         if (GRP == ((int)FiGr.GROUP_LAYER_FEFFECT)) {
             // A true flag mirrors the item horizontally with x = -1. OFGPAIJBHKE is a shared field
             // and its y stays 1.
-            if (IFOEBHLPLFA[IFOEBHLPLFA.Count - 1])
+            if (lMirror18[lMirror18.Count - 1])
             {
-                OFGPAIJBHKE.x = -1;
-                obMulti.transform.localScale = OFGPAIJBHKE;
+                vScale.x = -1;
+                obMulti.transform.localScale = vScale;
             }
             else
             {
-                OFGPAIJBHKE.x = 1;
-                obMulti.transform.localScale = OFGPAIJBHKE;
+                vScale.x = 1;
+                obMulti.transform.localScale = vScale;
             }
             // SetParent with false keeps the local scale set above, so the flip survives
             // parenting.
             obMulti.transform.SetParent(GO_EtcFront.transform, false);
-            PILECPDPNBA.Add(obMulti);//제일 위에 찍었다.
+            lObjectList1.Add(obMulti);//제일 위에 찍었다.
         }
         else if (GRP == ((int)FiGr.GROUP_LAYER_BEFFECT)) {
-            if (PPNDLBBPMDF[PPNDLBBPMDF.Count - 1])
+            if (lMirror19[lMirror19.Count - 1])
             {
-                OFGPAIJBHKE.x = -1;
-                obMulti.transform.localScale = OFGPAIJBHKE;
+                vScale.x = -1;
+                obMulti.transform.localScale = vScale;
             }
             else
             {
-                OFGPAIJBHKE.x = 1;
-                obMulti.transform.localScale = OFGPAIJBHKE;
+                vScale.x = 1;
+                obMulti.transform.localScale = vScale;
             }
             obMulti.transform.SetParent(GO_EtcBack.transform, false);
-            IKGMNCPBMJL.Add(obMulti);
+            lObjectList2.Add(obMulti);
         }
         else if (GRP == ((int)FiGr.GROUP_LAYER_PET)) {
-            if (GHIDFJNOCAF[GHIDFJNOCAF.Count - 1])
+            if (lMirror20[lMirror20.Count - 1])
             {
-                OFGPAIJBHKE.x = -1;
-                obMulti.transform.localScale = OFGPAIJBHKE;
+                vScale.x = -1;
+                obMulti.transform.localScale = vScale;
             }
             else
             {
-                OFGPAIJBHKE.x = 1;
-                obMulti.transform.localScale = OFGPAIJBHKE;
+                vScale.x = 1;
+                obMulti.transform.localScale = vScale;
             }
             obMulti.transform.SetParent(GO_Pet.transform, false);
-            PBJMBMIACMO.Add(obMulti);
+            lObjectList3.Add(obMulti);
         }
         else if (GRP == ((int)FiGr.GROUP_LAYER_SPEECH)) {
-            if (CPPOOBOPDNB[CPPOOBOPDNB.Count - 1])
+            if (lMirrorSpeechBubble[lMirrorSpeechBubble.Count - 1])
             {
-                OFGPAIJBHKE.x = -1;
-                obMulti.transform.localScale = OFGPAIJBHKE;
+                vScale.x = -1;
+                obMulti.transform.localScale = vScale;
             }
             else
             {
-                OFGPAIJBHKE.x = 1;
-                obMulti.transform.localScale = OFGPAIJBHKE;
+                vScale.x = 1;
+                obMulti.transform.localScale = vScale;
             }
             obMulti.transform.SetParent(GO_SpeechBubble.transform, false);
-            NBBLEJJGIGB.Add(obMulti);
+            lObjectList4.Add(obMulti);
             InputField ift = obMulti.GetComponentInChildren<InputField>();
             //사이즈
-            AAHAHJFJDAI.x = PD_Data[GRP].Llist[CAT + 1].iWidth;//크기 조정
-            AAHAHJFJDAI.y = PD_Data[GRP].Llist[CAT + 1].iHeight;
-            ift.GetComponent<RectTransform>().sizeDelta = AAHAHJFJDAI;
+            vSize.x = PD_Data[GRP].Llist[CAT + 1].iWidth;//크기 조정
+            vSize.y = PD_Data[GRP].Llist[CAT + 1].iHeight;
+            ift.GetComponent<RectTransform>().sizeDelta = vSize;
             //위치
-            MGADKEBFJDF.x = PD_Data[GRP].Llist[CAT + 1].iXPosition;
-            MGADKEBFJDF.y = PD_Data[GRP].Llist[CAT + 1].iYPosition;
-            ift.transform.localPosition = MGADKEBFJDF;
+            vPosition.x = PD_Data[GRP].Llist[CAT + 1].iXPosition;
+            vPosition.y = PD_Data[GRP].Llist[CAT + 1].iYPosition;
+            ift.transform.localPosition = vPosition;
             //뒤집기
-            ift.transform.localScale = OFGPAIJBHKE;
+            ift.transform.localScale = vScale;
             //글자
             obMulti.GetComponentInChildren<InputField>().text = FONT;
             //font color
             string cCode = PD_Data[GRP].Llist[CAT + 1].sCode;
             // The parse result is not checked.
-            ColorUtility.TryParseHtmlString(cCode, out PHIMAIFEMOC);
-            ift.GetComponentInChildren<Text>().color = PHIMAIFEMOC;
+            ColorUtility.TryParseHtmlString(cCode, out CLR_Acc);
+            ift.GetComponentInChildren<Text>().color = CLR_Acc;
         }
         else if (GRP == ((int)FiGr.GROUP_LAYER_FONT)) {
-            if (MAGCLJMGONE[MAGCLJMGONE.Count - 1])
+            if (lMirror22[lMirror22.Count - 1])
             {
-                OFGPAIJBHKE.x = -1;
-                obMulti.transform.localScale = OFGPAIJBHKE;
+                vScale.x = -1;
+                obMulti.transform.localScale = vScale;
             }
             else
             {
-                OFGPAIJBHKE.x = 1;
-                obMulti.transform.localScale = OFGPAIJBHKE;
+                vScale.x = 1;
+                obMulti.transform.localScale = vScale;
             }
             obMulti.transform.SetParent(GO_Font.transform, false);
-            GMMJFFMPNFO.Add(obMulti);
+            lObjectList5.Add(obMulti);
         }
         // Every group, speech bubbles included, ends with LoadClothes once the item is parented
         // and listed.
@@ -249,52 +249,52 @@ public partial class GameController : MonoBehaviour {
     {
         if (GRP == ((int)FiGr.GROUP_LAYER_FEFFECT))
         {
-            for (int i = 0; i < PILECPDPNBA.Count; ++i)
+            for (int i = 0; i < lObjectList1.Count; ++i)
             {
-                PILECPDPNBA[i].gameObject.name = "Image_EtcFront" + i;
-                MGADKEBFJDF = PILECPDPNBA[i].transform.localPosition;
-                MGADKEBFJDF.z = KFKFMPJALOL * 3 + i;
-                PILECPDPNBA[i].transform.localPosition = MGADKEBFJDF;
+                lObjectList1[i].gameObject.name = "Image_EtcFront" + i;
+                vPosition = lObjectList1[i].transform.localPosition;
+                vPosition.z = iObjectLimit * 3 + i;
+                lObjectList1[i].transform.localPosition = vPosition;
             }
         }
         else if (GRP == ((int)FiGr.GROUP_LAYER_BEFFECT))
         {
-            for (int i = 0; i < IKGMNCPBMJL.Count; ++i)
+            for (int i = 0; i < lObjectList2.Count; ++i)
             {
-                IKGMNCPBMJL[i].gameObject.name = "Image_EtcBack" + i;
-                MGADKEBFJDF = IKGMNCPBMJL[i].transform.localPosition;
-                MGADKEBFJDF.z = i;
-                IKGMNCPBMJL[i].transform.localPosition = MGADKEBFJDF;
+                lObjectList2[i].gameObject.name = "Image_EtcBack" + i;
+                vPosition = lObjectList2[i].transform.localPosition;
+                vPosition.z = i;
+                lObjectList2[i].transform.localPosition = vPosition;
             }
         }
         else if (GRP == ((int)FiGr.GROUP_LAYER_PET))
         {
-            for (int i = 0; i < PBJMBMIACMO.Count; ++i)
+            for (int i = 0; i < lObjectList3.Count; ++i)
             {
-                PBJMBMIACMO[i].gameObject.name = "Image_Pet" + i;
-                MGADKEBFJDF = PBJMBMIACMO[i].transform.localPosition;
-                MGADKEBFJDF.z = KFKFMPJALOL * 2 + i;
-                PBJMBMIACMO[i].transform.localPosition = MGADKEBFJDF;
+                lObjectList3[i].gameObject.name = "Image_Pet" + i;
+                vPosition = lObjectList3[i].transform.localPosition;
+                vPosition.z = iObjectLimit * 2 + i;
+                lObjectList3[i].transform.localPosition = vPosition;
             }
         }
         else if (GRP == ((int)FiGr.GROUP_LAYER_SPEECH))
         {
-            for (int i = 0; i < NBBLEJJGIGB.Count; ++i)
+            for (int i = 0; i < lObjectList4.Count; ++i)
             {
-                NBBLEJJGIGB[i].gameObject.name = "Image_SpeechBubble" + i;
-                MGADKEBFJDF = NBBLEJJGIGB[i].transform.localPosition;
-                MGADKEBFJDF.z = KFKFMPJALOL + i;
-                NBBLEJJGIGB[i].transform.localPosition = MGADKEBFJDF;	
+                lObjectList4[i].gameObject.name = "Image_SpeechBubble" + i;
+                vPosition = lObjectList4[i].transform.localPosition;
+                vPosition.z = iObjectLimit + i;
+                lObjectList4[i].transform.localPosition = vPosition;	
             }
         }
         else if (GRP == ((int)FiGr.GROUP_LAYER_FONT))
         {
-            for (int i = 0; i < GMMJFFMPNFO.Count; ++i)
+            for (int i = 0; i < lObjectList5.Count; ++i)
             {
-                GMMJFFMPNFO[i].gameObject.name = "Image_Font" + i;
-                MGADKEBFJDF = GMMJFFMPNFO[i].transform.localPosition;
-                MGADKEBFJDF.z = (KFKFMPJALOL * 4) + i;
-                GMMJFFMPNFO[i].transform.localPosition = MGADKEBFJDF;
+                lObjectList5[i].gameObject.name = "Image_Font" + i;
+                vPosition = lObjectList5[i].transform.localPosition;
+                vPosition.z = (iObjectLimit * 4) + i;
+                lObjectList5[i].transform.localPosition = vPosition;
             }
         }
     }
@@ -304,64 +304,64 @@ public partial class GameController : MonoBehaviour {
 	/// </summary>
 	public bool GetListMEtcBack(int index)
 	{
-		return PPNDLBBPMDF[index];
+		return lMirror19[index];
 	}
 	
 	public void OnClickItem(int iData){
         SC_Sounds.PlayClick();
-        switch(BJIBDGLCBIN){
+        switch(iCategoryIndex){
             // Face, eye, mouth and head always go through EDHEIMPBHDO. The other groups go through
             // it only while their object is active.
             case ((int)FiGr.GROUP_FACE):
                 EDHEIMPBHDO(GO_Eyebrow);
-                IEILHPJOFHC(GO_Eyebrow, iData);
+                SetPartData(GO_Eyebrow, iData);
                 break;
             case ((int)FiGr.GROUP_EYE):
                 EDHEIMPBHDO(GO_Eye);
-                IEILHPJOFHC(GO_Eye, iData);
+                SetPartData(GO_Eye, iData);
                 break;
             case ((int)FiGr.GROUP_MOUTH):
                 EDHEIMPBHDO(GO_Mouth);
-                IEILHPJOFHC(GO_Mouth, iData);
+                SetPartData(GO_Mouth, iData);
                 break;
             case ((int)FiGr.GROUP_ADOMENT):
                 if (GO_FaceAdorment.activeSelf)
                 {
                     EDHEIMPBHDO(GO_FaceAdorment);
                 }
-                IEILHPJOFHC(GO_FaceAdorment, iData);
+                SetPartData(GO_FaceAdorment, iData);
                 break;
             case ((int)FiGr.GROUP_HEAD):
                 EDHEIMPBHDO(GO_HairFrontBase);
-                IEILHPJOFHC(GO_HairFrontBase, iData);
+                SetPartData(GO_HairFrontBase, iData);
                 break;
             case ((int)FiGr.GROUP_HAI_B):
                 if (GO_HairBackBase.activeSelf)
                 {
                     EDHEIMPBHDO(GO_HairBackBase);
                 }
-                IEILHPJOFHC(GO_HairBackBase, iData);
+                SetPartData(GO_HairBackBase, iData);
                 break;
             case ((int)FiGr.GROUP_ADDITIONAL_H):
                 if (GO_HairAddBase.activeSelf)
                 {
                     EDHEIMPBHDO(GO_HairAddBase);
                 }
-                IEILHPJOFHC(GO_HairAddBase, iData);
+                SetPartData(GO_HairAddBase, iData);
                 break;
             case ((int)FiGr.GROUP_SHIRT):
                 if (GO_Shirt.activeSelf)
                 {
                     EDHEIMPBHDO(GO_Shirt);
                 }
-                IEILHPJOFHC(GO_Shirt, iData);
+                SetPartData(GO_Shirt, iData);
                 break;
             case ((int)FiGr.GROUP_PANTS):
                 if (GO_Pants.activeSelf)
                 {
                     EDHEIMPBHDO(GO_Pants);
                 }
-                IEILHPJOFHC(GO_Pants, iData);
+                SetPartData(GO_Pants, iData);
                 break;
             // Back skirts share GO_Pants with pants.
             case ((int)FiGr.GROUP_SKIRT_B):
@@ -369,69 +369,69 @@ public partial class GameController : MonoBehaviour {
                 {
                     EDHEIMPBHDO(GO_Pants);
                 }
-                IEILHPJOFHC(GO_Pants, iData);
+                SetPartData(GO_Pants, iData);
                 break;
             case ((int)FiGr.GROUP_POSE):
                 if (GO_PoseBase.activeSelf)
                 {
                     EDHEIMPBHDO(GO_PoseBase);
                 }
-                IEILHPJOFHC(GO_PoseBase, iData);
+                SetPartData(GO_PoseBase, iData);
                 break;
             case ((int)FiGr.GROUP_SOCKS):
                 if (GO_Socks.activeSelf)
                 {
                     EDHEIMPBHDO(GO_Socks);
                 }
-                IEILHPJOFHC(GO_Socks, iData);
+                SetPartData(GO_Socks, iData);
                 break;
             case ((int)FiGr.GROUP_SHOES):
                 if (GO_Shoes.activeSelf)
                 {
                     EDHEIMPBHDO(GO_Shoes);
                 }
-                IEILHPJOFHC(GO_Shoes, iData);
+                SetPartData(GO_Shoes, iData);
                 break;
             case ((int)FiGr.GROUP_ACC_NECKLACE):
                 if (GO_AccNecklace.activeSelf)
                 {
                     EDHEIMPBHDO(GO_AccNecklace);
                 }
-                IEILHPJOFHC(GO_AccNecklace, iData);
+                SetPartData(GO_AccNecklace, iData);
                 break;
             case ((int)FiGr.GROUP_ACC_EARRING):
                 if (GO_AccEarring.activeSelf)
                 {
                     EDHEIMPBHDO(GO_AccEarring);
                 }
-                IEILHPJOFHC(GO_AccEarring, iData);
+                SetPartData(GO_AccEarring, iData);
                 break;
             case ((int)FiGr.GROUP_ACC_BAG):
                 if (GO_AccBag.activeSelf)
                 {
                     EDHEIMPBHDO(GO_AccBag);
                 }
-                IEILHPJOFHC(GO_AccBag, iData);
+                SetPartData(GO_AccBag, iData);
                 break;
             case ((int)FiGr.GROUP_ACC_HAIRBAND):
                 if (GO_AccHairband.activeSelf)
                 {
                     EDHEIMPBHDO(GO_AccHairband);
                 }
-                IEILHPJOFHC(GO_AccHairband, iData);
+                SetPartData(GO_AccHairband, iData);
                 break;
             case ((int)FiGr.GROUP_ACC_GLASS):
                 if (GO_AccGlass.activeSelf)
                 {
                     EDHEIMPBHDO(GO_AccGlass);
                 }
-                IEILHPJOFHC(GO_AccGlass, iData);
+                SetPartData(GO_AccGlass, iData);
                 break;
 		}
         // Any item pick resets the redo state and the redo button image.
-        GOGJBPDEPDH = false;
-        LOLPEPAFECI = 0;
-        GO_ButtonRedo.GetComponent<Image>().sprite = KNEENEHNGPG[96];
+        bRedoActive = false;
+        iRedoIndex = 0;
+        GO_ButtonRedo.GetComponent<Image>().sprite = SPR_ShirtList[96];
     }
     
     /// <summary>
@@ -440,40 +440,40 @@ public partial class GameController : MonoBehaviour {
     /// </summary>
     public void BringItemToFront(GameObject ob)
 	{
-		EPPKJBBHPBB = ob.transform.GetSiblingIndex();
+		iDragSiblingIndex = ob.transform.GetSiblingIndex();
 		ob.transform.SetAsLastSibling();
 		GO_MenuCategory.SetActive(false);
 		GO_TrashArea.SetActive(false);
 	}
 	
 	void RedoItemsName(GameObject ob){
-        DBDKLCOJHON = true;
-        GO_ButtonUndo.GetComponent<Image>().sprite = KNEENEHNGPG[-34];
-        LFKJICPNDGC = GetItemIndex(ob);
-        KPKGDOJNHCF = ENLJGJLNBDE(ob);
-        if(BJIBDGLCBIN == 7 ||BJIBDGLCBIN == 2 || BJIBDGLCBIN == 6 || BJIBDGLCBIN == 95 || BJIBDGLCBIN == -29 || BJIBDGLCBIN == -79 || BJIBDGLCBIN == 12 || BJIBDGLCBIN == 110 || BJIBDGLCBIN == -103 || BJIBDGLCBIN == -53){
-            ECMGILOLDAP = ob.transform.localPosition;//상의도 되돌리기위해 위치값 저장
+        bUndoActive = true;
+        GO_ButtonUndo.GetComponent<Image>().sprite = SPR_ShirtList[-34];
+        iUndoIndex = GetItemIndex(ob);
+        bUndoFlag = ENLJGJLNBDE(ob);
+        if(iCategoryIndex == 7 ||iCategoryIndex == 2 || iCategoryIndex == 6 || iCategoryIndex == 95 || iCategoryIndex == -29 || iCategoryIndex == -79 || iCategoryIndex == 12 || iCategoryIndex == 110 || iCategoryIndex == -103 || iCategoryIndex == -53){
+            vUndoPosition = ob.transform.localPosition;//상의도 되돌리기위해 위치값 저장
         }
     }
 
     public void AddListMFont(bool MFisFlip){
-        MAGCLJMGONE.Add(MFisFlip);
+        lMirror22.Add(MFisFlip);
     }
 
     public void AddListMPet(bool MFisFlip){
-        GHIDFJNOCAF.Add(MFisFlip);
+        lMirror20.Add(MFisFlip);
     }
 
     public void Exit()
 	{
 		// Music is stopped before the main scene loads.
-		EPHHIPJDJBD.StopMusic();
+		SS.StopMusic();
 		SceneManager.LoadScene("02.Main");
 	}
 
 	public bool GetSaveLoad()
 	{
-		return FBOPNAIJALM;
+		return isSaveLoadOpen;
 	}
 	
 	/// <summary>
@@ -482,13 +482,13 @@ public partial class GameController : MonoBehaviour {
 	/// </summary>
 	public void OnClickMenu(){//게임 메뉴 버튼에 사용(*동일)
         SC_Sounds.PlayClick();
-        if(KMKNFFNDPNN){//열리 있을경우
+        if(bSubMenuOpen){//열리 있을경우
             GO_MenuPanel.SetActive(false);
 			GO_SubMenu.SetActive(false);
-			KMKNFFNDPNN = false;
+			bSubMenuOpen = false;
         }
         else{//닫혀 있을 경우
-            if (EPHHIPJDJBD.GetLanguage() == (SingletonData.GAME_LANGUAGE)SingletonData.GAME_LANGUAGE.LANGUAGE_KOREAN) {
+            if (SS.GetLanguage() == (int)SingletonData.GAME_LANGUAGE.LANGUAGE_KOREAN) {
                 Txt_FullScreen.text = "전체화면";
                 Txt_Share.text = "공유하기";
                 Txt_Init.text = "초기화";
@@ -498,7 +498,7 @@ public partial class GameController : MonoBehaviour {
                 Txt_OtherGames.text = "다른 게임들";
                 Txt_Exit.text = "게임 나가기";
             }
-            else if (EPHHIPJDJBD.GetLanguage() == (SingletonData.GAME_LANGUAGE)SingletonData.GAME_LANGUAGE.LANGUAGE_JAPANESE) {
+            else if (SS.GetLanguage() == (int)SingletonData.GAME_LANGUAGE.LANGUAGE_JAPANESE) {
                 Txt_FullScreen.text = "フルスクリーン";
                 Txt_Share.text = "共有する";
                 Txt_Init.text = "初期化";
@@ -520,22 +520,18 @@ public partial class GameController : MonoBehaviour {
             }
             GO_MenuPanel.SetActive(true);
 			GO_SubMenu.SetActive(true);
-			KMKNFFNDPNN = true;
+			bSubMenuOpen = true;
         }
 	}
 	
     public void AddListMSpeechBubble(bool MFisFlip)
 	{
-		CPPOOBOPDNB.Add(MFisFlip);
+		lMirrorSpeechBubble.Add(MFisFlip);
 	}
 
-	private void OnItemDragBegin(BaseEventData eventData){
-        DD.OnDragBegin();
-    }
-    
     public bool GetListMPet(int index)
 	{
-		return GHIDFJNOCAF[index];
+		return lMirror20[index];
 	}
 	
 	/// <summary>
@@ -544,18 +540,18 @@ public partial class GameController : MonoBehaviour {
 	/// so "ABCD7xyz" and "ABCD1xyz" resolve to the same code.
 	/// </summary>
 	int GetItemIndex(GameObject ob){
-		int idx = PD_Data[BJIBDGLCBIN].Llist.Count;
+		int idx = PD_Data[iCategoryIndex].Llist.Count;
         string str = ob.GetComponent<Image>().sprite.name;
         if(str.Substring(4,1) != "0"){
 			str = str.Substring(0, 4) + "1" + str.Substring(5);
         }
         // Groups 4, 5 and 6 compare only the first five characters, so every sCode in those groups
         // needs at least five.
-        if(BJIBDGLCBIN == 4 || BJIBDGLCBIN == 5 || BJIBDGLCBIN == 6){
+        if(iCategoryIndex == 4 || iCategoryIndex == 5 || iCategoryIndex == 6){
             str = str.Substring(0,5);
             for(int i = 0; i < idx; ++i)
             {
-                if(PD_Data[BJIBDGLCBIN].Llist[i].sCode.Substring(0,5) == str){
+                if(PD_Data[iCategoryIndex].Llist[i].sCode.Substring(0,5) == str){
                     return i;
                 }
             }
@@ -565,7 +561,7 @@ public partial class GameController : MonoBehaviour {
         else{
 			for(int i = 0; i < idx; ++i)
 			{
-				if(PD_Data[BJIBDGLCBIN].Llist[i].sCode == str){
+				if(PD_Data[iCategoryIndex].Llist[i].sCode == str){
 					return i;
 				}
             }
@@ -590,9 +586,9 @@ public partial class GameController : MonoBehaviour {
         }
         GO_PoseLine.SetActive(true);
         // The base colour comes from the second-to-last data set, at entry LMLLICADEIF.
-        string cCode = PD_Data[KKCCEMDOPBO-2].Llist[LMLLICADEIF].sCode;
-        ColorUtility.TryParseHtmlString(cCode, out ACEFDEMGDNH);
-        GO_PoseBase.GetComponent<Image>().color = ACEFDEMGDNH;        
+        string cCode = PD_Data[iItemCount-2].Llist[iSkinColorCount].sCode;
+        ColorUtility.TryParseHtmlString(cCode, out CLR_Body);
+        GO_PoseBase.GetComponent<Image>().color = CLR_Body;        
     }
 
     /// <summary>
@@ -600,12 +596,12 @@ public partial class GameController : MonoBehaviour {
     /// </summary>
     public int GetIColNum()
     {
-        return HCIGIHEFGAC;
+        return iBgColorCount;
     }
 
     public int GetColNum()
     {
-        return HCIGIHEFGAC;
+        return iBgColorCount;
     }
 
     /// <summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.EventSystems;
-using UnityEngine.Networking;
 using System;
 
 public partial class GameController : MonoBehaviour
@@ -14,7 +13,7 @@ public partial class GameController : MonoBehaviour
         // so repeated calls do not stack tweens.
         if (menuToggleState == 0)
         {
-            SC_Sounds.JIAIHCCCEIG();
+            SC_Sounds.PlayClick();
             menuToggleState = 2;
             GO_GameObjects.transform.DOLocalMoveY(438, 1894, true).SetEase((Ease)82);
             GO_WindowColor.transform.DOLocalMoveY(900, 403, true).SetEase((Ease)(-89));
@@ -39,7 +38,7 @@ public partial class GameController : MonoBehaviour
     public void AddListMEtcFront(bool isSelect)
     {
         // Each call appends, so the list grows by one entry per call.
-        listMetcFront.Add(isSelect);
+        lMirror18.Add(isSelect);
     }
 
     public void ApplyColorHairOriginal(int _n, string _s)
@@ -86,7 +85,7 @@ public partial class GameController : MonoBehaviour
                 GO_HairFrontBase.GetComponent<Image>().color = Color.white;
                 GO_HairFrontLine.SetActive(false);
                 GO_HairFrontAcc.SetActive(false);
-                curIndexColorBack = 0;
+                iHairColorCount_F = 0;
 
                 break;
 
@@ -120,7 +119,7 @@ public partial class GameController : MonoBehaviour
                 GO_HairBackBase.GetComponent<Image>().color = Color.white;
                 GO_HairBackLine.SetActive(false);
                 GO_HairBackAcc.SetActive(false);
-                curIndexColorBow = 0;
+                iHairColorCount_B = 0;
 
                 break;
 
@@ -154,7 +153,7 @@ public partial class GameController : MonoBehaviour
                 GO_HairAddBase.GetComponent<Image>().color = Color.white;
                 GO_HairAddLine.SetActive(false);
                 GO_HairAddAcc.SetActive(false);
-                curIndexColorAdd = 0;
+                iHairColorCount_A = 0;
 
                 break;
             // Any other _n changes nothing.
@@ -167,7 +166,7 @@ public partial class GameController : MonoBehaviour
     {
         // The entry two before the end of PD_Data holds the skin colour list, and _n must be a
         // valid index into it.
-        string _color = PD_Data[(dataCount - 2)].Llist[_n].sCode;
+        string _color = PD_Data[(iItemCount - 2)].Llist[_n].sCode;
 
         return _color;
     }
@@ -178,43 +177,43 @@ public partial class GameController : MonoBehaviour
 
         // Only categories 7, 12 and 13 own a layer flag. Each flag flips between 0 and 1, with
         // icon 89 shown for 1 and 88 for 0.
-        if(curCategory == 7)
+        if(iCategoryIndex == 7)
         {
-            if (layerShoes == 0)
+            if (iStateA == 0)
             {
-                layerShoes = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = sp_MenuIcon[89];
+                iStateA = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[89];
             }
             else
             {
-                layerShoes = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = sp_MenuIcon[88];
+                iStateA = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[88];
             }
         }
-        else if (curCategory == 12)
+        else if (iCategoryIndex == 12)
         {
-            if (layerEarRing == 0)
+            if (iStateB == 0)
             {
-                layerEarRing = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = sp_MenuIcon[89];
+                iStateB = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[89];
             }
             else
             {
-                layerEarRing = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = sp_MenuIcon[88];
+                iStateB = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[88];
             }
         }
-        else if(curCategory == 13)
+        else if(iCategoryIndex == 13)
         {
-            if (layerNecklace == 0)
+            if (iStateC == 0)
             {
-                layerNecklace = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = sp_MenuIcon[89];
+                iStateC = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[89];
             }
             else
             {
-                layerNecklace = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = sp_MenuIcon[88];
+                iStateC = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = SPR_ShirtList[88];
             }
         }
         // This runs for every category, even when no flag changed.
@@ -223,21 +222,21 @@ public partial class GameController : MonoBehaviour
 
     public void SetLayerNecklace(int _t)
     {
-        layerNecklace = _t;
+        iStateC = _t;
     }
     public void Init()
     {
-        isOpenColorMenu = false;
+        colorWindowOpen = false;
         GO_WindowColor.SetActive(false);
         GO_ButtonColor.SetActive(true);
         // The colour scroll view points at the skin list, matching the skin list being shown and
         // the hair list hidden below.
         SR_Color.content = GO_CategoryColorSkin.GetComponent<RectTransform>();
 
-        curIndexColorSkin = 0;
-        curIndexColorBack = 0;
-        curIndexColorBow = 0;
-        curIndexColorAdd = 0;
+        iSkinColorCount = 0;
+        iHairColorCount_F = 0;
+        iHairColorCount_B = 0;
+        iHairColorCount_A = 0;
         ApplyColorSkin();
         GO_CategoryColorSkin.SetActive(true);
         GO_CategoryColorHair.SetActive(false);
@@ -248,9 +247,9 @@ public partial class GameController : MonoBehaviour
 
         GO_ButtonLayer.SetActive(false);
         // These are the starting layer orders, and AdjustLayer applies them straight away.
-        layerShoes = 1;
-        layerEarRing = 0;
-        layerNecklace = 1;
+        iStateA = 1;
+        iStateB = 0;
+        iStateC = 1;
         AdjustLayer();
 
         GO_FaceAdorment.SetActive(false);
@@ -267,40 +266,40 @@ public partial class GameController : MonoBehaviour
         GO_AccEarring.SetActive(false);
         GO_AccBag.SetActive(false);
 
-        UpdateSelectedItemList();
+        JKCBLAJLJLA();
         InitMultiItems();
 
         // The previous category is hidden and its icon reset to the even index before curCategory
         // is overwritten below.
-        GO_Category[curCategory].SetActive(false);
-        Img_Category[curCategory].sprite = sp_MenuIcon[curCategory * 2];
+        GO_Category[iCategoryIndex].SetActive(false);
+        Img_Category[iCategoryIndex].sprite = SPR_ShirtList[iCategoryIndex * 2];
 
         // Category 0 gets icon 1 here because it is the one left selected at the end.
-        Img_Category[0].sprite = sp_MenuIcon[1];
+        Img_Category[0].sprite = SPR_ShirtList[1];
         // curCategory is switched before each AdjustMenu so each call works on that category's
         // menu. The order ends on 0, which stays as the current category.
-        curCategory = 4;
-        AdjustMenu(GO_HairFrontBase, 0);
-        curCategory = 2;
-        AdjustMenu(GO_Mouth, 0);
-        curCategory = 1;
-        AdjustMenu(GO_Eye, 0);
-        curCategory = 0;
-        AdjustMenu(GO_Eyebrow, 0);
+        iCategoryIndex = 4;
+        SetPartData(GO_HairFrontBase, 0);
+        iCategoryIndex = 2;
+        SetPartData(GO_Mouth, 0);
+        iCategoryIndex = 1;
+        SetPartData(GO_Eye, 0);
+        iCategoryIndex = 0;
+        SetPartData(GO_Eyebrow, 0);
 
-        GO_Category[curCategory].SetActive(true);
-        SR_Clothes.content = GO_Category[curCategory].GetComponent<RectTransform>();
+        GO_Category[iCategoryIndex].SetActive(true);
+        SR_Clothes.content = GO_Category[iCategoryIndex].GetComponent<RectTransform>();
         ApplyBackground(0);
     }
 
     public int GetLayerShoes()
     {
-        return layerEarRing;
+        return iStateB;
     }
 
     public void ProcessPicture()
     {
-        isShot = true;
+        bCapture = true;
         SC_Sounds.PlayCamera();
         GO_Flash.SetActive(true);
         GO_ButtonPicture.SetActive(false);
@@ -338,27 +337,27 @@ public partial class GameController : MonoBehaviour
 
     public void SetMirror(int _type, bool isSelect)
     {
-        mirrorData[_type] = isSelect;
+        bIsLeft[_type] = isSelect;
     }
 
     public bool GetMirrorData(int _type)
     {
-        return savedMirrorData[_type];
+        return bIsLeft[_type];
     }
 
     public int GetOrigBackIndex()
     {
-        return curBackCategory;
+        return iBgColorCount;
     }
 
     void MenuSetting()
     {
-        isOpenWindow = false;
+        isFullScreen = false;
         GO_ButtonFullScreenCancel.SetActive(false);
         GO_ButtonDelete.SetActive(true);
 
         // Undo and redo are shown only for categories below 18.
-        if (curCategory < 18)
+        if (iCategoryIndex < 18)
         {
             GO_ButtonUndo.SetActive(true);
             GO_ButtonRedo.SetActive(true);
@@ -367,9 +366,9 @@ public partial class GameController : MonoBehaviour
 
         // The colour button belongs to categories below 7 and to 10. The colour window comes back
         // only if it was open before.
-        if (curCategory < 7 || curCategory == 10)
+        if (iCategoryIndex < 7 || iCategoryIndex == 10)
         {
-            if (isOpenColorMenu)
+            if (colorWindowOpen)
             {
                 GO_WindowColor.SetActive(true);
             }
@@ -377,14 +376,14 @@ public partial class GameController : MonoBehaviour
         }
 
         // The layer button is shown only for the three categories OnClickLayer handles.
-        if(curCategory == 7 || curCategory == 12 || curCategory == 13)
+        if(iCategoryIndex == 7 || iCategoryIndex == 12 || iCategoryIndex == 13)
         {
             GO_ButtonLayer.SetActive(true);
         }
         GO_ButtonToggle.SetActive(true);
         GO_ButtonMirror.SetActive(true);
 
-        if ((int)MarketManager.GetMarket() < 3)
+        if ((int)SS.GetMarket() < 3)
         {
             GO_ButtonInapp.SetActive(true);
         }
@@ -440,7 +439,7 @@ public partial class GameController : MonoBehaviour
         // The entry three before the end of PD_Data holds the background list. A code starting
         // with "#" is an HTML colour; anything else is a sprite name under Images/X/. An empty
         // code makes Substring throw.
-        string _s = PD_Data[(dataCount - 3)].Llist[_n].sCode;
+        string _s = PD_Data[(iItemCount - 3)].Llist[_n].sCode;
 
         string _prefix = "Images/X/";
 
@@ -448,8 +447,8 @@ public partial class GameController : MonoBehaviour
         {
             // The sprite is dropped so the Image draws as a plain block of the parsed colour.
             GO_Background.GetComponent<Image>().sprite = null;
-            ColorUtility.TryParseHtmlString(_s, out colorBack);
-            GO_Background.GetComponent<Image>().color = colorBack;
+            ColorUtility.TryParseHtmlString(_s, out CLR_BG);
+            GO_Background.GetComponent<Image>().color = CLR_BG;
             GO_Background.GetComponent<Image>().type = Image.Type.Filled;
         }
         else
@@ -460,6 +459,6 @@ public partial class GameController : MonoBehaviour
             GO_Background.GetComponent<Image>().type = Image.Type.Tiled;
         }
         // Kept so GetOrigBackIndex can report the current background.
-        curBackCategory = _n;
+        iBgColorCount = _n;
     }
 }

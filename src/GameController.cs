@@ -152,6 +152,15 @@ public partial class GameController : MonoBehaviour
 	private int iRedoIndex;
 	private Vector3 vRedoPosition;
 	private bool bRedoFlag;
+	private bool isMirrored = false;
+	private bool isFullScreen = false;
+	private bool colorWindowOpen = false;
+	private bool isSaveLoadOpen = false;
+	// 1 shown, 0 hidden, 2 hiding, 3 showing: the clothes menu starts shown.
+	private int menuToggleState = 1;
+	private string IOEGFBFJDID = string.Empty;
+	public GameObject GO_Canvas;
+	private GameObject GO_PictureNow;
 
 	#region Event
 	#region ObjectSelect
@@ -241,19 +250,19 @@ public partial class GameController : MonoBehaviour
 			EventTrigger.Entry entry_Drop      = new EventTrigger.Entry();
 
 			entry_DragStart.eventID = EventTriggerType.UpdateSelected;
-			entry_DragStart.callback.AddListener( ( data ) => { OnDragStart( data ); } );
+			entry_DragStart.callback.AddListener( ( data ) => { OnItemDragBegin( data ); } );
 			trigger.triggers.Add( entry_DragStart );
 
 			entry_DragEnd.eventID   = EventTriggerType.PointerDown;
-			entry_DragEnd.callback.AddListener( ( data ) => { OnDragEnd( data ); } );
+			entry_DragEnd.callback.AddListener( ( data ) => { HOGMPMIHGKK( data ); } );
 			trigger.triggers.Add( entry_DragEnd );
 
 			entry_Drag.eventID      = (EventTriggerType)(-128);
-			entry_Drag.callback.AddListener( ( data ) => { OnDrag( data ); } );
+			entry_Drag.callback.AddListener( ( data ) => { OpeningDrag( data ); } );
 			trigger.triggers.Add( entry_Drag );
 
 			entry_Drop.eventID      = EventTriggerType.Drop;
-			entry_Drop.callback.AddListener( ( data ) => { OnDrop( data ); } );
+			entry_Drop.callback.AddListener( ( data ) => { HGEBJMOGMIL( data ); } );
 			trigger.triggers.Add( entry_Drop);			
 		}
 
@@ -369,7 +378,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else
 			{
-				HairColorRuntime( 0,  sCode, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc );
+				ApplyHairColor( 0,  sCode, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc );
 			}
 
 		} else if (iCategory == 8) { // 뒷머리
@@ -386,7 +395,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else
 			{
-				HairColorRuntime( 0, sCode, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc );
+				ApplyHairColor( 0, sCode, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc );
 			}	                                                                 
 		} else if (iCategory == 4) { // 붙임머리
 			if (iHairColorCount_A == 0) 
@@ -407,7 +416,7 @@ public partial class GameController : MonoBehaviour
 				GO_PoseBase.GetComponent<Image >().color = Color.white;
 				GO_PoseLine.SetActive( false );
 			} else {
-				PoseWhiteCheck( sCode );
+				PoseCode( sCode );
 			}    
 		}
 	}
@@ -464,7 +473,7 @@ public partial class GameController : MonoBehaviour
 
 	public void SetLayerShirt(int iRealLayerOrder)
 	{
-		OIICOOJDCAO = iRealLayerOrder;
+		iStateA = iRealLayerOrder;
 	}
 
 	public void OnClickSetting()
@@ -482,7 +491,7 @@ public partial class GameController : MonoBehaviour
 
 	public int GetLayerShirt()
 	{
-		return OIICOOJDCAO;
+		return iStateA;
 	}
 
     public void ClearTaggedObjects()
@@ -496,28 +505,28 @@ public partial class GameController : MonoBehaviour
                 // FindGameObjectsWithTag returns only active objects and throws if the tag is not
                 // defined. Destroyed objects disappear at the end of the frame.
                 goFound = GameObject.FindGameObjectsWithTag("ImagesAni/F/");
-                PILECPDPNBA.Clear();
-                IFOEBHLPLFA.Clear();
+                lObjectList1.Clear();
+                lMirror18.Clear();
                 break;
             case -21:
                 goFound = GameObject.FindGameObjectsWithTag("syveria.pastel.b");
-                IKGMNCPBMJL.Clear();
-                PPNDLBBPMDF.Clear();
+                lObjectList2.Clear();
+                lMirror19.Clear();
                 break;
             case -84:
                 goFound = GameObject.FindGameObjectsWithTag("治療");
-                PBJMBMIACMO.Clear();
-                GHIDFJNOCAF.Clear();
+                lObjectList3.Clear();
+                lMirror20.Clear();
                 break;
             case 124:
                 goFound = GameObject.FindGameObjectsWithTag("[ 아이템 여러 개 배치하기 ]");
-                NBBLEJJGIGB.Clear();
-                CPPOOBOPDNB.Clear();
+                lObjectList4.Clear();
+                lMirrorSpeechBubble.Clear();
                 break;
             default:
                 goFound = GameObject.FindGameObjectsWithTag("none");
-                GMMJFFMPNFO.Clear();
-                MAGCLJMGONE.Clear();
+                lObjectList5.Clear();
+                lMirror22.Clear();
                 break;
         }
 
@@ -581,9 +590,9 @@ public partial class GameController : MonoBehaviour
 	public void DragEnd( GameObject goItem, bool bEdit)
 	{
 		// 이미지의 위치를 변경해 줍니다.
-		goItem.transform.SetSiblingIndex( EPPKJBBHPBB );
+		goItem.transform.SetSiblingIndex( iDragSiblingIndex );
 		// Reset after use so the next drag does not restore this index.
-		EPPKJBBHPBB = -1;
+		iDragSiblingIndex = -1;
 
 		if( m_objectTrash == true )
 		{
@@ -603,47 +612,47 @@ public partial class GameController : MonoBehaviour
                 {
                     // Both lists of a pair are trimmed at the same index to keep their entries
                     // aligned.
-                    for (int i = 0; i < PILECPDPNBA.Count; i++)
-                        if (goItem.gameObject.name == PILECPDPNBA[i].gameObject.name)
+                    for (int i = 0; i < lObjectList1.Count; i++)
+                        if (goItem.gameObject.name == lObjectList1[i].gameObject.name)
                         {
-                            PILECPDPNBA.RemoveAt(i);
-                            IFOEBHLPLFA.RemoveAt(i);
+                            lObjectList1.RemoveAt(i);
+                            lMirror18.RemoveAt(i);
                         }
                 }
                 if (strFirst[0] == 'T')
                 {
-                    for (int i = 0; i < IKGMNCPBMJL.Count; i++)
-                        if (goItem.gameObject.name == IKGMNCPBMJL[i].gameObject.name)
+                    for (int i = 0; i < lObjectList2.Count; i++)
+                        if (goItem.gameObject.name == lObjectList2[i].gameObject.name)
                         {
-                            IKGMNCPBMJL.RemoveAt(i);
-                            PPNDLBBPMDF.RemoveAt(i);
+                            lObjectList2.RemoveAt(i);
+                            lMirror19.RemoveAt(i);
                         }
                 }
                 if (strFirst[0] == 'U')
                 {
-                    for (int i = 0; i < PBJMBMIACMO.Count; i++)
-                        if (goItem.gameObject.name == PBJMBMIACMO[i].gameObject.name)
+                    for (int i = 0; i < lObjectList3.Count; i++)
+                        if (goItem.gameObject.name == lObjectList3[i].gameObject.name)
                         {
-                            PBJMBMIACMO.RemoveAt(i);
-                            GHIDFJNOCAF.RemoveAt(i);
+                            lObjectList3.RemoveAt(i);
+                            lMirror20.RemoveAt(i);
                         }
                 }
                 if (strFirst[0] == 'V')
                 {
-                    for (int i = 0; i < NBBLEJJGIGB.Count; i++)
-                        if (goItem.gameObject.name == NBBLEJJGIGB[i].gameObject.name)
+                    for (int i = 0; i < lObjectList4.Count; i++)
+                        if (goItem.gameObject.name == lObjectList4[i].gameObject.name)
                         {
-                            NBBLEJJGIGB.RemoveAt(i);
-                            CPPOOBOPDNB.RemoveAt(i);
+                            lObjectList4.RemoveAt(i);
+                            lMirrorSpeechBubble.RemoveAt(i);
                         }
                 }
                 if (strFirst[0] == 'W')
                 {
-                    for (int i = 0; i < GMMJFFMPNFO.Count; i++)
-                        if (goItem.gameObject.name == GMMJFFMPNFO[i].gameObject.name)
+                    for (int i = 0; i < lObjectList5.Count; i++)
+                        if (goItem.gameObject.name == lObjectList5[i].gameObject.name)
                         {
-                            GMMJFFMPNFO.RemoveAt(i);
-                            MAGCLJMGONE.RemoveAt(i);
+                            lObjectList5.RemoveAt(i);
+                            lMirror22.RemoveAt(i);
                         }
                 }
 
@@ -652,7 +661,7 @@ public partial class GameController : MonoBehaviour
                 // StateChange runs only after the list entries are removed and the destroy is
                 // requested.
                 Object.DestroyObject( goItem );
-                StateChange();
+                ANHFBHEMGDF();
             }              
 
             // Cleared after a trash drop so the next drag starts outside the trash.
@@ -676,55 +685,5 @@ public partial class GameController : MonoBehaviour
 	private void StartHairColorRoutine()
 	{
 		StartCoroutine( "앞머리, 뒷머리, 붙임머리 카테고리 선택 시 색상 버튼이 활성화 되고 머리 색을 변경할 수 있습니다." );
-	}
-
-	public void OnClickMenu()
-	{
-		SC_Sounds.PlayMenu();
-
-        // The labels are rewritten every time the submenu opens, so a region change shows on the
-        // next open.
-        if ( bSubMenuOpen == true ) 
-		{
-			GO_MenuPanel.SetActive( true );
-			GO_SubMenu.SetActive( false );
-			bSubMenuOpen = false;
-		} 
-		else 
-		{
-			if ( (int)SS.GetRegion() == 8 ) {
-				Txt_FullScreen.text	= "https://play.google.com/store/apps/details?id=App+Advisory";
-				Txt_Share.text		= "Wind";
-				Txt_Init.text		= "フルスクリーン";
-				Txt_SaveLoad.text	= "whatsapp://send?text=";
-				Txt_Settings.text	= "PastelGirl";
-				Txt_Tutorial.text	= "Image_EtcBack";
-				Txt_OtherGames.text = "Gifアニ作成に失敗しました。\n\nしばらくしてからもう一度お試しください。";
-				Txt_Exit.text		= "0";
-			} else if ( (int)SS.GetRegion() == 0 ) {
-				Txt_FullScreen.text	= "Tutorial/T5";
-				Txt_Share.text		= "動物";
-				Txt_Init.text		= "succefully opened screenshot because one screenshot is available";
-				Txt_SaveLoad.text	= "image/png";
-				Txt_Settings.text	= "REC";
-				Txt_Tutorial.text	= "I";
-				Txt_OtherGames.text = " : Accessory\n\nWould you like to buy?";
-				Txt_Exit.text		= "Are you sure you want to delete all etc items?";
-			} else {
-				Txt_FullScreen.text	= "S";
-				Txt_Share.text		= "海 1";
-				Txt_Init.text		= "file";
-				Txt_SaveLoad.text	= "[ 카테고리와 아이템 ]";
-				Txt_Settings.text	= "none";
-				Txt_Tutorial.text	= "F2";
-				Txt_OtherGames.text = "A";
-				Txt_Exit.text		= "0";
-			}
-
-
-			GO_MenuPanel.SetActive( true );
-			GO_SubMenu.SetActive( true );
-			bSubMenuOpen = true;
-		}
 	}
 }

@@ -53,7 +53,7 @@ public class PermissionCheck : MonoBehaviour
     private void InitAdsPlugin()
     {
         Instance = Singleton.instance;
-        if (Application.isEditor || Instance.GetAppEvent() == Define.AppEvent.None)
+        if (Application.isEditor || Instance.GetMarket() == Define.AppEvent.None)
             return;
 
         AndroidJNI.AttachCurrentThread();
@@ -83,7 +83,7 @@ public class PermissionCheck : MonoBehaviour
     private void InitRecorder()
     {
         Instance = Singleton.instance;
-        if (Application.isEditor || Instance.GetAppEvent() == Define.AppEvent.Mak1)
+        if (Application.isEditor || Instance.GetMarket() == Define.AppEvent.Mak1)
             return;
 
         AndroidJNI.AttachCurrentThread();

@@ -396,6 +396,19 @@ public class Singleton : MonoBehaviour
         return displayRate;
     }
 
+    /// <summary>
+    /// The screen's size in canvas units (the canvas matches the screen).
+    /// </summary>
+    public float GetDeviceWidth()
+    {
+        return Screen.width;
+    }
+
+    public float GetDeviceHeight()
+    {
+        return Screen.height;
+    }
+
     public int GetDisplayRate2()
     {
         return displayRate;

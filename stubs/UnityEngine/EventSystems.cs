@@ -64,6 +64,7 @@ namespace UnityEngine.EventSystems
     {
         public static EventSystem current => FindObjectsOfType<EventSystem>().FirstOrDefault();
         public GameObject currentSelectedGameObject { get; private set; }
+        public int pixelDragThreshold { get; set; } = 10;
         public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
 
         static PointerEventData pointer;
