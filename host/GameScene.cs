@@ -164,7 +164,8 @@ namespace Host
                 {
                     if (c == 21 && i % 2 == 1) continue;
                     string method = c < 18 ? "OnClickItem" : c < 23 ? "OnClickMultiItems" : "OnClickBackground";
-                    Button("Item_" + items[i].sCode.TrimStart('#'), list.transform, gc, method, i, -450 + n++ * 160, 0);
+                    // A speech bubble is chosen by its number; its entries are the pair 2k, 2k+1.
+                    Button("Item_" + items[i].sCode.TrimStart('#'), list.transform, gc, method, c == 21 ? i / 2 : i, -450 + n++ * 160, 0);
                 }
             }
             gc.SR_Clothes.content = (RectTransform)gc.GO_Category[0].transform;

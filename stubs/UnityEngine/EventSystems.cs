@@ -52,7 +52,17 @@ namespace UnityEngine.EventSystems
             object ICloneInto.CloneFor(Component owner, Dictionary<object, object> map)
                 => new Entry { eventID = eventID, callback = (TriggerEvent)((ICloneInto)callback).CloneFor(owner, map) };
         }
-        public List<Entry> triggers { get; set; } = new List<Entry>();
+        public List<Entry> triggers { get; set; } = new EntryList();
+        /// <summary>The entries of a copy made by Instantiate are its own.</summary>
+        sealed class EntryList : List<Entry>, ICloneInto
+        {
+            object ICloneInto.CloneFor(Component owner, Dictionary<object, object> map)
+            {
+                var copy = new EntryList();
+                foreach (ICloneInto e in this) copy.Add((Entry)e.CloneFor(owner, map));
+                return copy;
+            }
+        }
         internal bool Has(EventTriggerType type) => triggers.Any(t => t.eventID == type);
         internal void Fire(EventTriggerType type, BaseEventData data)
         {
