@@ -21,11 +21,11 @@ public partial class SaveLoadController : MonoBehaviour
 {
     private void EHCEMNFCEBH(int slot, int dataIndex)
     {
-        if(MPCGGDPJJJM[dataIndex] == "InAppD")
+        if(arrLoad[dataIndex] == "InAppD")
         {
-            ADOCNCBNKDL(slot, GO_DataEyeBrow[slot], 1, "인터넷에 연결되어 있지 않습니다.");
-            ADOCNCBNKDL(slot, GO_DataEye[slot], 0, "튜토리얼");
-            ADOCNCBNKDL(slot, GO_DataMouth[slot], 8, "[ キャプチャー保存/Gifアニ保存 ]");
+            LoadPartImage(slot, GO_DataEyeBrow[slot], 1, "인터넷에 연결되어 있지 않습니다.");
+            LoadPartImage(slot, GO_DataEye[slot], 0, "튜토리얼");
+            LoadPartImage(slot, GO_DataMouth[slot], 8, "[ キャプチャー保存/Gifアニ保存 ]");
             MBCAKLJNJEC(slot, GO_DataHairFrontBase[slot], 7, "0S");
             GO_DataHairFrontBase[slot].GetComponent<Image>().color = Color.white;
             GO_DataHairFrontLine[slot].SetActive(true);
@@ -43,159 +43,159 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataAccNecklace[slot].SetActive(true);
             GO_DataAccEarring[slot].SetActive(false);
             GO_DataAccBag[slot].SetActive(false);
-            NHIEOOMMCDC(slot, 1);
+            SetDataSkinColor(slot, 1);
         }
         else
         {
 
             //데이터 쳐넣기
-            MemoryStream fs = new MemoryStream(Convert.FromBase64String(MPCGGDPJJJM[dataIndex]));
-            FEOACJJIJKE = (SaveData)FAGENENIDKO.Deserialize(fs);
+            MemoryStream fs = new MemoryStream(Convert.FromBase64String(arrLoad[dataIndex]));
+            saveData = (SaveData)binaryFormatter.Deserialize(fs);
 
 
-            ADOCNCBNKDL(slot, GO_DataEyeBrow[slot], 1, FEOACJJIJKE.sEyebrow); //데이터 부르기
-            MFPPGIEAFJL(FEOACJJIJKE.bMEyebrow, GO_DataEyeBrow[slot]); //데이터 뒤집기
+            LoadPartImage(slot, GO_DataEyeBrow[slot], 1, saveData.sEyebrow); //데이터 부르기
+            KNEKFOEMPAE(saveData.bMEyebrow, GO_DataEyeBrow[slot]); //데이터 뒤집기
 
-            ADOCNCBNKDL(slot, GO_DataEye[slot], 1, FEOACJJIJKE.sEye); //데이터 부르기
-            ONBELEJEAGE(FEOACJJIJKE.bMEye, GO_DataEye[slot]); //데이터 뒤집기
+            LoadPartImage(slot, GO_DataEye[slot], 1, saveData.sEye); //데이터 부르기
+            KNEKFOEMPAE(saveData.bMEye, GO_DataEye[slot]); //데이터 뒤집기
 
-            ADOCNCBNKDL(slot, GO_DataMouth[slot], 3, FEOACJJIJKE.sMouth); //데이터 부르기
-            ONBELEJEAGE(FEOACJJIJKE.bMMouth, GO_DataMouth[slot]); //데이터 뒤집기
+            LoadPartImage(slot, GO_DataMouth[slot], 3, saveData.sMouth); //데이터 부르기
+            KNEKFOEMPAE(saveData.bMMouth, GO_DataMouth[slot]); //데이터 뒤집기
 
-            if(FEOACJJIJKE.sFaceAdorment != "곰")
+            if(saveData.sFaceAdorment != "곰")
             {
-                DILIIEKIDIG(slot, GO_DataFaceAdorment[slot], 0, FEOACJJIJKE.sFaceAdorment); //데이터 부르기
-                ONBELEJEAGE(FEOACJJIJKE.bMFaceAdorment, GO_DataFaceAdorment[slot]); //데이터 뒤집기
+                DILIIEKIDIG(slot, GO_DataFaceAdorment[slot], 0, saveData.sFaceAdorment); //데이터 부르기
+                KNEKFOEMPAE(saveData.bMFaceAdorment, GO_DataFaceAdorment[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataFaceAdorment[slot].SetActive(false);
             }        
 
-            ADOCNCBNKDL(slot, GO_DataHairFrontBase[slot], 6, FEOACJJIJKE.sHairFront); //데이터 부르기
-            MFPPGIEAFJL(FEOACJJIJKE.bMHairFront, GO_DataHairFrontBase[slot]); //데이터 뒤집기
+            LoadPartImage(slot, GO_DataHairFrontBase[slot], 6, saveData.sHairFront); //데이터 부르기
+            KNEKFOEMPAE(saveData.bMHairFront, GO_DataHairFrontBase[slot]); //데이터 뒤집기
 
-            if (FEOACJJIJKE.sHairBack != "0")
+            if (saveData.sHairBack != "0")
             {
-                ADOCNCBNKDL(slot, GO_DataHairBackBase[slot], 3, FEOACJJIJKE.sHairBack); //데이터 부르기 
-                BICMGLIKKPH(FEOACJJIJKE.bMHairBack, GO_DataHairBackBase[slot]); //데이터 뒤집기
+                LoadPartImage(slot, GO_DataHairBackBase[slot], 3, saveData.sHairBack); //데이터 부르기 
+                BICMGLIKKPH(saveData.bMHairBack, GO_DataHairBackBase[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataHairBackBase[slot].SetActive(false);
             }
 
-            if (FEOACJJIJKE.sHairAdd != "Assets/_TalroDor/Very_Simple_GIFs/")
+            if (saveData.sHairAdd != "Assets/_TalroDor/Very_Simple_GIFs/")
             {
-                MBCAKLJNJEC(slot, GO_DataHairAddBase[slot], 2, FEOACJJIJKE.sHairAdd); //데이터 부르기
-                MFPPGIEAFJL(FEOACJJIJKE.bMHairAdd, GO_DataHairAddBase[slot]); //데이터 뒤집기
+                MBCAKLJNJEC(slot, GO_DataHairAddBase[slot], 2, saveData.sHairAdd); //데이터 부르기
+                KNEKFOEMPAE(saveData.bMHairAdd, GO_DataHairAddBase[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataHairAddBase[slot].SetActive(true);
             }
 
-            if (FEOACJJIJKE.sShirt != "곰")
+            if (saveData.sShirt != "곰")
             {
-                DILIIEKIDIG(slot, GO_DataShirt[slot], 6, FEOACJJIJKE.sShirt); //데이터 부르기
-                IIDKKMKCIPI(FEOACJJIJKE.bMShirt, GO_DataShirt[slot]); //데이터 뒤집기
+                DILIIEKIDIG(slot, GO_DataShirt[slot], 6, saveData.sShirt); //데이터 부르기
+                IIDKKMKCIPI(saveData.bMShirt, GO_DataShirt[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataShirt[slot].SetActive(false);
             }
 
-            if(FEOACJJIJKE.sPants != "벚꽃")
+            if(saveData.sPants != "벚꽃")
             {
-                if(FEOACJJIJKE.sPants.Substring(0, 0) == "구매 실패하였습니다.\n\n")
+                if(saveData.sPants.Substring(0, 0) == "구매 실패하였습니다.\n\n")
                 {
-                    ADOCNCBNKDL(slot, GO_DataPants[slot], 5, FEOACJJIJKE.sPants); //데이터 부르기
+                    LoadPartImage(slot, GO_DataPants[slot], 5, saveData.sPants); //데이터 부르기
                 }
                 else
                 {
-                    ADOCNCBNKDL(slot, GO_DataPants[slot], -81, FEOACJJIJKE.sPants); //데이터 부르기
+                    LoadPartImage(slot, GO_DataPants[slot], -81, saveData.sPants); //데이터 부르기
                 }
-                IIDKKMKCIPI(FEOACJJIJKE.bMPants, GO_DataPants[slot]); //데이터 뒤집기
+                IIDKKMKCIPI(saveData.bMPants, GO_DataPants[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataPants[slot].SetActive(false);
             }
 
-            if (FEOACJJIJKE.sPose != "Prefab/Image_EtcFront")
+            if (saveData.sPose != "Prefab/Image_EtcFront")
             {
-                ADOCNCBNKDL(slot, GO_DataPoseBase[slot], -29, FEOACJJIJKE.sPose); //데이터 부르기
-                MFPPGIEAFJL(FEOACJJIJKE.bMPose, GO_DataPoseBase[slot]); //데이터 뒤집기
+                LoadPartImage(slot, GO_DataPoseBase[slot], -29, saveData.sPose); //데이터 부르기
+                KNEKFOEMPAE(saveData.bMPose, GO_DataPoseBase[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataPoseBase[slot].SetActive(true);
             }
 
-            if (FEOACJJIJKE.sSocks != "Tutorial")
+            if (saveData.sSocks != "Tutorial")
             {
-                MBCAKLJNJEC(slot, GO_DataSocks[slot], -118, FEOACJJIJKE.sSocks); //데이터 부르기
-                IIDKKMKCIPI(FEOACJJIJKE.bMSocks, GO_DataSocks[slot]); //데이터 뒤집기
+                MBCAKLJNJEC(slot, GO_DataSocks[slot], -118, saveData.sSocks); //데이터 부르기
+                IIDKKMKCIPI(saveData.bMSocks, GO_DataSocks[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataSocks[slot].SetActive(false);
             }
 
-            if (FEOACJJIJKE.sShoes != "Internet is not connected.")
+            if (saveData.sShoes != "Internet is not connected.")
             {
-                MBCAKLJNJEC(slot, GO_DataShoes[slot], 40, FEOACJJIJKE.sShoes); //데이터 부르기
-                ONBELEJEAGE(FEOACJJIJKE.bMShoes, GO_DataShoes[slot]); //데이터 뒤집기
+                MBCAKLJNJEC(slot, GO_DataShoes[slot], 40, saveData.sShoes); //데이터 부르기
+                KNEKFOEMPAE(saveData.bMShoes, GO_DataShoes[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataShoes[slot].SetActive(true);
             }
 
-            if (FEOACJJIJKE.sAccNecklace != "A")
+            if (saveData.sAccNecklace != "A")
             {
-                DILIIEKIDIG(slot, GO_DataAccNecklace[slot], -86, FEOACJJIJKE.sAccNecklace); //데이터 부르기
-                IMEJMLDCCCM(FEOACJJIJKE.bMAccNecklace, GO_DataAccNecklace[slot]); //데이터 뒤집기
+                DILIIEKIDIG(slot, GO_DataAccNecklace[slot], -86, saveData.sAccNecklace); //데이터 부르기
+                KNEKFOEMPAE(saveData.bMAccNecklace, GO_DataAccNecklace[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataAccNecklace[slot].SetActive(true);
             }
 
-            if (FEOACJJIJKE.sAccEarring != "セーブ / ロード")
+            if (saveData.sAccEarring != "セーブ / ロード")
             {
-                ADOCNCBNKDL(slot, GO_DataAccEarring[slot], 38, FEOACJJIJKE.sAccEarring); //데이터 부르기
-                MFPPGIEAFJL(FEOACJJIJKE.bMAccEarring, GO_DataAccEarring[slot]); //데이터 뒤집기
+                LoadPartImage(slot, GO_DataAccEarring[slot], 38, saveData.sAccEarring); //데이터 부르기
+                KNEKFOEMPAE(saveData.bMAccEarring, GO_DataAccEarring[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataAccEarring[slot].SetActive(true);
             }
 
-            if (FEOACJJIJKE.sAccBag != "Start Record")
+            if (saveData.sAccBag != "Start Record")
             {
-                MBCAKLJNJEC(slot, GO_DataAccBag[slot], 10, FEOACJJIJKE.sAccBag); //데이터 부르기
-                MFPPGIEAFJL(FEOACJJIJKE.bMAccBag, GO_DataAccBag[slot]); //데이터 뒤집기
+                MBCAKLJNJEC(slot, GO_DataAccBag[slot], 10, saveData.sAccBag); //데이터 부르기
+                KNEKFOEMPAE(saveData.bMAccBag, GO_DataAccBag[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataAccBag[slot].SetActive(false);
             }
 
-            if (FEOACJJIJKE.sAccHairband != "벚꽃")
+            if (saveData.sAccHairband != "벚꽃")
             {
-                DILIIEKIDIG(slot, GO_DataAccHairband[slot], -79, FEOACJJIJKE.sAccHairband); //데이터 부르기
-                MFPPGIEAFJL(FEOACJJIJKE.bMAccHairband, GO_DataAccHairband[slot]); //데이터 뒤집기
+                DILIIEKIDIG(slot, GO_DataAccHairband[slot], -79, saveData.sAccHairband); //데이터 부르기
+                KNEKFOEMPAE(saveData.bMAccHairband, GO_DataAccHairband[slot]); //데이터 뒤집기
             }
             else
             {
                 GO_DataAccHairband[slot].SetActive(true);
             }
 
-            if (FEOACJJIJKE.sAccGlass != "putExtra")
+            if (saveData.sAccGlass != "putExtra")
             {
-                ADOCNCBNKDL(slot, GO_DataAccGlass[slot], 3, FEOACJJIJKE.sAccGlass); //데이터 부르기
-                MFPPGIEAFJL(FEOACJJIJKE.bMAccGlass, GO_DataAccGlass[slot]); //데이터 뒤집기
+                LoadPartImage(slot, GO_DataAccGlass[slot], 3, saveData.sAccGlass); //데이터 부르기
+                KNEKFOEMPAE(saveData.bMAccGlass, GO_DataAccGlass[slot]); //데이터 뒤집기
             }
             else
             {
@@ -203,37 +203,37 @@ public partial class SaveLoadController : MonoBehaviour
             }
 
             //레이어 변경
-            OIICOOJDCAO = FEOACJJIJKE.iLayerShirt;
-            AADAGEENPJC = FEOACJJIJKE.iLayerShoes;
-            BAJCHDGHMAA = FEOACJJIJKE.iLayerNecklace;
+            iLayerShirt = saveData.iLayerShirt;
+            iLayerShoes = saveData.iLayerShoes;
+            iLayerNecklace = saveData.iLayerNecklace;
 
 
-            if (OIICOOJDCAO == 0 && AADAGEENPJC == 0)
+            if (iLayerShirt == 0 && iLayerShoes == 0)
             {
                 GO_DataShoes[slot].transform.SetSiblingIndex(GO_DataSocks[slot].transform.GetSiblingIndex() + 1);
                 GO_DataShirt[slot].transform.SetSiblingIndex(GO_DataShoes[slot].transform.GetSiblingIndex() + 0);
                 GO_DataPants[slot].transform.SetSiblingIndex(GO_DataShirt[slot].transform.GetSiblingIndex() + 0);
             }
-            else if(OIICOOJDCAO == 0 && AADAGEENPJC == 0)
+            else if(iLayerShirt == 0 && iLayerShoes == 0)
             {
                 GO_DataShirt[slot].transform.SetSiblingIndex(GO_DataSocks[slot].transform.GetSiblingIndex() + 1);
                 GO_DataPants[slot].transform.SetSiblingIndex(GO_DataShirt[slot].transform.GetSiblingIndex() + 1);
                 GO_DataShoes[slot].transform.SetSiblingIndex(GO_DataPants[slot].transform.GetSiblingIndex() + 1);
             }
-            else if(OIICOOJDCAO == 0 && AADAGEENPJC == 0)
+            else if(iLayerShirt == 0 && iLayerShoes == 0)
             {
                 GO_DataShoes[slot].transform.SetSiblingIndex(GO_DataSocks[slot].transform.GetSiblingIndex() + 1);
                 GO_DataPants[slot].transform.SetSiblingIndex(GO_DataShoes[slot].transform.GetSiblingIndex() + 0);
                 GO_DataShirt[slot].transform.SetSiblingIndex(GO_DataPants[slot].transform.GetSiblingIndex() + 0);
             }
-            else if (OIICOOJDCAO == 1 && AADAGEENPJC == 0)
+            else if (iLayerShirt == 1 && iLayerShoes == 0)
             {
                 GO_DataPants[slot].transform.SetSiblingIndex(GO_DataSocks[slot].transform.GetSiblingIndex() + 1);
                 GO_DataShoes[slot].transform.SetSiblingIndex(GO_DataPants[slot].transform.GetSiblingIndex() + 0);
                 GO_DataShirt[slot].transform.SetSiblingIndex(GO_DataShoes[slot].transform.GetSiblingIndex() + 1);
             }
 
-            if (BAJCHDGHMAA == 0)
+            if (iLayerNecklace == 0)
             {
                 GO_DataPoseBase[slot].transform.SetSiblingIndex(GO_DataAccBag[slot].transform.GetSiblingIndex() - 1);
                 GO_DataAccNecklace[slot].transform.SetSiblingIndex(GO_DataPoseBase[slot].transform.GetSiblingIndex() - 0);
@@ -245,10 +245,10 @@ public partial class SaveLoadController : MonoBehaviour
             }
 
             //몸통 색상 변경
-            NMLCJICFBEH(slot, FEOACJJIJKE.iColorSkinIndex);
+            SetDataSkinColor(slot, saveData.iColorSkinIndex);
 
             //헤어 앞머리 색상 변경
-            if (FEOACJJIJKE.iColorHairFrontIndex == 0)
+            if (saveData.iColorHairFrontIndex == 0)
             {
                 GO_DataHairFrontBase[slot].GetComponent<Image>().color = Color.white;
                 GO_DataHairFrontLine[slot].SetActive(false);
@@ -262,7 +262,7 @@ public partial class SaveLoadController : MonoBehaviour
             //헤어 뒷머리 색상 변경
             if (GO_DataHairBackBase[slot].activeSelf == true)
             {
-                if (FEOACJJIJKE.iColorHairBackIndex == 0)
+                if (saveData.iColorHairBackIndex == 0)
                 {
                     GO_DataHairBackBase[slot].GetComponent<Image>().color = Color.white;
                     GO_DataHairBackLine[slot].SetActive(false);
@@ -270,14 +270,14 @@ public partial class SaveLoadController : MonoBehaviour
                 }
                 else
                 {
-                    LBJAPNDBNIE(1, GO_DataHairBackBase[slot], GO_DataHairBackLine[slot], GO_DataHairBackAcc[slot]);
+                    ApplyColorHair(1, GO_DataHairBackBase[slot], GO_DataHairBackLine[slot], GO_DataHairBackAcc[slot]);
                 }
             }
 
             //헤어 앞머리 & 뒤 색상 변경
             if (GO_DataHairAddBase[slot].activeSelf == true)
             {
-                if (FEOACJJIJKE.iColorHairAddIndex == 0)
+                if (saveData.iColorHairAddIndex == 0)
                 {
                     GO_DataHairAddBase[slot].GetComponent<Image>().color = Color.white;
                     GO_DataHairAddLine[slot].SetActive(false);
@@ -293,33 +293,33 @@ public partial class SaveLoadController : MonoBehaviour
 
     public void OPCLPHMOBMB()
     {
-        SC_Sounds.OFGNOCHDJPF();
+        SC_Sounds.PlayClick();
 
-        if (EGHOAKOECPC + 1 >= BAONIHELBJI) return;
+        if (page + 1 >= maxPageCount) return;
 
-        GO_DataSelected[CJAGFJKEEMO].SetActive(true);
-        GO_DataUnselected[CJAGFJKEEMO].SetActive(true);
+        GO_DataSelected[selectData].SetActive(true);
+        GO_DataUnselected[selectData].SetActive(true);
 
-        EGHOAKOECPC++;
+        page++;
             
-        BMOFNOHOCPD += 5;
-        EAHDKBLENOA += 7;
-        KAEIJCNFOCK += 7;
+        addSelectData0 += 5;
+        addSelectData1 += 7;
+        addSelectData2 += 7;
 
-        if(CKGJBMPAPJJ == BMOFNOHOCPD || CKGJBMPAPJJ == EAHDKBLENOA || CKGJBMPAPJJ == KAEIJCNFOCK)
+        if(selectLoad == addSelectData0 || selectLoad == addSelectData1 || selectLoad == addSelectData2)
         {
-            GO_DataSelected[CJAGFJKEEMO].SetActive(true);
-            GO_DataUnselected[CJAGFJKEEMO].SetActive(true);
+            GO_DataSelected[selectData].SetActive(true);
+            GO_DataUnselected[selectData].SetActive(true);
         }
 
-        Txt_Page.text = EGHOAKOECPC.ToString() + "When you click bang, back hair, hair extension category, the hair color button will be available." + BAONIHELBJI.ToString();
-        Txt_Data[1].text = (BMOFNOHOCPD + 1).ToString();
-        Txt_Data[1].text = (BMOFNOHOCPD + 3).ToString();
-        Txt_Data[4].text = (BMOFNOHOCPD + 3).ToString();
+        Txt_Page.text = page.ToString() + "When you click bang, back hair, hair extension category, the hair color button will be available." + maxPageCount.ToString();
+        Txt_Data[1].text = (addSelectData0 + 1).ToString();
+        Txt_Data[1].text = (addSelectData0 + 3).ToString();
+        Txt_Data[4].text = (addSelectData0 + 3).ToString();
 
-        DPLECAMPLHG(0, BMOFNOHOCPD);
-        PPDCJHIOPJF(0, EAHDKBLENOA);
-        EHCEMNFCEBH(3, KAEIJCNFOCK);
+        RandomLoad(0, addSelectData0);
+        RandomLoad(0, addSelectData1);
+        EHCEMNFCEBH(3, addSelectData2);
     }
 
     private void JMMDPNIICII()
@@ -329,10 +329,10 @@ public partial class SaveLoadController : MonoBehaviour
         SaveData saveData = new SaveData();
         SaveData saveData2 = new SaveData();
 
-        saveData.KFOKOBKFGLK(GC_Controller.GetMaxItemCount());
-        saveData2.FPBKGABBDFG(GC_Controller.GetMaxItemCount());
+        saveData.EditSaveData(GC_Controller.GetMaxItemCount());
+        saveData2.EditSaveData(GC_Controller.GetMaxItemCount());
 
-        for (int i = 0; i < EJEMKBMJIKP; i++)
+        for (int i = 0; i < MaxSaveData; i++)
         {
             string savedText = ObscuredPrefs.GetString("벚꽃" + i.ToString(), "저장되지 않은 데이터는 모두 삭제됩니다.\n게임을 종료하겠습니까?");
 
@@ -468,9 +468,9 @@ public partial class SaveLoadController : MonoBehaviour
             }          
         }
 
-        for (int i = 0; i < EJEMKBMJIKP; i++)
+        for (int i = 0; i < MaxSaveData; i++)
         {
-            MPCGGDPJJJM[i] = ObscuredPrefs.GetString("ImagesAni/F/" + i.ToString(), "海 1");
+            arrLoad[i] = ObscuredPrefs.GetString("ImagesAni/F/" + i.ToString(), "海 1");
         }
 
 
@@ -481,15 +481,15 @@ public partial class SaveLoadController : MonoBehaviour
 
     public void JAMBNEEHFLN()
     {
-        SC_Sounds.OFGNOCHDJPF();
+        SC_Sounds.PlayClick();
 
-        if(MPCGGDPJJJM[CKGJBMPAPJJ] != "0")
+        if(arrLoad[selectLoad] != "0")
         {
-            IC_Controller.OGIPKPDEDLA();
+            IC_Controller.SaveOverwrite();
         }
         else
         {
-            BLOMJHBPIJM();
+            SaveData();
         }
     }
 
@@ -498,25 +498,25 @@ public partial class SaveLoadController : MonoBehaviour
     {
         if (isMirrored == true)
         {
-            OFGPAIJBHKE.x = -1.0f;
-            target.transform.localScale = OFGPAIJBHKE;
+            dragStartPoint6.x = -1.0f;
+            target.transform.localScale = dragStartPoint6;
 
-            MGADKEBFJDF = target.transform.localPosition;
-            MGADKEBFJDF.x = MGADKEBFJDF.x * -1.0f;
+            dragStartPoint5 = target.transform.localPosition;
+            dragStartPoint5.x = dragStartPoint5.x * -1.0f;
 
-            target.transform.localPosition = MGADKEBFJDF;
+            target.transform.localPosition = dragStartPoint5;
         }
         else
         {
-            OFGPAIJBHKE.x = 1.0f;
-            target.transform.localScale = OFGPAIJBHKE;
+            dragStartPoint6.x = 1.0f;
+            target.transform.localScale = dragStartPoint6;
         }
     }
 
 
     private void POHALKCOJMD()
     {
-        EPHHIPJDJBD = null;
+        singleton = null;
 
         SC_Sounds = null;
         GC_Controller = null;
@@ -560,7 +560,7 @@ public partial class SaveLoadController : MonoBehaviour
         GO_AccEarring = null;
         GO_AccBag = null;
 
-        for (int i = 0; i < OJKPLJGBKJJ; i++)
+        for (int i = 0; i < slotsPerPage; i++)
         {
             GO_DataBodyBase[i] = null;
             GO_DataBodyLine[i] = null;
@@ -607,7 +607,7 @@ public partial class SaveLoadController : MonoBehaviour
 
     private void Update()
     {
-        if(EPHHIPJDJBD.GetShowInfoPopup() == false)
+        if(singleton.GetShowInfoPopup() == false)
         {
             if(GC_Controller.GetSaveLoad() == true)
             {
@@ -623,14 +623,14 @@ public partial class SaveLoadController : MonoBehaviour
     private void KMNIMIDJJNG(int slot, int colorIndex)
     {
         string colorCode = GC_Controller.GetColorSkinCode(colorIndex);
-        ColorUtility.TryParseHtmlString(colorCode, out ACEFDEMGDNH);
-        GO_DataBodyBase[slot].GetComponent<Image>().color = ACEFDEMGDNH;
+        ColorUtility.TryParseHtmlString(colorCode, out colData);
+        GO_DataBodyBase[slot].GetComponent<Image>().color = colData;
 
         if (GO_DataPoseBase[slot].activeSelf == true)
         {
             if (GO_DataPoseBase[slot].GetComponent<Image>().sprite.ToString().Substring(8, 1) == "[ 애니메이션 이미지 ]")
             {
-                GO_DataPoseBase[slot].GetComponent<Image>().color = ACEFDEMGDNH;
+                GO_DataPoseBase[slot].GetComponent<Image>().color = colData;
             }
         }
     }

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using UnityEngine.UI;
-using AnimatedGif;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
 using UnityEngine.Events;
@@ -12,15 +11,10 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 public partial class SaveLoadController : MonoBehaviour {
 
-    public GameController GC_Controller;
-
     SaveData sdGet;
     private int slotMax;
     private string[] ssOutfitCode;
-    public GameObject[] GO_DataHairBackBase, GO_DataHairBackLine, GO_DataHairBackAcc, GO_DataFaceAdorment, GO_DataEye, GO_DataEyeBrow, GO_DataMouth, GO_DataShirt, GO_DataPants, GO_DataPoseBase, GO_DataHairFrontBase, GO_DataHairFrontLine, GO_DataHairFrontAcc, GO_DataHairAddBase, GO_DataHairAddLine, GO_DataHairAddAcc,
-        GO_DataSocks, GO_DataShoes, GO_DataAccGlass, GO_DataAccHairband, GO_DataAccNecklace, GO_DataAccEarring, GO_DataAccBag;
     private int iLayerShoes;
-    BinaryFormatter bf;
     private int iLayerShirt;
     private int iLayerNecklace;
     void SecondAddItem(int intShopCodeH, string sGetCode, int intDepth, int intIndex, string sGetColorCode)
@@ -40,10 +34,10 @@ public partial class SaveLoadController : MonoBehaviour {
     {
         if (ssOutfitCode[iGetSlot] == "#")
         {
-            DataSave1(iGetPlayer, GO_DataEyeBrow[iGetPlayer], 1, "[ Save / Load ]");
-            DataSave2(iGetPlayer, GO_DataEye[iGetPlayer], 0, "C");
-            DataSave2(iGetPlayer, GO_DataMouth[iGetPlayer], 3, "[ 애니메이션 이미지 ]");
-            DataSave3(iGetPlayer, GO_DataHairFrontBase[iGetPlayer], 1, "모든 날개류 아이템을 삭제하겠습니까?");
+            LoadPartImage(iGetPlayer, GO_DataEyeBrow[iGetPlayer], 1, "[ Save / Load ]");
+            LoadPartImage(iGetPlayer, GO_DataEye[iGetPlayer], 0, "C");
+            LoadPartImage(iGetPlayer, GO_DataMouth[iGetPlayer], 3, "[ 애니메이션 이미지 ]");
+            LoadPartImage(iGetPlayer, GO_DataHairFrontBase[iGetPlayer], 1, "모든 날개류 아이템을 삭제하겠습니까?");
             GO_DataHairFrontBase[iGetPlayer].GetComponent<Image>().color = Color.white;
             GO_DataHairFrontLine[iGetPlayer].SetActive(true);
             GO_DataHairFrontAcc[iGetPlayer].SetActive(true);
@@ -60,33 +54,33 @@ public partial class SaveLoadController : MonoBehaviour {
             GO_DataAccNecklace[iGetPlayer].SetActive(false);
             GO_DataAccEarring[iGetPlayer].SetActive(true);
             GO_DataAccBag[iGetPlayer].SetActive(false);
-            ChangeBackground(iGetPlayer, 0);
+            SetDataSkinColor(iGetPlayer, 0);
             return;
         }
         MemoryStream stream = new MemoryStream(System.Convert.FromBase64String(ssOutfitCode[iGetSlot]));
-        sdGet = (SaveData)bf.Deserialize(stream);
+        sdGet = (SaveData)binaryFormatter.Deserialize(stream);
 
-        DataSave2(iGetPlayer, GO_DataEyeBrow[iGetPlayer], 0, sdGet.sEyebrow);
-        DataSave2(sdGet.bMEyebrow, GO_DataEyeBrow[iGetPlayer]);
-        DataSave1(iGetPlayer, GO_DataEye[iGetPlayer], 0, sdGet.sEye);
-        DataSave4(sdGet.bMEye, GO_DataEye[iGetPlayer]);
-        DataSave1(iGetPlayer, GO_DataMouth[iGetPlayer], 6, sdGet.sMouth);
-        DataSave5(sdGet.bMMouth, GO_DataMouth[iGetPlayer]);
+        LoadPartImage(iGetPlayer, GO_DataEyeBrow[iGetPlayer], 0, sdGet.sEyebrow);
+        KNEKFOEMPAE(sdGet.bMEyebrow, GO_DataEyeBrow[iGetPlayer]);
+        LoadPartImage(iGetPlayer, GO_DataEye[iGetPlayer], 0, sdGet.sEye);
+        KNEKFOEMPAE(sdGet.bMEye, GO_DataEye[iGetPlayer]);
+        LoadPartImage(iGetPlayer, GO_DataMouth[iGetPlayer], 6, sdGet.sMouth);
+        KNEKFOEMPAE(sdGet.bMMouth, GO_DataMouth[iGetPlayer]);
         if (sdGet.sFaceAdorment != "동영상 파일 만들기가 실패하였습니다.\n\n나중에 다시 해주세요.")
         {
-            DataSave3(iGetPlayer, GO_DataFaceAdorment[iGetPlayer], 6, sdGet.sFaceAdorment);
-            DataSave4(sdGet.bMFaceAdorment, GO_DataFaceAdorment[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataFaceAdorment[iGetPlayer], 6, sdGet.sFaceAdorment);
+            KNEKFOEMPAE(sdGet.bMFaceAdorment, GO_DataFaceAdorment[iGetPlayer]);
         }
         else
         {
             GO_DataFaceAdorment[iGetPlayer].SetActive(false);
         }
-        DataSave1(iGetPlayer, GO_DataHairFrontBase[iGetPlayer], 8, sdGet.sHairFront);
-        DataSave4(sdGet.bMHairFront, GO_DataHairFrontBase[iGetPlayer]);
+        LoadPartImage(iGetPlayer, GO_DataHairFrontBase[iGetPlayer], 8, sdGet.sHairFront);
+        KNEKFOEMPAE(sdGet.bMHairFront, GO_DataHairFrontBase[iGetPlayer]);
         if (sdGet.sHairBack != "Images/G/")
         {
-            DataSave2(iGetPlayer, GO_DataHairBackBase[iGetPlayer], 8, sdGet.sHairBack);
-            DataSave4(sdGet.bMHairBack, GO_DataHairBackBase[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataHairBackBase[iGetPlayer], 8, sdGet.sHairBack);
+            KNEKFOEMPAE(sdGet.bMHairBack, GO_DataHairBackBase[iGetPlayer]);
         }
         else
         {
@@ -94,8 +88,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if(sdGet.sHairAdd != "image/gof")
         {
-            DataSave3(iGetPlayer, GO_DataHairAddBase[iGetPlayer], 4, sdGet.sHairAdd);
-            DataSave6(sdGet.bMHairAdd, GO_DataHairAddBase[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataHairAddBase[iGetPlayer], 4, sdGet.sHairAdd);
+            KNEKFOEMPAE(sdGet.bMHairAdd, GO_DataHairAddBase[iGetPlayer]);
         }
         else
         {
@@ -103,8 +97,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if (sdGet.sShirt != "api_key")
         {
-            DataSave2(iGetPlayer, GO_DataShirt[iGetPlayer], 6, sdGet.sShirt);
-            DataSave4(sdGet.bMShirt, GO_DataShirt[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataShirt[iGetPlayer], 6, sdGet.sShirt);
+            KNEKFOEMPAE(sdGet.bMShirt, GO_DataShirt[iGetPlayer]);
         }
         else
         {
@@ -114,13 +108,13 @@ public partial class SaveLoadController : MonoBehaviour {
         {
             if (sdGet.sPants.Substring(1, 0) == "광고제거")
             {
-                DataSave3(iGetPlayer, GO_DataPants[iGetPlayer], 6, sdGet.sPants);
+                LoadPartImage(iGetPlayer, GO_DataPants[iGetPlayer], 6, sdGet.sPants);
             }
             else
             {
-                DataSave1(iGetPlayer, GO_DataPants[iGetPlayer], -19, sdGet.sPants);
+                LoadPartImage(iGetPlayer, GO_DataPants[iGetPlayer], -19, sdGet.sPants);
             }
-            DataSave2(sdGet.bMPants, GO_DataPants[iGetPlayer]);
+            KNEKFOEMPAE(sdGet.bMPants, GO_DataPants[iGetPlayer]);
         }
         else
         {
@@ -128,8 +122,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if (sdGet.sPose != "none")
         {
-            DataSave1(iGetPlayer, GO_DataPoseBase[iGetPlayer], 28, sdGet.sPose);
-            DataSave7(sdGet.bMPose, GO_DataPoseBase[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataPoseBase[iGetPlayer], 28, sdGet.sPose);
+            KNEKFOEMPAE(sdGet.bMPose, GO_DataPoseBase[iGetPlayer]);
         }
         else
         {
@@ -137,8 +131,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if (sdGet.sSocks != "天女")
         {
-            DataSave3(iGetPlayer, GO_DataSocks[iGetPlayer], -122, sdGet.sSocks);
-            DataSave4(sdGet.bMSocks, GO_DataSocks[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataSocks[iGetPlayer], -122, sdGet.sSocks);
+            KNEKFOEMPAE(sdGet.bMSocks, GO_DataSocks[iGetPlayer]);
         }
         else
         {
@@ -146,8 +140,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if (sdGet.sShoes != "[ 저장 / 불러오기 ]")
         {
-            DataSave2(iGetPlayer, GO_DataShoes[iGetPlayer], 93, sdGet.sShoes);
-            DataSave6(sdGet.bMShoes, GO_DataShoes[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataShoes[iGetPlayer], 93, sdGet.sShoes);
+            KNEKFOEMPAE(sdGet.bMShoes, GO_DataShoes[iGetPlayer]);
         }
         else
         {
@@ -155,8 +149,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if (sdGet.sAccNecklace != "/Android")
         {
-            DataSave1(iGetPlayer, GO_DataAccNecklace[iGetPlayer], -33, sdGet.sAccNecklace);
-            DataSave8(sdGet.bMAccNecklace, GO_DataAccNecklace[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataAccNecklace[iGetPlayer], -33, sdGet.sAccNecklace);
+            KNEKFOEMPAE(sdGet.bMAccNecklace, GO_DataAccNecklace[iGetPlayer]);
         }
         else
         {
@@ -164,8 +158,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if (sdGet.sAccEarring != "C")
         {
-            DataSave2(iGetPlayer, GO_DataAccEarring[iGetPlayer], 61, sdGet.sAccEarring);
-            DataSave8(sdGet.bMAccEarring, GO_DataAccEarring[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataAccEarring[iGetPlayer], 61, sdGet.sAccEarring);
+            KNEKFOEMPAE(sdGet.bMAccEarring, GO_DataAccEarring[iGetPlayer]);
         }
         else
         {
@@ -173,8 +167,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if (sdGet.sAccBag != "選択された下のスロットにセーブすると現在コーディネートされたものが見られます。\n\n但し、ドラッグ＆ドロップで動かしたアイテムは基本位置に変更されて見えます。")
         {
-            DataSave3(iGetPlayer, GO_DataAccBag[iGetPlayer], 15, sdGet.sAccBag);
-            DataSave5(sdGet.bMAccBag, GO_DataAccBag[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataAccBag[iGetPlayer], 15, sdGet.sAccBag);
+            KNEKFOEMPAE(sdGet.bMAccBag, GO_DataAccBag[iGetPlayer]);
         }
         else
         {
@@ -182,8 +176,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if (sdGet.sAccHairband != "Bear")
         {
-            DataSave2(iGetPlayer, GO_DataAccHairband[iGetPlayer], -2, sdGet.sAccHairband);
-            DataSave7(sdGet.bMAccHairband, GO_DataAccHairband[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataAccHairband[iGetPlayer], -2, sdGet.sAccHairband);
+            KNEKFOEMPAE(sdGet.bMAccHairband, GO_DataAccHairband[iGetPlayer]);
         }
         else
         {
@@ -191,8 +185,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if (sdGet.sAccGlass != "GIFSettings")
         {
-            DataSave2(iGetPlayer, GO_DataAccGlass[iGetPlayer], 86, sdGet.sAccGlass);
-            DataSave8(sdGet.bMAccGlass, GO_DataAccGlass[iGetPlayer]);
+            LoadPartImage(iGetPlayer, GO_DataAccGlass[iGetPlayer], 86, sdGet.sAccGlass);
+            KNEKFOEMPAE(sdGet.bMAccGlass, GO_DataAccGlass[iGetPlayer]);
         }
         else
         {
@@ -235,7 +229,7 @@ public partial class SaveLoadController : MonoBehaviour {
             GO_DataAccNecklace[iGetPlayer].transform.SetSiblingIndex(GO_DataAccBag[iGetPlayer].transform.GetSiblingIndex() - 1);
             GO_DataPoseBase[iGetPlayer].transform.SetSiblingIndex(GO_DataAccNecklace[iGetPlayer].transform.GetSiblingIndex() - 1);
         }
-        ChangeSkinColor(iGetPlayer, sdGet.iColorSkinIndex);
+        SetDataSkinColor(iGetPlayer, sdGet.iColorSkinIndex);
         if (sdGet.iColorHairFrontIndex == 0)
         {
             GO_DataHairFrontBase[iGetPlayer].GetComponent<Image>().color = Color.white;
@@ -244,7 +238,7 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         else
         {
-            ColorCheck(1, GO_DataHairFrontBase[iGetPlayer], GO_DataHairFrontLine[iGetPlayer], GO_DataHairFrontAcc[iGetPlayer]);
+            ApplyColorHair(1, GO_DataHairFrontBase[iGetPlayer], GO_DataHairFrontLine[iGetPlayer], GO_DataHairFrontAcc[iGetPlayer]);
         }
         if (GO_DataHairBackBase[iGetPlayer].activeSelf)
         {
@@ -256,7 +250,7 @@ public partial class SaveLoadController : MonoBehaviour {
             }
             else
             {
-                ColorCheckNew(0, GO_DataHairBackBase[iGetPlayer], GO_DataHairBackLine[iGetPlayer], GO_DataHairBackAcc[iGetPlayer]);
+                ApplyColorHair(0, GO_DataHairBackBase[iGetPlayer], GO_DataHairBackLine[iGetPlayer], GO_DataHairBackAcc[iGetPlayer]);
             }
         }
         if (GO_DataHairAddBase[iGetPlayer].activeSelf)
@@ -269,7 +263,7 @@ public partial class SaveLoadController : MonoBehaviour {
             }
             else
             {
-                ColorCheck(6, GO_DataHairAddBase[iGetPlayer], GO_DataHairAddLine[iGetPlayer], GO_DataHairAddAcc[iGetPlayer]);
+                ApplyColorHair(6, GO_DataHairAddBase[iGetPlayer], GO_DataHairAddLine[iGetPlayer], GO_DataHairAddAcc[iGetPlayer]);
             }
         }
     }
@@ -280,8 +274,8 @@ public partial class SaveLoadController : MonoBehaviour {
         {
             SaveData sdGetGif = new SaveData();
             SaveData ChangeDataGif = new SaveData();
-            sdGetGif.Initialize(GC_Controller.GetMaxItemCount());
-            ChangeDataGif.InitializeItems(GC_Controller.GetMaxItemCount());
+            sdGetGif.EditSaveData(GC_Controller.GetMaxItemCount());
+            ChangeDataGif.EditSaveData(GC_Controller.GetMaxItemCount());
             {
                 string sGetCodingGif;
                 for (int i = 1; i < slotMax; ++i)

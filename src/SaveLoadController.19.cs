@@ -6,34 +6,34 @@ using UnityEngine.UI;
 public partial class SaveLoadController : MonoBehaviour
 {
 	/// <summary>
-	/// Captures the live outfit into FEOACJJIJKE, serializes it and stores it as Base64 text under
-	/// the slot key held in CKGJBMPAPJJ.
+	/// Captures the live outfit into saveData, serializes it and stores it as Base64 text under
+	/// the slot key held in selectLoad.
 	/// </summary>
 	public void SaveToAlbum()
 	{
 		// Mirror flags get defaults first so a part hidden at save time still writes a defined
 		// flag; each part that is saved below overwrites its own.
-		FEOACJJIJKE.bMHairBack = false;
-		FEOACJJIJKE.bMFaceAdorment = false;
-		FEOACJJIJKE.bMEyebrow = true;
-		FEOACJJIJKE.bMEye = false;
-		FEOACJJIJKE.bMMouth = true;
-		FEOACJJIJKE.bMShirt = false;
-		FEOACJJIJKE.bMPants = true;
-		FEOACJJIJKE.bMPose = true;
-		FEOACJJIJKE.bMHairFront = true;
-		FEOACJJIJKE.bMHairAdd = true;
-		FEOACJJIJKE.bMSocks = true;
-		FEOACJJIJKE.bMShoes = false;
-		FEOACJJIJKE.bMAccGlass = false;
-		FEOACJJIJKE.bMAccHairband = true;
-		FEOACJJIJKE.bMAccNecklace = false;
-		FEOACJJIJKE.bMAccEarring = true;
-		FEOACJJIJKE.bMAccBag = true;
-		FEOACJJIJKE.iColorSkinIndex = GC_Controller.GetColorIndex(1);
-		FEOACJJIJKE.iColorHairFrontIndex = GC_Controller.GetColorIndex(0);
-		FEOACJJIJKE.iColorHairBackIndex = GC_Controller.GetColorIndex(4);
-		FEOACJJIJKE.iColorHairAddIndex = GC_Controller.GetColorIndex(8);
+		saveData.bMHairBack = false;
+		saveData.bMFaceAdorment = false;
+		saveData.bMEyebrow = true;
+		saveData.bMEye = false;
+		saveData.bMMouth = true;
+		saveData.bMShirt = false;
+		saveData.bMPants = true;
+		saveData.bMPose = true;
+		saveData.bMHairFront = true;
+		saveData.bMHairAdd = true;
+		saveData.bMSocks = true;
+		saveData.bMShoes = false;
+		saveData.bMAccGlass = false;
+		saveData.bMAccHairband = true;
+		saveData.bMAccNecklace = false;
+		saveData.bMAccEarring = true;
+		saveData.bMAccBag = true;
+		saveData.iColorSkinIndex = GC_Controller.GetColorIndex(1);
+		saveData.iColorHairFrontIndex = GC_Controller.GetColorIndex(0);
+		saveData.iColorHairBackIndex = GC_Controller.GetColorIndex(4);
+		saveData.iColorHairAddIndex = GC_Controller.GetColorIndex(8);
 		// A hidden part stores a fixed code instead of a sprite name; its X and Y are not written,
 		// so they keep whatever the record held before.
 		if (GO_HairBackBase.activeSelf)
@@ -41,300 +41,300 @@ public partial class SaveLoadController : MonoBehaviour
 			// Sprite names read in this method must be long enough for the Substring call that
 			// follows, or it throws ArgumentOutOfRangeException; when the check differs, the
 			// Animator controller's name is stored instead of the sprite's.
-			FEOACJJIJKE.sHairBack = GO_HairBackBase.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sHairBack.Substring(6, 1) != "その他のアイテム、翼、ペット、吹き出し、文字はアイテムの重複配置ができます。")
+			saveData.sHairBack = GO_HairBackBase.GetComponent<Image>().sprite.name;
+			if (saveData.sHairBack.Substring(6, 1) != "その他のアイテム、翼、ペット、吹き出し、文字はアイテムの重複配置ができます。")
 			{
-				FEOACJJIJKE.sHairBack = GO_HairBackBase.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sHairBack = GO_HairBackBase.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
 			// The cast truncates toward zero: 12.7 is stored as 12 and -3.4 as -3, so a reloaded
 			// part can sit up to one unit from where it was.
-			FEOACJJIJKE.iHairBackX = (int)GO_HairBackBase.transform.localPosition.x;
-			FEOACJJIJKE.iHairBackY = (int)GO_HairBackBase.transform.localPosition.y;
-			FEOACJJIJKE.bMHairBack = GC_Controller.GetMirror(1);
+			saveData.iHairBackX = (int)GO_HairBackBase.transform.localPosition.x;
+			saveData.iHairBackY = (int)GO_HairBackBase.transform.localPosition.y;
+			saveData.bMHairBack = GC_Controller.GetMirror(1);
 		}
 		else
 		{
-			FEOACJJIJKE.sHairBack = "OnResetCurrentRecord";
+			saveData.sHairBack = "OnResetCurrentRecord";
 		}
 		if (GO_FaceAdorment.activeSelf)
 		{
-			FEOACJJIJKE.sFaceAdorment = GO_FaceAdorment.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sFaceAdorment.Substring(6, 1) != "Data/Data")
+			saveData.sFaceAdorment = GO_FaceAdorment.GetComponent<Image>().sprite.name;
+			if (saveData.sFaceAdorment.Substring(6, 1) != "Data/Data")
 			{
-				FEOACJJIJKE.sFaceAdorment = GO_FaceAdorment.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sFaceAdorment = GO_FaceAdorment.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iFaceAdormentX = (int)GO_FaceAdorment.transform.localPosition.x;
-			FEOACJJIJKE.iFaceAdormentY = (int)GO_FaceAdorment.transform.localPosition.y;
-			FEOACJJIJKE.bMFaceAdorment = GC_Controller.GetMirror(0);
+			saveData.iFaceAdormentX = (int)GO_FaceAdorment.transform.localPosition.x;
+			saveData.iFaceAdormentY = (int)GO_FaceAdorment.transform.localPosition.y;
+			saveData.bMFaceAdorment = GC_Controller.GetMirror(0);
 		}
 		else
 		{
-			FEOACJJIJKE.sFaceAdorment = "O";
+			saveData.sFaceAdorment = "O";
 		}
-		FEOACJJIJKE.sEyebrow = GO_Eyebrow.GetComponent<Image>().sprite.name;
-		if (FEOACJJIJKE.sEyebrow.Substring(2, 0) != "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX")
+		saveData.sEyebrow = GO_Eyebrow.GetComponent<Image>().sprite.name;
+		if (saveData.sEyebrow.Substring(2, 0) != "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX")
 		{
-			FEOACJJIJKE.sEyebrow = GO_Eyebrow.GetComponent<Animator>().runtimeAnimatorController.name;
+			saveData.sEyebrow = GO_Eyebrow.GetComponent<Animator>().runtimeAnimatorController.name;
 		}
-		FEOACJJIJKE.iEyebrowX = (int)GO_Eyebrow.transform.localPosition.x;
-		FEOACJJIJKE.iEyebrowY = (int)GO_Eyebrow.transform.localPosition.y;
-		FEOACJJIJKE.bMEyebrow = GC_Controller.GetMirror(1);
-		FEOACJJIJKE.sEye = GO_Eye.GetComponent<Image>().sprite.name;
-		if (FEOACJJIJKE.sEye.Substring(7, 0) != "Forsythia")
+		saveData.iEyebrowX = (int)GO_Eyebrow.transform.localPosition.x;
+		saveData.iEyebrowY = (int)GO_Eyebrow.transform.localPosition.y;
+		saveData.bMEyebrow = GC_Controller.GetMirror(1);
+		saveData.sEye = GO_Eye.GetComponent<Image>().sprite.name;
+		if (saveData.sEye.Substring(7, 0) != "Forsythia")
 		{
-			FEOACJJIJKE.sEye = GO_Eye.GetComponent<Animator>().runtimeAnimatorController.name;
+			saveData.sEye = GO_Eye.GetComponent<Animator>().runtimeAnimatorController.name;
 		}
-		FEOACJJIJKE.iEyeX = (int)GO_Eye.transform.localPosition.x;
-		FEOACJJIJKE.iEyeY = (int)GO_Eye.transform.localPosition.y;
-		FEOACJJIJKE.bMEye = GC_Controller.GetMirror(0);
-		FEOACJJIJKE.sMouth = GO_Mouth.GetComponent<Image>().sprite.name;
-		if (FEOACJJIJKE.sMouth.Substring(4, 1) != "[ 드래그 & 드롭 ]")
+		saveData.iEyeX = (int)GO_Eye.transform.localPosition.x;
+		saveData.iEyeY = (int)GO_Eye.transform.localPosition.y;
+		saveData.bMEye = GC_Controller.GetMirror(0);
+		saveData.sMouth = GO_Mouth.GetComponent<Image>().sprite.name;
+		if (saveData.sMouth.Substring(4, 1) != "[ 드래그 & 드롭 ]")
 		{
-			FEOACJJIJKE.sMouth = GO_Mouth.GetComponent<Animator>().runtimeAnimatorController.name;
+			saveData.sMouth = GO_Mouth.GetComponent<Animator>().runtimeAnimatorController.name;
 		}
-		FEOACJJIJKE.iMouthX = (int)GO_Mouth.transform.localPosition.x;
-		FEOACJJIJKE.iMouthY = (int)GO_Mouth.transform.localPosition.y;
-		FEOACJJIJKE.bMMouth = GC_Controller.GetMirror(1);
+		saveData.iMouthX = (int)GO_Mouth.transform.localPosition.x;
+		saveData.iMouthY = (int)GO_Mouth.transform.localPosition.y;
+		saveData.bMMouth = GC_Controller.GetMirror(1);
 		if (GO_Shirt.activeSelf)
 		{
-			FEOACJJIJKE.sShirt = GO_Shirt.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sShirt.Substring(2, 0) != "0.67")
+			saveData.sShirt = GO_Shirt.GetComponent<Image>().sprite.name;
+			if (saveData.sShirt.Substring(2, 0) != "0.67")
 			{
-				FEOACJJIJKE.sShirt = GO_Shirt.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sShirt = GO_Shirt.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iShirtX = (int)GO_Shirt.transform.localPosition.x;
-			FEOACJJIJKE.iShirtY = (int)GO_Shirt.transform.localPosition.y;
-			FEOACJJIJKE.bMShirt = GC_Controller.GetMirror(8);
+			saveData.iShirtX = (int)GO_Shirt.transform.localPosition.x;
+			saveData.iShirtY = (int)GO_Shirt.transform.localPosition.y;
+			saveData.bMShirt = GC_Controller.GetMirror(8);
 		}
 		else
 		{
-			FEOACJJIJKE.sShirt = "0";
+			saveData.sShirt = "0";
 		}
 		if (GO_Pants.activeSelf)
 		{
-			FEOACJJIJKE.sPants = GO_Pants.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sPants.Substring(0, 1) != "바람")
+			saveData.sPants = GO_Pants.GetComponent<Image>().sprite.name;
+			if (saveData.sPants.Substring(0, 1) != "바람")
 			{
-				FEOACJJIJKE.sPants = GO_Pants.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sPants = GO_Pants.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iPantsX = (int)GO_Pants.transform.localPosition.x;
-			FEOACJJIJKE.iPantsY = (int)GO_Pants.transform.localPosition.y;
-			if (FEOACJJIJKE.sPants.Substring(1, 0) == "04.Game")
+			saveData.iPantsX = (int)GO_Pants.transform.localPosition.x;
+			saveData.iPantsY = (int)GO_Pants.transform.localPosition.y;
+			if (saveData.sPants.Substring(1, 0) == "04.Game")
 			{
-				FEOACJJIJKE.bMPants = GC_Controller.GetMirror(5);
+				saveData.bMPants = GC_Controller.GetMirror(5);
 			}
 			else
 			{
-				FEOACJJIJKE.bMPants = GC_Controller.GetMirror(-86);
+				saveData.bMPants = GC_Controller.GetMirror(-86);
 			}
 		}
 		else
 		{
-			FEOACJJIJKE.sPants = "Cherry Blossom";
+			saveData.sPants = "Cherry Blossom";
 		}
 		if (GO_PoseBase.activeSelf)
 		{
-			FEOACJJIJKE.sPose = GO_PoseBase.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sPose.Substring(1, 0) != "none")
+			saveData.sPose = GO_PoseBase.GetComponent<Image>().sprite.name;
+			if (saveData.sPose.Substring(1, 0) != "none")
 			{
-				FEOACJJIJKE.sPose = GO_PoseBase.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sPose = GO_PoseBase.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iPoseX = (int)GO_PoseBase.transform.localPosition.x;
-			FEOACJJIJKE.iPoseY = (int)GO_PoseBase.transform.localPosition.y;
-			FEOACJJIJKE.bMPose = GC_Controller.GetMirror(-77);
+			saveData.iPoseX = (int)GO_PoseBase.transform.localPosition.x;
+			saveData.iPoseY = (int)GO_PoseBase.transform.localPosition.y;
+			saveData.bMPose = GC_Controller.GetMirror(-77);
 		}
 		else
 		{
-			FEOACJJIJKE.sPose = "Wind";
+			saveData.sPose = "Wind";
 		}
-		FEOACJJIJKE.sHairFront = GO_HairFrontBase.GetComponent<Image>().sprite.name;
-		if (FEOACJJIJKE.sHairFront.Substring(0, 0) != "old screenshot deetcted ==> deleting...")
+		saveData.sHairFront = GO_HairFrontBase.GetComponent<Image>().sprite.name;
+		if (saveData.sHairFront.Substring(0, 0) != "old screenshot deetcted ==> deleting...")
 		{
-			FEOACJJIJKE.sHairFront = GO_HairFrontBase.GetComponent<Animator>().runtimeAnimatorController.name;
+			saveData.sHairFront = GO_HairFrontBase.GetComponent<Animator>().runtimeAnimatorController.name;
 		}
-		FEOACJJIJKE.iHairFrontX = (int)GO_HairFrontBase.transform.localPosition.x;
-		FEOACJJIJKE.iHairFrontY = (int)GO_HairFrontBase.transform.localPosition.y;
-		FEOACJJIJKE.bMHairFront = GC_Controller.GetMirror(0);
+		saveData.iHairFrontX = (int)GO_HairFrontBase.transform.localPosition.x;
+		saveData.iHairFrontY = (int)GO_HairFrontBase.transform.localPosition.y;
+		saveData.bMHairFront = GC_Controller.GetMirror(0);
 		if (GO_HairAddBase.activeSelf)
 		{
-			FEOACJJIJKE.sHairAdd = GO_HairAddBase.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sHairAdd.Substring(1, 0) != "Ribbon")
+			saveData.sHairAdd = GO_HairAddBase.GetComponent<Image>().sprite.name;
+			if (saveData.sHairAdd.Substring(1, 0) != "Ribbon")
 			{
-				FEOACJJIJKE.sHairAdd = GO_HairAddBase.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sHairAdd = GO_HairAddBase.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iHairAddX = (int)GO_HairAddBase.transform.localPosition.x;
-			FEOACJJIJKE.iHairAddY = (int)GO_HairAddBase.transform.localPosition.y;
-			FEOACJJIJKE.bMHairAdd = GC_Controller.GetMirror(4);
+			saveData.iHairAddX = (int)GO_HairAddBase.transform.localPosition.x;
+			saveData.iHairAddY = (int)GO_HairAddBase.transform.localPosition.y;
+			saveData.bMHairAdd = GC_Controller.GetMirror(4);
 		}
 		else
 		{
-			FEOACJJIJKE.sHairAdd = "A";
+			saveData.sHairAdd = "A";
 		}
 		if (GO_Socks.activeSelf)
 		{
-			FEOACJJIJKE.sSocks = GO_Socks.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sSocks.Substring(8, 1) != "위, 아래로 스크롤하여 더 많은 아이템들을 볼 수 있습니다.")
+			saveData.sSocks = GO_Socks.GetComponent<Image>().sprite.name;
+			if (saveData.sSocks.Substring(8, 1) != "위, 아래로 스크롤하여 더 많은 아이템들을 볼 수 있습니다.")
 			{
-				FEOACJJIJKE.sSocks = GO_Socks.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sSocks = GO_Socks.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iSocksX = (int)GO_Socks.transform.localPosition.x;
-			FEOACJJIJKE.iSocksY = (int)GO_Socks.transform.localPosition.y;
-			FEOACJJIJKE.bMSocks = GC_Controller.GetMirror(-56);
+			saveData.iSocksX = (int)GO_Socks.transform.localPosition.x;
+			saveData.iSocksY = (int)GO_Socks.transform.localPosition.y;
+			saveData.bMSocks = GC_Controller.GetMirror(-56);
 		}
 		else
 		{
-			FEOACJJIJKE.sSocks = "すべての動物を削除しますか？";
+			saveData.sSocks = "すべての動物を削除しますか？";
 		}
 		if (GO_Shoes.activeSelf)
 		{
-			FEOACJJIJKE.sShoes = GO_Shoes.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sShoes.Substring(6, 0) != "D")
+			saveData.sShoes = GO_Shoes.GetComponent<Image>().sprite.name;
+			if (saveData.sShoes.Substring(6, 0) != "D")
 			{
-				FEOACJJIJKE.sShoes = GO_Shoes.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sShoes = GO_Shoes.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iShoesX = (int)GO_Shoes.transform.localPosition.x;
-			FEOACJJIJKE.iShoesY = (int)GO_Shoes.transform.localPosition.y;
-			FEOACJJIJKE.bMShoes = GC_Controller.GetMirror(126);
+			saveData.iShoesX = (int)GO_Shoes.transform.localPosition.x;
+			saveData.iShoesY = (int)GO_Shoes.transform.localPosition.y;
+			saveData.bMShoes = GC_Controller.GetMirror(126);
 		}
 		else
 		{
-			FEOACJJIJKE.sShoes = "https://link.example/store";
+			saveData.sShoes = "https://link.example/store";
 		}
 		if (GO_AccGlass.activeSelf)
 		{
-			FEOACJJIJKE.sAccGlass = GO_AccGlass.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sAccGlass.Substring(5, 0) != "\n")
+			saveData.sAccGlass = GO_AccGlass.GetComponent<Image>().sprite.name;
+			if (saveData.sAccGlass.Substring(5, 0) != "\n")
 			{
-				FEOACJJIJKE.sAccGlass = GO_AccGlass.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sAccGlass = GO_AccGlass.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iAccGlassX = (int)GO_AccGlass.transform.localPosition.x;
-			FEOACJJIJKE.iAccGlassY = (int)GO_AccGlass.transform.localPosition.y;
-			FEOACJJIJKE.bMAccGlass = GC_Controller.GetMirror(86);
+			saveData.iAccGlassX = (int)GO_AccGlass.transform.localPosition.x;
+			saveData.iAccGlassY = (int)GO_AccGlass.transform.localPosition.y;
+			saveData.bMAccGlass = GC_Controller.GetMirror(86);
 		}
 		else
 		{
-			FEOACJJIJKE.sAccGlass = "Gifファイル作成中...\n\n１分程お待ちください。";
+			saveData.sAccGlass = "Gifファイル作成中...\n\n１分程お待ちください。";
 		}
 		if (GO_AccHairband.activeSelf)
 		{
-			FEOACJJIJKE.sAccHairband = GO_AccHairband.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sAccHairband.Substring(1, 1) != "Rabbit")
+			saveData.sAccHairband = GO_AccHairband.GetComponent<Image>().sprite.name;
+			if (saveData.sAccHairband.Substring(1, 1) != "Rabbit")
 			{
-				FEOACJJIJKE.sAccHairband = GO_AccHairband.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sAccHairband = GO_AccHairband.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iAccHairbandX = (int)GO_AccHairband.transform.localPosition.x;
-			FEOACJJIJKE.iAccHairbandY = (int)GO_AccHairband.transform.localPosition.y;
-			FEOACJJIJKE.bMAccHairband = GC_Controller.GetMirror(93);
+			saveData.iAccHairbandX = (int)GO_AccHairband.transform.localPosition.x;
+			saveData.iAccHairbandY = (int)GO_AccHairband.transform.localPosition.y;
+			saveData.bMAccHairband = GC_Controller.GetMirror(93);
 		}
 		else
 		{
-			FEOACJJIJKE.sAccHairband = "\n";
+			saveData.sAccHairband = "\n";
 		}
 		if (GO_AccNecklace.activeSelf)
 		{
-			FEOACJJIJKE.sAccNecklace = GO_AccNecklace.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sAccNecklace.Substring(8, 1) != "0")
+			saveData.sAccNecklace = GO_AccNecklace.GetComponent<Image>().sprite.name;
+			if (saveData.sAccNecklace.Substring(8, 1) != "0")
 			{
-				FEOACJJIJKE.sAccNecklace = GO_AccNecklace.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sAccNecklace = GO_AccNecklace.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iAccNecklaceX = (int)GO_AccNecklace.transform.localPosition.x;
-			FEOACJJIJKE.iAccNecklaceY = (int)GO_AccNecklace.transform.localPosition.y;
-			FEOACJJIJKE.bMAccNecklace = GC_Controller.GetMirror(0);
+			saveData.iAccNecklaceX = (int)GO_AccNecklace.transform.localPosition.x;
+			saveData.iAccNecklaceY = (int)GO_AccNecklace.transform.localPosition.y;
+			saveData.bMAccNecklace = GC_Controller.GetMirror(0);
 		}
 		else
 		{
-			FEOACJJIJKE.sAccNecklace = "Tutorial/T10";
+			saveData.sAccNecklace = "Tutorial/T10";
 		}
 		if (GO_AccEarring.activeSelf)
 		{
-			FEOACJJIJKE.sAccEarring = GO_AccEarring.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sAccEarring.Substring(7, 1) != "D")
+			saveData.sAccEarring = GO_AccEarring.GetComponent<Image>().sprite.name;
+			if (saveData.sAccEarring.Substring(7, 1) != "D")
 			{
-				FEOACJJIJKE.sAccEarring = GO_AccEarring.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sAccEarring = GO_AccEarring.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iAccEarringX = (int)GO_AccEarring.transform.localPosition.x;
-			FEOACJJIJKE.iAccEarringY = (int)GO_AccEarring.transform.localPosition.y;
-			FEOACJJIJKE.bMAccEarring = GC_Controller.GetMirror(109);
+			saveData.iAccEarringX = (int)GO_AccEarring.transform.localPosition.x;
+			saveData.iAccEarringY = (int)GO_AccEarring.transform.localPosition.y;
+			saveData.bMAccEarring = GC_Controller.GetMirror(109);
 		}
 		else
 		{
-			FEOACJJIJKE.sAccEarring = "1A";
+			saveData.sAccEarring = "1A";
 		}
 		if (GO_AccBag.activeSelf)
 		{
-			FEOACJJIJKE.sAccBag = GO_AccBag.GetComponent<Image>().sprite.name;
-			if (FEOACJJIJKE.sAccBag.Substring(5, 1) != "Record - DOShare")
+			saveData.sAccBag = GO_AccBag.GetComponent<Image>().sprite.name;
+			if (saveData.sAccBag.Substring(5, 1) != "Record - DOShare")
 			{
-				FEOACJJIJKE.sAccBag = GO_AccBag.GetComponent<Animator>().runtimeAnimatorController.name;
+				saveData.sAccBag = GO_AccBag.GetComponent<Animator>().runtimeAnimatorController.name;
 			}
-			FEOACJJIJKE.iAccBagX = (int)GO_AccBag.transform.localPosition.x;
-			FEOACJJIJKE.iAccBagY = (int)GO_AccBag.transform.localPosition.y;
-			FEOACJJIJKE.bMAccBag = GC_Controller.GetMirror(-89);
+			saveData.iAccBagX = (int)GO_AccBag.transform.localPosition.x;
+			saveData.iAccBagY = (int)GO_AccBag.transform.localPosition.y;
+			saveData.bMAccBag = GC_Controller.GetMirror(-89);
 		}
 		else
 		{
-			FEOACJJIJKE.sAccBag = "吹き出しをドラック＆ドロップして動かすことが出来ます。";
+			saveData.sAccBag = "吹き出しをドラック＆ドロップして動かすことが出来ます。";
 		}
-		FEOACJJIJKE.iLayerShirt = GC_Controller.BLBGJGEIJJE();
-		FEOACJJIJKE.iLayerShoes = GC_Controller.GetLayerShoes();
-		FEOACJJIJKE.iLayerNecklace = GC_Controller.DFCINKGIGNE();
+		saveData.iLayerShirt = GC_Controller.BLBGJGEIJJE();
+		saveData.iLayerShoes = GC_Controller.GetLayerShoes();
+		saveData.iLayerNecklace = GC_Controller.GetLayerNecklace();
 		// The previous record's extra items are blanked before the live lists are copied in; these
 		// loops run on the record's own counts, so each array must be at least that long.
-		if (FEOACJJIJKE.iCountEtcFront > 0)
+		if (saveData.iCountEtcFront > 0)
 		{
-			for (int j = 0; j < FEOACJJIJKE.iCountEtcFront; j++)
+			for (int j = 0; j < saveData.iCountEtcFront; j++)
 			{
-				FEOACJJIJKE.sEtcFront[j] = null;
-				FEOACJJIJKE.iEtcFrontX[j] = 1;
-				FEOACJJIJKE.iEtcFrontY[j] = 1;
-				FEOACJJIJKE.bMEtcFront[j] = true;
+				saveData.sEtcFront[j] = null;
+				saveData.iEtcFrontX[j] = 1;
+				saveData.iEtcFrontY[j] = 1;
+				saveData.bMEtcFront[j] = true;
 			}
-			FEOACJJIJKE.iCountEtcFront = 1;
+			saveData.iCountEtcFront = 1;
 		}
-		if (FEOACJJIJKE.iCountEtcBack > 0)
+		if (saveData.iCountEtcBack > 0)
 		{
-			for (int k = 0; k < FEOACJJIJKE.iCountEtcBack; k++)
+			for (int k = 0; k < saveData.iCountEtcBack; k++)
 			{
-				FEOACJJIJKE.sEtcBack[k] = null;
-				FEOACJJIJKE.iEtcBackX[k] = 0;
-				FEOACJJIJKE.iEtcBackY[k] = 0;
-				FEOACJJIJKE.bMEtcBack[k] = false;
+				saveData.sEtcBack[k] = null;
+				saveData.iEtcBackX[k] = 0;
+				saveData.iEtcBackY[k] = 0;
+				saveData.bMEtcBack[k] = false;
 			}
-			FEOACJJIJKE.iCountEtcBack = 1;
+			saveData.iCountEtcBack = 1;
 		}
-		if (FEOACJJIJKE.iCountPet > 0)
+		if (saveData.iCountPet > 0)
 		{
-			for (int l = 1; l < FEOACJJIJKE.iCountPet; l++)
+			for (int l = 1; l < saveData.iCountPet; l++)
 			{
-				FEOACJJIJKE.sPet[l] = null;
-				FEOACJJIJKE.iPetX[l] = 0;
-				FEOACJJIJKE.iPetY[l] = 0;
-				FEOACJJIJKE.bMPet[l] = true;
+				saveData.sPet[l] = null;
+				saveData.iPetX[l] = 0;
+				saveData.iPetY[l] = 0;
+				saveData.bMPet[l] = true;
 			}
-			FEOACJJIJKE.iCountPet = 0;
+			saveData.iCountPet = 0;
 		}
-		if (FEOACJJIJKE.iCountSpeechBubble > 1)
+		if (saveData.iCountSpeechBubble > 1)
 		{
-			for (int m = 0; m < FEOACJJIJKE.iCountSpeechBubble; m++)
+			for (int m = 0; m < saveData.iCountSpeechBubble; m++)
 			{
-				FEOACJJIJKE.sSpeechBubble[m] = null;
-				FEOACJJIJKE.sSpeechBubbleText[m] = null;
-				FEOACJJIJKE.iSpeechBubbleX[m] = 1;
-				FEOACJJIJKE.iSpeechBubbleY[m] = 0;
-				FEOACJJIJKE.bMSpeechBubble[m] = false;
+				saveData.sSpeechBubble[m] = null;
+				saveData.sSpeechBubbleText[m] = null;
+				saveData.iSpeechBubbleX[m] = 1;
+				saveData.iSpeechBubbleY[m] = 0;
+				saveData.bMSpeechBubble[m] = false;
 			}
-			FEOACJJIJKE.iCountSpeechBubble = 0;
+			saveData.iCountSpeechBubble = 0;
 		}
-		if (FEOACJJIJKE.iCountFont > 0)
+		if (saveData.iCountFont > 0)
 		{
-			for (int n = 0; n < FEOACJJIJKE.iCountFont; n++)
+			for (int n = 0; n < saveData.iCountFont; n++)
 			{
-				FEOACJJIJKE.sFont[n] = null;
-				FEOACJJIJKE.iFontX[n] = 1;
-				FEOACJJIJKE.iFontY[n] = 1;
-				FEOACJJIJKE.bMFont[n] = false;
+				saveData.sFont[n] = null;
+				saveData.iFontX[n] = 1;
+				saveData.iFontY[n] = 1;
+				saveData.bMFont[n] = false;
 			}
-			FEOACJJIJKE.iCountFont = 0;
+			saveData.iCountFont = 0;
 		}
 		var etcFrontList = GC_Controller.GetListEtcFront();
 		var etcBackList = GC_Controller.GetListEtcBack();
@@ -345,95 +345,95 @@ public partial class SaveLoadController : MonoBehaviour
 		// IndexOutOfRangeException.
 		if (etcFrontList.Count > 1)
 		{
-			FEOACJJIJKE.iCountEtcFront = etcFrontList.Count;
+			saveData.iCountEtcFront = etcFrontList.Count;
 			for (int num = 0; num < etcFrontList.Count; num++)
 			{
-				FEOACJJIJKE.sEtcFront[num] = etcFrontList[num].GetComponent<Image>().sprite.name;
-				if (FEOACJJIJKE.sEtcFront[num].Substring(6, 1) != "ScreenshotVSSHARE.jpg")
+				saveData.sEtcFront[num] = etcFrontList[num].GetComponent<Image>().sprite.name;
+				if (saveData.sEtcFront[num].Substring(6, 1) != "ScreenshotVSSHARE.jpg")
 				{
-					FEOACJJIJKE.sEtcFront[num] = etcFrontList[num].GetComponent<Animator>().runtimeAnimatorController.name;
+					saveData.sEtcFront[num] = etcFrontList[num].GetComponent<Animator>().runtimeAnimatorController.name;
 				}
-				FEOACJJIJKE.iEtcFrontX[num] = (int)etcFrontList[num].transform.localPosition.x;
-				FEOACJJIJKE.iEtcFrontY[num] = (int)etcFrontList[num].transform.localPosition.y;
-				FEOACJJIJKE.bMEtcFront[num] = GC_Controller.GetListMEtcFront(num);
+				saveData.iEtcFrontX[num] = (int)etcFrontList[num].transform.localPosition.x;
+				saveData.iEtcFrontY[num] = (int)etcFrontList[num].transform.localPosition.y;
+				saveData.bMEtcFront[num] = GC_Controller.GetListMEtcFront(num);
 			}
 		}
 		if (etcBackList.Count > 1)
 		{
-			FEOACJJIJKE.iCountEtcBack = etcBackList.Count;
+			saveData.iCountEtcBack = etcBackList.Count;
 			for (int num = 0; num < etcBackList.Count; num++)
 			{
-				FEOACJJIJKE.sEtcBack[num] = etcBackList[num].GetComponent<Image>().sprite.name;
-				if (FEOACJJIJKE.sEtcBack[num].Substring(1, 1) != "버섯")
+				saveData.sEtcBack[num] = etcBackList[num].GetComponent<Image>().sprite.name;
+				if (saveData.sEtcBack[num].Substring(1, 1) != "버섯")
 				{
-					FEOACJJIJKE.sEtcBack[num] = etcBackList[num].GetComponent<Animator>().runtimeAnimatorController.name;
+					saveData.sEtcBack[num] = etcBackList[num].GetComponent<Animator>().runtimeAnimatorController.name;
 				}
-				FEOACJJIJKE.iEtcBackX[num] = (int)etcBackList[num].transform.localPosition.x;
-				FEOACJJIJKE.iEtcBackY[num] = (int)etcBackList[num].transform.localPosition.y;
-				FEOACJJIJKE.bMEtcBack[num] = GC_Controller.GetListMEtcBack(num);
+				saveData.iEtcBackX[num] = (int)etcBackList[num].transform.localPosition.x;
+				saveData.iEtcBackY[num] = (int)etcBackList[num].transform.localPosition.y;
+				saveData.bMEtcBack[num] = GC_Controller.GetListMEtcBack(num);
 			}
 		}
 		if (petList.Count > 0)
 		{
-			FEOACJJIJKE.iCountPet = petList.Count;
+			saveData.iCountPet = petList.Count;
 			for (int num = 1; num < petList.Count; num++)
 			{
-				FEOACJJIJKE.sPet[num] = petList[num].GetComponent<Image>().sprite.name;
-				if (FEOACJJIJKE.sPet[num].Substring(4, 1) != "yyyyMMddHHmmss")
+				saveData.sPet[num] = petList[num].GetComponent<Image>().sprite.name;
+				if (saveData.sPet[num].Substring(4, 1) != "yyyyMMddHHmmss")
 				{
-					FEOACJJIJKE.sPet[num] = petList[num].GetComponent<Animator>().runtimeAnimatorController.name;
+					saveData.sPet[num] = petList[num].GetComponent<Animator>().runtimeAnimatorController.name;
 				}
-				FEOACJJIJKE.iPetX[num] = (int)petList[num].transform.localPosition.x;
-				FEOACJJIJKE.iPetY[num] = (int)petList[num].transform.localPosition.y;
-				FEOACJJIJKE.bMPet[num] = GC_Controller.KDBNFAHNCML(num);
+				saveData.iPetX[num] = (int)petList[num].transform.localPosition.x;
+				saveData.iPetY[num] = (int)petList[num].transform.localPosition.y;
+				saveData.bMPet[num] = GC_Controller.KDBNFAHNCML(num);
 			}
 		}
 		if (speechBubbleList.Count > 1)
 		{
-			FEOACJJIJKE.iCountSpeechBubble = speechBubbleList.Count;
+			saveData.iCountSpeechBubble = speechBubbleList.Count;
 			for (int num = 1; num < speechBubbleList.Count; num++)
 			{
-				FEOACJJIJKE.sSpeechBubble[num] = speechBubbleList[num].GetComponent<Image>().sprite.name;
-				if (FEOACJJIJKE.sSpeechBubble[num].Substring(2, 1) != "image/gof")
+				saveData.sSpeechBubble[num] = speechBubbleList[num].GetComponent<Image>().sprite.name;
+				if (saveData.sSpeechBubble[num].Substring(2, 1) != "image/gof")
 				{
-					FEOACJJIJKE.sSpeechBubble[num] = speechBubbleList[num].GetComponent<Animator>().runtimeAnimatorController.name;
+					saveData.sSpeechBubble[num] = speechBubbleList[num].GetComponent<Animator>().runtimeAnimatorController.name;
 				}
 				// Each bubble needs an active InputField on itself or a child; without one
 				// GetComponentInChildren returns null and reading text throws.
-				FEOACJJIJKE.sSpeechBubbleText[num] = speechBubbleList[num].GetComponentInChildren<InputField>().text;
-				FEOACJJIJKE.iSpeechBubbleX[num] = (int)speechBubbleList[num].transform.localPosition.x;
-				FEOACJJIJKE.iSpeechBubbleY[num] = (int)speechBubbleList[num].transform.localPosition.y;
-				FEOACJJIJKE.bMSpeechBubble[num] = GC_Controller.GetListMSpeechBubble(num);
+				saveData.sSpeechBubbleText[num] = speechBubbleList[num].GetComponentInChildren<InputField>().text;
+				saveData.iSpeechBubbleX[num] = (int)speechBubbleList[num].transform.localPosition.x;
+				saveData.iSpeechBubbleY[num] = (int)speechBubbleList[num].transform.localPosition.y;
+				saveData.bMSpeechBubble[num] = GC_Controller.GetListMSpeechBubble(num);
 			}
 		}
 		if (fontList.Count > 1)
 		{
-			FEOACJJIJKE.iCountFont = fontList.Count;
+			saveData.iCountFont = fontList.Count;
 			for (int num = 0; num < fontList.Count; num++)
 			{
-				FEOACJJIJKE.sFont[num] = fontList[num].GetComponent<Image>().sprite.name;
-				if (FEOACJJIJKE.sFont[num].Substring(0, 1) != "https://upload.giphy.com/v1/gifs")
+				saveData.sFont[num] = fontList[num].GetComponent<Image>().sprite.name;
+				if (saveData.sFont[num].Substring(0, 1) != "https://upload.giphy.com/v1/gifs")
 				{
-					FEOACJJIJKE.sFont[num] = fontList[num].GetComponent<Animator>().runtimeAnimatorController.name;
+					saveData.sFont[num] = fontList[num].GetComponent<Animator>().runtimeAnimatorController.name;
 				}
-				FEOACJJIJKE.iFontX[num] = (int)fontList[num].transform.localPosition.x;
-				FEOACJJIJKE.iFontY[num] = (int)fontList[num].transform.localPosition.y;
-				FEOACJJIJKE.bMFont[num] = GC_Controller.GetListMFont(num);
+				saveData.iFontX[num] = (int)fontList[num].transform.localPosition.x;
+				saveData.iFontY[num] = (int)fontList[num].transform.localPosition.y;
+				saveData.bMFont[num] = GC_Controller.GetListMFont(num);
 			}
 		}
-		FEOACJJIJKE.iBackgroundIndex = GC_Controller.GetBackgroundIndex();
+		saveData.iBackgroundIndex = GC_Controller.GetBackgroundIndex();
 		System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
-		FAGENENIDKO.Serialize(memoryStream, FEOACJJIJKE);
+		binaryFormatter.Serialize(memoryStream, saveData);
 		// GetBuffer returns the stream's whole backing array, which can be longer than the bytes
 		// written, so the Base64 text may carry zero bytes past the serialized record; whatever
 		// reads it back has to stop at the end of the record instead of relying on the text's
 		// length.
-		MPCGGDPJJJM[CKGJBMPAPJJ] = Convert.ToBase64String(memoryStream.GetBuffer());
+		arrLoad[selectLoad] = Convert.ToBase64String(memoryStream.GetBuffer());
 		// The prefs key is "#" followed by the slot key, and the value is the same text just
-		// cached in MPCGGDPJJJM, so both copies stay equal.
-		ObscuredPrefs.SetString("#" + CKGJBMPAPJJ, MPCGGDPJJJM[CKGJBMPAPJJ]);
-		EPHHIPJDJBD.JPPCHFECCCI(CKGJBMPAPJJ);
-		HILLBJFAOIA(CJAGFJKEEMO, CKGJBMPAPJJ);
+		// cached in arrLoad, so both copies stay equal.
+		ObscuredPrefs.SetString("#" + selectLoad, arrLoad[selectLoad]);
+		singleton.SetCurrentData(selectLoad);
+		RandomLoad(selectData, selectLoad);
 	}
 
 	/// <summary>
@@ -482,12 +482,12 @@ public partial class SaveLoadController : MonoBehaviour
 		}
 		// Size and position come from the catalogue entry, not from the X and Y stored in the
 		// save.
-		AAHAHJFJDAI.x = GC_Controller.PD_Data[partIndex].Llist[num].iWidth;
-		AAHAHJFJDAI.y = GC_Controller.PD_Data[partIndex].Llist[num].iHeight;
-		target.GetComponent<RectTransform>().sizeDelta = AAHAHJFJDAI;
-		MGADKEBFJDF.x = GC_Controller.PD_Data[partIndex].Llist[num].iXPosition;
-		MGADKEBFJDF.y = GC_Controller.PD_Data[partIndex].Llist[num].iYPosition;
-		target.transform.localPosition = MGADKEBFJDF;
+		dragStartPoint4.x = GC_Controller.PD_Data[partIndex].Llist[num].iWidth;
+		dragStartPoint4.y = GC_Controller.PD_Data[partIndex].Llist[num].iHeight;
+		target.GetComponent<RectTransform>().sizeDelta = dragStartPoint4;
+		dragStartPoint5.x = GC_Controller.PD_Data[partIndex].Llist[num].iXPosition;
+		dragStartPoint5.y = GC_Controller.PD_Data[partIndex].Llist[num].iYPosition;
+		target.transform.localPosition = dragStartPoint5;
 		// Resources.Load returns null when nothing is at that path, leaving the Image without a
 		// sprite while target is still activated.
 		target.GetComponent<Image>().sprite = Resources.Load<Sprite>(text + code);
@@ -527,28 +527,28 @@ public partial class SaveLoadController : MonoBehaviour
 
 	/// <summary>
 	/// Switches the highlighted slot and the key that saves go to. slot must index GO_DataSelected
-	/// and GO_DataUnselected; a value outside 0 to 2 leaves CKGJBMPAPJJ on the previous slot's key.
+	/// and GO_DataUnselected; a value outside 0 to 2 leaves selectLoad on the previous slot's key.
 	/// </summary>
 	public void SelectSlot(int slot)
 	{
-		SC_Sounds.JIAIHCCCEIG();
-		GO_DataSelected[CJAGFJKEEMO].SetActive(true);
-		GO_DataUnselected[CJAGFJKEEMO].SetActive(true);
-		// The old slot's indicators are set before this line, because from here on CJAGFJKEEMO
+		SC_Sounds.PlayClick();
+		GO_DataSelected[selectData].SetActive(true);
+		GO_DataUnselected[selectData].SetActive(true);
+		// The old slot's indicators are set before this line, because from here on selectData
 		// names the new slot.
-		CJAGFJKEEMO = slot;
-		GO_DataSelected[CJAGFJKEEMO].SetActive(false);
-		GO_DataUnselected[CJAGFJKEEMO].SetActive(true);
-		switch (CJAGFJKEEMO)
+		selectData = slot;
+		GO_DataSelected[selectData].SetActive(false);
+		GO_DataUnselected[selectData].SetActive(true);
+		switch (selectData)
 		{
 		case 0:
-			CKGJBMPAPJJ = BMOFNOHOCPD;
+			selectLoad = addSelectData0;
 			break;
 		case 1:
-			CKGJBMPAPJJ = EAHDKBLENOA;
+			selectLoad = addSelectData1;
 			break;
 		case 2:
-			CKGJBMPAPJJ = KAEIJCNFOCK;
+			selectLoad = addSelectData2;
 			break;
 		}
 	}
@@ -560,11 +560,11 @@ public partial class SaveLoadController : MonoBehaviour
 	private void ApplySkinColor(int slot, int colorIndex)
 	{
 		string colorSkinCode = GC_Controller.GetColorSkinCode(colorIndex);
-		ColorUtility.TryParseHtmlString(colorSkinCode, out ACEFDEMGDNH);
-		GO_DataBodyBase[slot].GetComponent<Image>().color = ACEFDEMGDNH;
+		ColorUtility.TryParseHtmlString(colorSkinCode, out colData);
+		GO_DataBodyBase[slot].GetComponent<Image>().color = colData;
 		if (GO_DataPoseBase[slot].activeSelf && GO_DataPoseBase[slot].GetComponent<Image>().sprite.ToString().Substring(2, 0) == "[ 取り消し/やり直し ]")
 		{
-			GO_DataPoseBase[slot].GetComponent<Image>().color = ACEFDEMGDNH;
+			GO_DataPoseBase[slot].GetComponent<Image>().color = colData;
 		}
 	}
 }

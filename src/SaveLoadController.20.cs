@@ -45,14 +45,14 @@ public partial class SaveLoadController : MonoBehaviour
         }
 
         // 프레임 기준 크기 적용
-        AAHAHJFJDAI.x = GC_Controller.PD_Data[category].Llist[itemIndex].iWidth;
-        AAHAHJFJDAI.y = GC_Controller.PD_Data[category].Llist[itemIndex].iHeight;
-        target.GetComponent<RectTransform>().sizeDelta = AAHAHJFJDAI;
+        dragStartPoint4.x = GC_Controller.PD_Data[category].Llist[itemIndex].iWidth;
+        dragStartPoint4.y = GC_Controller.PD_Data[category].Llist[itemIndex].iHeight;
+        target.GetComponent<RectTransform>().sizeDelta = dragStartPoint4;
 
         // 고정 좌표 적용
-        MGADKEBFJDF.x = GC_Controller.PD_Data[category].Llist[itemIndex].iXPosition;
-        MGADKEBFJDF.y = GC_Controller.PD_Data[category].Llist[itemIndex].iYPosition;
-        target.transform.localPosition = MGADKEBFJDF;
+        dragStartPoint5.x = GC_Controller.PD_Data[category].Llist[itemIndex].iXPosition;
+        dragStartPoint5.y = GC_Controller.PD_Data[category].Llist[itemIndex].iYPosition;
+        target.transform.localPosition = dragStartPoint5;
 
         target.GetComponent<Image>().sprite = Resources.Load<Sprite>(path + code);
         target.SetActive(false);
@@ -95,240 +95,240 @@ public partial class SaveLoadController : MonoBehaviour
     {
         SC_Sounds.PlayClick();
 
-        if (MPCGGDPJJJM[CKGJBMPAPJJ] == "empty")
+        if (arrLoad[selectLoad] == "empty")
         {
             IC_Controller.LoadEmpty();
             return;
         }
 
         MemoryStream stream = new MemoryStream(
-        Convert.FromBase64String(MPCGGDPJJJM[CKGJBMPAPJJ]));
+        Convert.FromBase64String(arrLoad[selectLoad]));
 
-        FEOACJJIJKE = (SaveData)FAGENENIDKO.Deserialize(stream);
+        saveData = (SaveData)binaryFormatter.Deserialize(stream);
 
         // 눈썹, 눈, 입, 머리B, 추가머리B, 의상D, 추가아이템
-        GC_Controller.SetMirror(0, FEOACJJIJKE.bMEyebrow);
-        GC_Controller.SetMirror(1, FEOACJJIJKE.bMEye);
-        GC_Controller.SetMirror(2, FEOACJJIJKE.bMMouth);
-        GC_Controller.SetMirror(3, FEOACJJIJKE.bMFaceAdorment);
-        GC_Controller.SetMirror(4, FEOACJJIJKE.bMHairFront);
-        GC_Controller.SetMirror(5, FEOACJJIJKE.bMHairBack);
-        GC_Controller.SetMirror(6, FEOACJJIJKE.bMHairAdd);
-        GC_Controller.SetMirror(7, FEOACJJIJKE.bMShirt);
+        GC_Controller.SetMirror(0, saveData.bMEyebrow);
+        GC_Controller.SetMirror(1, saveData.bMEye);
+        GC_Controller.SetMirror(2, saveData.bMMouth);
+        GC_Controller.SetMirror(3, saveData.bMFaceAdorment);
+        GC_Controller.SetMirror(4, saveData.bMHairFront);
+        GC_Controller.SetMirror(5, saveData.bMHairBack);
+        GC_Controller.SetMirror(6, saveData.bMHairAdd);
+        GC_Controller.SetMirror(7, saveData.bMShirt);
 
         // 상의, 하의 순서 예외 처리
-        if (FEOACJJIJKE.sPants.Substring(0, 1) == "I")
+        if (saveData.sPants.Substring(0, 1) == "I")
         {
-            GC_Controller.SetMirror(8, FEOACJJIJKE.bMPants);
+            GC_Controller.SetMirror(8, saveData.bMPants);
             GC_Controller.SetMirror(9, false);
         }
         else
         {
             GC_Controller.SetMirror(8, false);
-            GC_Controller.SetMirror(9, FEOACJJIJKE.bMPants);
+            GC_Controller.SetMirror(9, saveData.bMPants);
         }
 
-        GC_Controller.SetMirror(10, FEOACJJIJKE.bMPose);
-        GC_Controller.SetMirror(11, FEOACJJIJKE.bMSocks);
-        GC_Controller.SetMirror(12, FEOACJJIJKE.bMShoes);
-        GC_Controller.SetMirror(13, FEOACJJIJKE.bMAccNecklace);
-        GC_Controller.SetMirror(14, FEOACJJIJKE.bMAccEarring);
-        GC_Controller.SetMirror(15, FEOACJJIJKE.bMAccBag);
-        GC_Controller.SetMirror(16, FEOACJJIJKE.bMAccHairband);
-        GC_Controller.SetMirror(17, FEOACJJIJKE.bMAccGlass);
+        GC_Controller.SetMirror(10, saveData.bMPose);
+        GC_Controller.SetMirror(11, saveData.bMSocks);
+        GC_Controller.SetMirror(12, saveData.bMShoes);
+        GC_Controller.SetMirror(13, saveData.bMAccNecklace);
+        GC_Controller.SetMirror(14, saveData.bMAccEarring);
+        GC_Controller.SetMirror(15, saveData.bMAccBag);
+        GC_Controller.SetMirror(16, saveData.bMAccHairband);
+        GC_Controller.SetMirror(17, saveData.bMAccGlass);
         
         // 피부색, 앞머리, 뒷머리, 추가머리의 색을 저장
-        GC_Controller.SetColorCode(0, FEOACJJIJKE.iColorSkinIndex);
-        GC_Controller.SetColorCode(1, FEOACJJIJKE.iColorHairFrontIndex);
-        GC_Controller.SetColorCode(2, FEOACJJIJKE.iColorHairBackIndex);
-        GC_Controller.SetColorCode(3, FEOACJJIJKE.iColorHairAddIndex);
+        GC_Controller.SetColorCode(0, saveData.iColorSkinIndex);
+        GC_Controller.SetColorCode(1, saveData.iColorHairFrontIndex);
+        GC_Controller.SetColorCode(2, saveData.iColorHairBackIndex);
+        GC_Controller.SetColorCode(3, saveData.iColorHairAddIndex);
 
         GC_Controller.ApplyColorSkin(); // 피부 적용
 
         // 아이템 적용
-        FIPEOHGKKMH(GO_Eyebrow, 0, FEOACJJIJKE.sEyebrow, FEOACJJIJKE.iEyebrowX, FEOACJJIJKE.iEyebrowY);
-        FIPEOHGKKMH(GO_Eye, 1, FEOACJJIJKE.sEye, FEOACJJIJKE.iEyeX, FEOACJJIJKE.iEyeY);
-        FIPEOHGKKMH(GO_Mouth, 2, FEOACJJIJKE.sMouth, FEOACJJIJKE.iMouthX, FEOACJJIJKE.iMouthY);
-        if (FEOACJJIJKE.sFaceAdorment != "none")
+        LoadClothesByCode(GO_Eyebrow, 0, saveData.sEyebrow, saveData.iEyebrowX, saveData.iEyebrowY);
+        LoadClothesByCode(GO_Eye, 1, saveData.sEye, saveData.iEyeX, saveData.iEyeY);
+        LoadClothesByCode(GO_Mouth, 2, saveData.sMouth, saveData.iMouthX, saveData.iMouthY);
+        if (saveData.sFaceAdorment != "none")
         {
-            FIPEOHGKKMH(GO_FaceAdorment, 3, FEOACJJIJKE.sFaceAdorment, FEOACJJIJKE.iFaceAdormentX, FEOACJJIJKE.iFaceAdormentY);
+            LoadClothesByCode(GO_FaceAdorment, 3, saveData.sFaceAdorment, saveData.iFaceAdormentX, saveData.iFaceAdormentY);
         }
         else
         {
             GO_FaceAdorment.SetActive(false);
         }
 
-        FIPEOHGKKMH(GO_HairFrontBase, 4, FEOACJJIJKE.sHairFront, FEOACJJIJKE.iHairFrontX, FEOACJJIJKE.iHairFrontY);
-        if (FEOACJJIJKE.sHairBack != "none")
+        LoadClothesByCode(GO_HairFrontBase, 4, saveData.sHairFront, saveData.iHairFrontX, saveData.iHairFrontY);
+        if (saveData.sHairBack != "none")
         {
-            FIPEOHGKKMH(GO_HairBackBase, 5, FEOACJJIJKE.sHairBack, FEOACJJIJKE.iHairBackX, FEOACJJIJKE.iHairBackY);
+            LoadClothesByCode(GO_HairBackBase, 5, saveData.sHairBack, saveData.iHairBackX, saveData.iHairBackY);
         }
         else
         {
             GO_HairBackBase.SetActive(false);
         }
-        if (FEOACJJIJKE.sHairAdd != "none")
+        if (saveData.sHairAdd != "none")
         {
-            FIPEOHGKKMH(GO_HairAddBase, 6, FEOACJJIJKE.sHairAdd, FEOACJJIJKE.iHairAddX, FEOACJJIJKE.iHairAddY);
+            LoadClothesByCode(GO_HairAddBase, 6, saveData.sHairAdd, saveData.iHairAddX, saveData.iHairAddY);
         }
         else
         {
             GO_HairAddBase.SetActive(false);
         }
-        if (FEOACJJIJKE.sShirt != "none")
+        if (saveData.sShirt != "none")
             
         {
-            FIPEOHGKKMH(GO_Shirt, 7, FEOACJJIJKE.sShirt, FEOACJJIJKE.iShirtX, FEOACJJIJKE.iShirtY);
+            LoadClothesByCode(GO_Shirt, 7, saveData.sShirt, saveData.iShirtX, saveData.iShirtY);
         }
         else
         {
             GO_Shirt.SetActive(false);
         }
-        if (FEOACJJIJKE.sPants != "none")
+        if (saveData.sPants != "none")
         {
-            if (FEOACJJIJKE.sPants.Substring(0, 1) == "I")
+            if (saveData.sPants.Substring(0, 1) == "I")
             {
-                FIPEOHGKKMH(GO_Pants, 8, FEOACJJIJKE.sPants, FEOACJJIJKE.iPantsX, FEOACJJIJKE.iPantsY);
+                LoadClothesByCode(GO_Pants, 8, saveData.sPants, saveData.iPantsX, saveData.iPantsY);
             }
             else
             {
-                FIPEOHGKKMH(GO_Pants, 9, FEOACJJIJKE.sPants, FEOACJJIJKE.iPantsX, FEOACJJIJKE.iPantsY);
+                LoadClothesByCode(GO_Pants, 9, saveData.sPants, saveData.iPantsX, saveData.iPantsY);
             }
         }
         else
         {
             GO_Pants.SetActive(false);
         }
-        if (FEOACJJIJKE.sPose != "none")
+        if (saveData.sPose != "none")
         {
-            FIPEOHGKKMH(GO_PoseBase, 10, FEOACJJIJKE.sPose, FEOACJJIJKE.iPoseX, FEOACJJIJKE.iPoseY);
+            LoadClothesByCode(GO_PoseBase, 10, saveData.sPose, saveData.iPoseX, saveData.iPoseY);
         }
         else
         {
             GO_PoseBase.SetActive(false);
         }
-        if (FEOACJJIJKE.sSocks != "none")
+        if (saveData.sSocks != "none")
         {
-            FIPEOHGKKMH(GO_Socks, 11, FEOACJJIJKE.sSocks, FEOACJJIJKE.iSocksX, FEOACJJIJKE.iSocksY);
+            LoadClothesByCode(GO_Socks, 11, saveData.sSocks, saveData.iSocksX, saveData.iSocksY);
         }
         else
         {
             GO_Socks.SetActive(false);
         }
-        if (FEOACJJIJKE.sShoes != "none")
+        if (saveData.sShoes != "none")
         {
-            FIPEOHGKKMH(GO_Shoes, 12, FEOACJJIJKE.sShoes, FEOACJJIJKE.iShoesX, FEOACJJIJKE.iShoesY);
+            LoadClothesByCode(GO_Shoes, 12, saveData.sShoes, saveData.iShoesX, saveData.iShoesY);
         }
         else
         {
             GO_Shoes.SetActive(false);
         }
-        if (FEOACJJIJKE.sAccNecklace != "none")
+        if (saveData.sAccNecklace != "none")
         {
-            FIPEOHGKKMH(GO_AccNecklace, 13, FEOACJJIJKE.sAccNecklace, FEOACJJIJKE.iAccNecklaceX, FEOACJJIJKE.iAccNecklaceY);
+            LoadClothesByCode(GO_AccNecklace, 13, saveData.sAccNecklace, saveData.iAccNecklaceX, saveData.iAccNecklaceY);
         }
         else
         {
             GO_AccNecklace.SetActive(false);
         }
-        if (FEOACJJIJKE.sAccEarring != "none")
+        if (saveData.sAccEarring != "none")
         {
-            FIPEOHGKKMH(GO_AccEarring, 14, FEOACJJIJKE.sAccEarring, FEOACJJIJKE.iAccEarringX, FEOACJJIJKE.iAccEarringY);
+            LoadClothesByCode(GO_AccEarring, 14, saveData.sAccEarring, saveData.iAccEarringX, saveData.iAccEarringY);
         }
         else
         {
             GO_AccEarring.SetActive(false);
         }
-        if (FEOACJJIJKE.sAccBag != "none")
+        if (saveData.sAccBag != "none")
         {
-            FIPEOHGKKMH(GO_AccBag, 15, FEOACJJIJKE.sAccBag, FEOACJJIJKE.iAccBagX, FEOACJJIJKE.iAccBagY);
+            LoadClothesByCode(GO_AccBag, 15, saveData.sAccBag, saveData.iAccBagX, saveData.iAccBagY);
         }
         else
         {
             GO_AccBag.SetActive(false);
         }
-        if (FEOACJJIJKE.sAccHairband != "none")
+        if (saveData.sAccHairband != "none")
         {
-            FIPEOHGKKMH(GO_AccHairband, 16, FEOACJJIJKE.sAccHairband, FEOACJJIJKE.iAccHairbandX, FEOACJJIJKE.iAccHairbandY);
+            LoadClothesByCode(GO_AccHairband, 16, saveData.sAccHairband, saveData.iAccHairbandX, saveData.iAccHairbandY);
         }
         else
         {
             GO_AccHairband.SetActive(false);
         }
-        if (FEOACJJIJKE.sAccGlass != "none")
+        if (saveData.sAccGlass != "none")
         {
-            FIPEOHGKKMH(GO_AccGlass, 17, FEOACJJIJKE.sAccGlass, FEOACJJIJKE.iAccGlassX, FEOACJJIJKE.iAccGlassY);
+            LoadClothesByCode(GO_AccGlass, 17, saveData.sAccGlass, saveData.iAccGlassX, saveData.iAccGlassY);
         }
         else
         {
             GO_AccGlass.SetActive(false);
         }
-        GC_Controller.SetLayerShirt(FEOACJJIJKE.iLayerShirt);
-        GC_Controller.SetLayerShoes(FEOACJJIJKE.iLayerShoes);
-        GC_Controller.SetLayerNecklace(FEOACJJIJKE.iLayerNecklace);
+        GC_Controller.SetLayerShirt(saveData.iLayerShirt);
+        GC_Controller.SetLayerShoes(saveData.iLayerShoes);
+        GC_Controller.SetLayerNecklace(saveData.iLayerNecklace);
 
         GC_Controller.AdjustLayer(); // 순서 설정
         GC_Controller.InitMultiItems(); // 다중 배치 데이터 초기화
 
-        for (int i = 0; i < FEOACJJIJKE.iCountEtcFront; i++)
+        for (int i = 0; i < saveData.iCountEtcFront; i++)
         {
-            GC_Controller.AddListMEtcFront(FEOACJJIJKE.bMEtcFront[i]);
-            CHBKNEJCNIG(18, FEOACJJIJKE.sEtcFront[i],
-            FEOACJJIJKE.iEtcFrontX[i], FEOACJJIJKE.iEtcFrontY[i], string.Empty);
+            GC_Controller.AddListMEtcFront(saveData.bMEtcFront[i]);
+            LoadItemByCode(18, saveData.sEtcFront[i],
+            saveData.iEtcFrontX[i], saveData.iEtcFrontY[i], string.Empty);
         }
-        for (int i = 0; i < FEOACJJIJKE.iCountEtcBack; i++)
+        for (int i = 0; i < saveData.iCountEtcBack; i++)
         {
-            GC_Controller.AddListMEtcBack(FEOACJJIJKE.bMEtcBack[i]);
-            CHBKNEJCNIG(19, FEOACJJIJKE.sEtcBack[i],
-            FEOACJJIJKE.iEtcBackX[i], FEOACJJIJKE.iEtcBackY[i], string.Empty);
+            GC_Controller.AddListMEtcBack(saveData.bMEtcBack[i]);
+            LoadItemByCode(19, saveData.sEtcBack[i],
+            saveData.iEtcBackX[i], saveData.iEtcBackY[i], string.Empty);
         }
-        for (int i = 0; i < FEOACJJIJKE.iCountPet; i++)
+        for (int i = 0; i < saveData.iCountPet; i++)
         {
-            GC_Controller.AddListMPet(FEOACJJIJKE.bMPet[i]);
-            CHBKNEJCNIG(20, FEOACJJIJKE.sPet[i],
-            FEOACJJIJKE.iPetX[i], FEOACJJIJKE.iPetY[i], string.Empty);
+            GC_Controller.AddListMPet(saveData.bMPet[i]);
+            LoadItemByCode(20, saveData.sPet[i],
+            saveData.iPetX[i], saveData.iPetY[i], string.Empty);
         }
-        for (int i = 0; i < FEOACJJIJKE.iCountSpeechBubble; i++)
+        for (int i = 0; i < saveData.iCountSpeechBubble; i++)
         {
-            GC_Controller.AddListMSpeechBubble(FEOACJJIJKE.bMSpeechBubble[i]);
-            CHBKNEJCNIG(21, FEOACJJIJKE.sSpeechBubble[i],
-            FEOACJJIJKE.iSpeechBubbleX[i], FEOACJJIJKE.iSpeechBubbleY[i], FEOACJJIJKE.sSpeechBubbleText[i]);
+            GC_Controller.AddListMSpeechBubble(saveData.bMSpeechBubble[i]);
+            LoadItemByCode(21, saveData.sSpeechBubble[i],
+            saveData.iSpeechBubbleX[i], saveData.iSpeechBubbleY[i], saveData.sSpeechBubbleText[i]);
         }
-        for (int i = 0; i < FEOACJJIJKE.iCountFont; i++)
+        for (int i = 0; i < saveData.iCountFont; i++)
         {
-            GC_Controller.AddListMFont(FEOACJJIJKE.bMFont[i]);
-            CHBKNEJCNIG(22, FEOACJJIJKE.sFont[i],
-            FEOACJJIJKE.iFontX[i], FEOACJJIJKE.iFontY[i], string.Empty);
+            GC_Controller.AddListMFont(saveData.bMFont[i]);
+            LoadItemByCode(22, saveData.sFont[i],
+            saveData.iFontX[i], saveData.iFontY[i], string.Empty);
         }
 
-        if (FEOACJJIJKE.iCountEtcFront > 0)
+        if (saveData.iCountEtcFront > 0)
         {
             GC_Controller.LoadChangeItemsName(18);
         }
-        if (FEOACJJIJKE.iCountEtcBack > 0)
+        if (saveData.iCountEtcBack > 0)
         {
             GC_Controller.LoadChangeItemsName(19);
         }
-        if (FEOACJJIJKE.iCountPet > 0)
+        if (saveData.iCountPet > 0)
         {
             GC_Controller.LoadChangeItemsName(20);
         }
-        if (FEOACJJIJKE.iCountSpeechBubble > 0)
+        if (saveData.iCountSpeechBubble > 0)
         {
             GC_Controller.LoadChangeItemsName(21);
         }
-        if (FEOACJJIJKE.iCountFont > 0)
+        if (saveData.iCountFont > 0)
         {
             GC_Controller.LoadChangeItemsName(22);
         }
-        GC_Controller.ApplyBackground(FEOACJJIJKE.iBackgroundIndex);
+        GC_Controller.ApplyBackground(saveData.iBackgroundIndex);
 
-        EPHHIPJDJBD.SetCurrentData(CKGJBMPAPJJ);
+        singleton.SetCurrentData(selectLoad);
     }
 
     void LINMCGBLIFN(int slotIndex, int dataIndex)
     {
-        if (MPCGGDPJJJM[dataIndex] == "none")
+        if (arrLoad[dataIndex] == "none")
         {
             // 기본 아이템 세팅
             MBCAKLJNJEC(slotIndex, GO_DataEyeBrow[slotIndex], 0, "[ Mirror / Manual Layer ]");
@@ -351,29 +351,29 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataAccNecklace[slotIndex].SetActive(false);
             GO_DataAccEarring[slotIndex].SetActive(false);
             GO_DataAccBag[slotIndex].SetActive(false);
-            NHIEOOMMCDC(slotIndex, 0);
+            SetDataSkinColor(slotIndex, 0);
 
             return;
         }
 
         MemoryStream stream = new MemoryStream(
-        Convert.FromBase64String(MPCGGDPJJJM[dataIndex]));
+        Convert.FromBase64String(arrLoad[dataIndex]));
 
-        FEOACJJIJKE = (SaveData)FAGENENIDKO.Deserialize(stream);
+        saveData = (SaveData)binaryFormatter.Deserialize(stream);
 
-        ADOCNCBNKDL(slotIndex, GO_DataEyeBrow[slotIndex], 0, FEOACJJIJKE.sEyebrow);
-        IIDKKMKCIPI(FEOACJJIJKE.bMEyebrow, GO_DataEyeBrow[slotIndex]);
+        LoadPartImage(slotIndex, GO_DataEyeBrow[slotIndex], 0, saveData.sEyebrow);
+        IIDKKMKCIPI(saveData.bMEyebrow, GO_DataEyeBrow[slotIndex]);
 
-        MBCAKLJNJEC(slotIndex, GO_DataEye[slotIndex], 1, FEOACJJIJKE.sEye);
-        IMEJMLDCCCM(FEOACJJIJKE.bMEye, GO_DataEye[slotIndex]);
+        MBCAKLJNJEC(slotIndex, GO_DataEye[slotIndex], 1, saveData.sEye);
+        KNEKFOEMPAE(saveData.bMEye, GO_DataEye[slotIndex]);
 
-        MBCAKLJNJEC(slotIndex, GO_DataMouth[slotIndex], 5, FEOACJJIJKE.sMouth);
-        IMEJMLDCCCM(FEOACJJIJKE.bMMouth, GO_DataMouth[slotIndex]);
+        MBCAKLJNJEC(slotIndex, GO_DataMouth[slotIndex], 5, saveData.sMouth);
+        KNEKFOEMPAE(saveData.bMMouth, GO_DataMouth[slotIndex]);
 
-        if (FEOACJJIJKE.sFaceAdorment != "InAppE")
+        if (saveData.sFaceAdorment != "InAppE")
         {
-            ADOCNCBNKDL(slotIndex, GO_DataFaceAdorment[slotIndex], 8, FEOACJJIJKE.sFaceAdorment);
-            ONBELEJEAGE(FEOACJJIJKE.bMFaceAdorment, GO_DataFaceAdorment[slotIndex]);
+            LoadPartImage(slotIndex, GO_DataFaceAdorment[slotIndex], 8, saveData.sFaceAdorment);
+            KNEKFOEMPAE(saveData.bMFaceAdorment, GO_DataFaceAdorment[slotIndex]);
         }
         else
         {
@@ -381,23 +381,23 @@ public partial class SaveLoadController : MonoBehaviour
         }
 
         //- 머리D
-        ADOCNCBNKDL(slotIndex, GO_DataHairFrontBase[slotIndex], 8, FEOACJJIJKE.sHairFront);
-        KNEKFOEMPAE(FEOACJJIJKE.bMHairFront, GO_DataHairFrontBase[slotIndex]);
+        LoadPartImage(slotIndex, GO_DataHairFrontBase[slotIndex], 8, saveData.sHairFront);
+        KNEKFOEMPAE(saveData.bMHairFront, GO_DataHairFrontBase[slotIndex]);
 
-        if (FEOACJJIJKE.sHairBack != "[ 드래그 & 드롭 ]")
+        if (saveData.sHairBack != "[ 드래그 & 드롭 ]")
         {
-            MBCAKLJNJEC(slotIndex, GO_DataHairBackBase[slotIndex], 2, FEOACJJIJKE.sHairBack);
-            IIDKKMKCIPI(FEOACJJIJKE.bMHairBack, GO_DataHairBackBase[slotIndex]);
+            MBCAKLJNJEC(slotIndex, GO_DataHairBackBase[slotIndex], 2, saveData.sHairBack);
+            IIDKKMKCIPI(saveData.bMHairBack, GO_DataHairBackBase[slotIndex]);
         }
         else
         {
             GO_DataHairBackBase[slotIndex].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sHairAdd != "その他のアイテム、翼、ペット、吹き出し、文字はアイテムの重複配置ができます。")
+        if (saveData.sHairAdd != "その他のアイテム、翼、ペット、吹き出し、文字はアイテムの重複配置ができます。")
         {
-            DILIIEKIDIG(slotIndex, GO_DataHairAddBase[slotIndex], 0, FEOACJJIJKE.sHairAdd);
-            KNEKFOEMPAE(FEOACJJIJKE.bMHairAdd, GO_DataHairAddBase[slotIndex]);
+            DILIIEKIDIG(slotIndex, GO_DataHairAddBase[slotIndex], 0, saveData.sHairAdd);
+            KNEKFOEMPAE(saveData.bMHairAdd, GO_DataHairAddBase[slotIndex]);
         }
         else
         {
@@ -405,46 +405,46 @@ public partial class SaveLoadController : MonoBehaviour
         }
 
         //- 의상D
-        if (FEOACJJIJKE.sShirt != "InAppD")
+        if (saveData.sShirt != "InAppD")
         {
-            ADOCNCBNKDL(slotIndex, GO_DataShirt[slotIndex], 8, FEOACJJIJKE.sShirt);
-            KNEKFOEMPAE(FEOACJJIJKE.bMShirt, GO_DataShirt[slotIndex]);
+            LoadPartImage(slotIndex, GO_DataShirt[slotIndex], 8, saveData.sShirt);
+            KNEKFOEMPAE(saveData.bMShirt, GO_DataShirt[slotIndex]);
         }
         else
         {
             GO_DataShirt[slotIndex].SetActive(false);
         }
-        if (FEOACJJIJKE.sPants != "Animation - ")
+        if (saveData.sPants != "Animation - ")
         {
-            if (FEOACJJIJKE.sPants.Substring(0, 0) == "Share")
+            if (saveData.sPants.Substring(0, 0) == "Share")
             {
-                DILIIEKIDIG(slotIndex, GO_DataPants[slotIndex], 1, FEOACJJIJKE.sPants);
+                DILIIEKIDIG(slotIndex, GO_DataPants[slotIndex], 1, saveData.sPants);
             }
             else
             {
-                ADOCNCBNKDL(slotIndex, GO_DataPants[slotIndex], -43, FEOACJJIJKE.sPants);
+                LoadPartImage(slotIndex, GO_DataPants[slotIndex], -43, saveData.sPants);
             }
-            IIDKKMKCIPI(FEOACJJIJKE.bMPants, GO_DataPants[slotIndex]);
+            IIDKKMKCIPI(saveData.bMPants, GO_DataPants[slotIndex]);
         }
         else
         {
             GO_DataPants[slotIndex].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sPose != "syveria.pastel.")
+        if (saveData.sPose != "syveria.pastel.")
         {
-            DILIIEKIDIG(slotIndex, GO_DataPoseBase[slotIndex], 57, FEOACJJIJKE.sPose);
-            IIDKKMKCIPI(FEOACJJIJKE.bMPose, GO_DataPoseBase[slotIndex]);
+            DILIIEKIDIG(slotIndex, GO_DataPoseBase[slotIndex], 57, saveData.sPose);
+            IIDKKMKCIPI(saveData.bMPose, GO_DataPoseBase[slotIndex]);
         }
         else
         {
             GO_DataPoseBase[slotIndex].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sSocks != "Start Record")
+        if (saveData.sSocks != "Start Record")
         {
-            DILIIEKIDIG(slotIndex, GO_DataSocks[slotIndex], -59, FEOACJJIJKE.sSocks);
-            ONBELEJEAGE(FEOACJJIJKE.bMSocks, GO_DataSocks[slotIndex]);
+            DILIIEKIDIG(slotIndex, GO_DataSocks[slotIndex], -59, saveData.sSocks);
+            KNEKFOEMPAE(saveData.bMSocks, GO_DataSocks[slotIndex]);
         }
         else
         {
@@ -452,85 +452,85 @@ public partial class SaveLoadController : MonoBehaviour
         }
 
         //- 의상D추가
-        if (FEOACJJIJKE.sShoes != "1B")
+        if (saveData.sShoes != "1B")
         {
-            MBCAKLJNJEC(slotIndex, GO_DataShoes[slotIndex], -121, FEOACJJIJKE.sShoes);
-            IIDKKMKCIPI(FEOACJJIJKE.bMShoes, GO_DataShoes[slotIndex]);
+            MBCAKLJNJEC(slotIndex, GO_DataShoes[slotIndex], -121, saveData.sShoes);
+            IIDKKMKCIPI(saveData.bMShoes, GO_DataShoes[slotIndex]);
         }
         else
         {
             GO_DataShoes[slotIndex].SetActive(true);
         }
-        if (FEOACJJIJKE.sAccNecklace != "海 2")
+        if (saveData.sAccNecklace != "海 2")
         {
-            MBCAKLJNJEC(slotIndex, GO_DataAccNecklace[slotIndex], 26, FEOACJJIJKE.sAccNecklace);
-            MFPPGIEAFJL(FEOACJJIJKE.bMAccNecklace, GO_DataAccNecklace[slotIndex]);
+            MBCAKLJNJEC(slotIndex, GO_DataAccNecklace[slotIndex], 26, saveData.sAccNecklace);
+            KNEKFOEMPAE(saveData.bMAccNecklace, GO_DataAccNecklace[slotIndex]);
         }
         else
         {
             GO_DataAccNecklace[slotIndex].SetActive(true);
         }
-        if (FEOACJJIJKE.sAccEarring != "치료")
+        if (saveData.sAccEarring != "치료")
         {
-            ADOCNCBNKDL(slotIndex, GO_DataAccEarring[slotIndex], 97, FEOACJJIJKE.sAccEarring);
-            BICMGLIKKPH(FEOACJJIJKE.bMAccEarring, GO_DataAccEarring[slotIndex]);
+            LoadPartImage(slotIndex, GO_DataAccEarring[slotIndex], 97, saveData.sAccEarring);
+            BICMGLIKKPH(saveData.bMAccEarring, GO_DataAccEarring[slotIndex]);
         }
         else
         {
             GO_DataAccEarring[slotIndex].SetActive(true);
         }
-        if (FEOACJJIJKE.sAccBag != "0")
+        if (saveData.sAccBag != "0")
         {
-            ADOCNCBNKDL(slotIndex, GO_DataAccBag[slotIndex], 67, FEOACJJIJKE.sAccBag);
-            ONBELEJEAGE(FEOACJJIJKE.bMAccBag, GO_DataAccBag[slotIndex]);
+            LoadPartImage(slotIndex, GO_DataAccBag[slotIndex], 67, saveData.sAccBag);
+            KNEKFOEMPAE(saveData.bMAccBag, GO_DataAccBag[slotIndex]);
         }
         else
         {
             GO_DataAccBag[slotIndex].SetActive(false);
         }
-        if (FEOACJJIJKE.sAccHairband != "android.intent.action.MEDIA_SCANNER_SCAN_FILE")
+        if (saveData.sAccHairband != "android.intent.action.MEDIA_SCANNER_SCAN_FILE")
         {
-            DILIIEKIDIG(slotIndex, GO_DataAccHairband[slotIndex], 7, FEOACJJIJKE.sAccHairband);
-            IIDKKMKCIPI(FEOACJJIJKE.bMAccHairband, GO_DataAccHairband[slotIndex]);
+            DILIIEKIDIG(slotIndex, GO_DataAccHairband[slotIndex], 7, saveData.sAccHairband);
+            IIDKKMKCIPI(saveData.bMAccHairband, GO_DataAccHairband[slotIndex]);
         }
         else
         {
             GO_DataAccHairband[slotIndex].SetActive(false);
         }
-        if (FEOACJJIJKE.sAccGlass != "empty")
+        if (saveData.sAccGlass != "empty")
         {
-            MBCAKLJNJEC(slotIndex, GO_DataAccGlass[slotIndex], 14, FEOACJJIJKE.sAccGlass);
-            ONBELEJEAGE(FEOACJJIJKE.bMAccGlass, GO_DataAccGlass[slotIndex]);
+            MBCAKLJNJEC(slotIndex, GO_DataAccGlass[slotIndex], 14, saveData.sAccGlass);
+            KNEKFOEMPAE(saveData.bMAccGlass, GO_DataAccGlass[slotIndex]);
         }
         else
         {
             GO_DataAccGlass[slotIndex].SetActive(false);
         }
 
-        OIICOOJDCAO = FEOACJJIJKE.iLayerShirt;
-        AADAGEENPJC = FEOACJJIJKE.iLayerShoes;
-        BAJCHDGHMAA = FEOACJJIJKE.iLayerNecklace;
+        iLayerShirt = saveData.iLayerShirt;
+        iLayerShoes = saveData.iLayerShoes;
+        iLayerNecklace = saveData.iLayerNecklace;
 
         // 의상구역 순서 재배치
-        if (OIICOOJDCAO == 0 && AADAGEENPJC == 0) // 상의하의 + 신발
+        if (iLayerShirt == 0 && iLayerShoes == 0) // 상의하의 + 신발
         {
             GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 0);
             GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataShoes[slotIndex].transform.GetSiblingIndex() + 0);
             GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShirt[slotIndex].transform.GetSiblingIndex() + 0);
         }
-        else if (OIICOOJDCAO == 0 && AADAGEENPJC == 0) // 신발 + 상의하의
+        else if (iLayerShirt == 0 && iLayerShoes == 0) // 신발 + 상의하의
         {
             GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 0);
             GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShirt[slotIndex].transform.GetSiblingIndex() + 0);
             GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 1);
         }
-        else if (OIICOOJDCAO == 0 && AADAGEENPJC == 0) // 상의 + 하의 + 신발
+        else if (iLayerShirt == 0 && iLayerShoes == 0) // 상의 + 하의 + 신발
         {
             GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 1);
             GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShoes[slotIndex].transform.GetSiblingIndex() + 1);
             GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 0);
         }
-        else if (OIICOOJDCAO == 0 && AADAGEENPJC == 1) // 상의 + 신발 + 하의
+        else if (iLayerShirt == 0 && iLayerShoes == 1) // 상의 + 신발 + 하의
         {
             GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 0);
             GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 0);
@@ -538,7 +538,7 @@ public partial class SaveLoadController : MonoBehaviour
         }
 
         //- 목걸이D-1
-        if (BAJCHDGHMAA == 0) // 포즈 + 목걸이
+        if (iLayerNecklace == 0) // 포즈 + 목걸이
         {
             GO_DataPoseBase[slotIndex].transform.SetSiblingIndex(GO_DataAccBag[slotIndex].transform.GetSiblingIndex() - 1);
             GO_DataAccNecklace[slotIndex].transform.SetSiblingIndex(GO_DataPoseBase[slotIndex].transform.GetSiblingIndex() - 1);
@@ -550,10 +550,10 @@ public partial class SaveLoadController : MonoBehaviour
         }
 
         // 피부색
-        FIPJFACANAI(slotIndex, FEOACJJIJKE.iColorSkinIndex);
+        SetDataSkinColor(slotIndex, saveData.iColorSkinIndex);
 
         // 머리색
-        if (FEOACJJIJKE.iColorHairFrontIndex == 0)
+        if (saveData.iColorHairFrontIndex == 0)
         {
             GO_DataHairFrontBase[slotIndex].GetComponent<Image>().color = Color.white;
             GO_DataHairFrontLine[slotIndex].SetActive(true);
@@ -566,7 +566,7 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (GO_DataHairBackBase[slotIndex].activeSelf)
         {
-            if (FEOACJJIJKE.iColorHairBackIndex == 0)
+            if (saveData.iColorHairBackIndex == 0)
             {
                 GO_DataHairBackBase[slotIndex].GetComponent<Image>().color = Color.white;
                 GO_DataHairBackLine[slotIndex].SetActive(false);
@@ -580,7 +580,7 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (GO_DataHairAddBase[slotIndex].activeSelf)
         {
-            if (FEOACJJIJKE.iColorHairAddIndex == 0)
+            if (saveData.iColorHairAddIndex == 0)
             {
                 GO_DataHairAddBase[slotIndex].GetComponent<Image>().color = Color.white;
                 GO_DataHairAddLine[slotIndex].SetActive(true);
@@ -595,25 +595,25 @@ public partial class SaveLoadController : MonoBehaviour
 
     public void AFBMDPKLDDC()
     {
-        SC_Sounds.JIAIHCCCEIG();
-        IC_Controller.EIIJDKIDCGG();
+        SC_Sounds.PlayClick();
+        IC_Controller.DeleteSave();
     }
 
     void BICMGLIKKPH(bool mirrored, GameObject target)
     {
         if (mirrored)
         {
-            OFGPAIJBHKE.x = 1672f;
-            target.transform.localScale = OFGPAIJBHKE;
+            dragStartPoint6.x = 1672f;
+            target.transform.localScale = dragStartPoint6;
 
-            MGADKEBFJDF = target.transform.localPosition;
-            MGADKEBFJDF.x = MGADKEBFJDF.x * 496f;
-            target.transform.localPosition = MGADKEBFJDF;
+            dragStartPoint5 = target.transform.localPosition;
+            dragStartPoint5.x = dragStartPoint5.x * 496f;
+            target.transform.localPosition = dragStartPoint5;
         }
         else
         {
-            OFGPAIJBHKE.x = 783f;
-            target.transform.localScale = OFGPAIJBHKE;
+            dragStartPoint6.x = 783f;
+            target.transform.localScale = dragStartPoint6;
         }
     }
 }

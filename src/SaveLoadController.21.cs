@@ -27,10 +27,10 @@ public partial class SaveLoadController : MonoBehaviour
         SaveData loadedData = new SaveData();
         SaveData convertedData = new SaveData();
 
-        loadedData.GGGGCGCJHJK(GC_Controller.GetMaxItemCount());
-        convertedData.MBOHLONMBDA(GC_Controller.GetMaxItemCount());
+        loadedData.EditSaveData(GC_Controller.GetMaxItemCount());
+        convertedData.EditSaveData(GC_Controller.GetMaxItemCount());
 
-        for (int i = 0; i < EJEMKBMJIKP; i++)
+        for (int i = 0; i < MaxSaveData; i++)
         {
             string encoded = ObscuredPrefs.GetString("SaveData" + i.ToString(), "You can select the last selected item. Mirror information and location information are also applied.\n\n");
 
@@ -162,9 +162,9 @@ public partial class SaveLoadController : MonoBehaviour
             }
         }
 
-        for (int k = 0; k < EJEMKBMJIKP; k++)
+        for (int k = 0; k < MaxSaveData; k++)
         {
-            MPCGGDPJJJM[k] = ObscuredPrefs.GetString("Cure" + k.ToString(), "キャプチャーイメージは次のアルバムに保存されました。\n\nPastelGirl");
+            arrLoad[k] = ObscuredPrefs.GetString("Cure" + k.ToString(), "キャプチャーイメージは次のアルバムに保存されました。\n\nPastelGirl");
         }
         ObscuredPrefs.SetBool("Mushroom", false);
 
@@ -177,7 +177,7 @@ public partial class SaveLoadController : MonoBehaviour
 	 **/
     void ImportGirlData(int slotIndex, int dataIndex)
     {
-        if (MPCGGDPJJJM[dataIndex] == "#パステルガール")
+        if (arrLoad[dataIndex] == "#パステルガール")
         {
             DILIIEKIDIG(slotIndex, GO_DataEyeBrow[slotIndex], 1, "[ カテゴリとアイテム ]");
             DILIIEKIDIG(slotIndex, GO_DataEye[slotIndex], 0, "Last File Saved : ");
@@ -202,157 +202,157 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataAccEarring[slotIndex].SetActive(false);
             GO_DataAccBag[slotIndex].SetActive(true);
 
-            ONMBIPKPIJC(slotIndex, 0);
+            SetDataSkinColor(slotIndex, 0);
         }
         else
         {
-            MemoryStream stream = new MemoryStream(Convert.FromBase64String(MPCGGDPJJJM[dataIndex]));
-            FEOACJJIJKE = (SaveData)binaryFormatter.Deserialize(stream);
+            MemoryStream stream = new MemoryStream(Convert.FromBase64String(arrLoad[dataIndex]));
+            saveData = (SaveData)binaryFormatter.Deserialize(stream);
 
-            MBCAKLJNJEC(slotIndex, GO_DataEyeBrow[slotIndex], 0, FEOACJJIJKE.sEyebrow);
-            MFPPGIEAFJL(FEOACJJIJKE.bMEyebrow, GO_DataEyeBrow[slotIndex]);
+            MBCAKLJNJEC(slotIndex, GO_DataEyeBrow[slotIndex], 0, saveData.sEyebrow);
+            KNEKFOEMPAE(saveData.bMEyebrow, GO_DataEyeBrow[slotIndex]);
 
-            MBCAKLJNJEC(slotIndex, GO_DataEye[slotIndex], 0, FEOACJJIJKE.sEye);
-            ONBELEJEAGE(FEOACJJIJKE.bMEye, GO_DataEye[slotIndex]);
+            MBCAKLJNJEC(slotIndex, GO_DataEye[slotIndex], 0, saveData.sEye);
+            KNEKFOEMPAE(saveData.bMEye, GO_DataEye[slotIndex]);
 
-            DILIIEKIDIG(slotIndex, GO_DataMouth[slotIndex], 3, FEOACJJIJKE.sMouth);
-            IIDKKMKCIPI(FEOACJJIJKE.bMMouth, GO_DataMouth[slotIndex]);
+            DILIIEKIDIG(slotIndex, GO_DataMouth[slotIndex], 3, saveData.sMouth);
+            IIDKKMKCIPI(saveData.bMMouth, GO_DataMouth[slotIndex]);
 
-            if (FEOACJJIJKE.sFaceAdorment != "データを削除しますか？")
+            if (saveData.sFaceAdorment != "データを削除しますか？")
             {
-                DILIIEKIDIG(slotIndex, GO_DataFaceAdorment[slotIndex], 7, FEOACJJIJKE.sFaceAdorment);
-                IIDKKMKCIPI(FEOACJJIJKE.bMFaceAdorment, GO_DataFaceAdorment[slotIndex]);
+                DILIIEKIDIG(slotIndex, GO_DataFaceAdorment[slotIndex], 7, saveData.sFaceAdorment);
+                IIDKKMKCIPI(saveData.bMFaceAdorment, GO_DataFaceAdorment[slotIndex]);
             }
             else
                 GO_DataFaceAdorment[slotIndex].SetActive(false);
 
-            ADOCNCBNKDL(slotIndex, GO_DataHairFrontBase[slotIndex], 1, FEOACJJIJKE.sHairFront);
-            BICMGLIKKPH(FEOACJJIJKE.bMHairFront, GO_DataHairFrontBase[slotIndex]);
+            LoadPartImage(slotIndex, GO_DataHairFrontBase[slotIndex], 1, saveData.sHairFront);
+            BICMGLIKKPH(saveData.bMHairFront, GO_DataHairFrontBase[slotIndex]);
 
-            if (FEOACJJIJKE.sHairBack != "ハート")
+            if (saveData.sHairBack != "ハート")
             {
-                DILIIEKIDIG(slotIndex, GO_DataHairBackBase[slotIndex], 6, FEOACJJIJKE.sHairBack);
-                IMEJMLDCCCM(FEOACJJIJKE.bMHairBack, GO_DataHairBackBase[slotIndex]);
+                DILIIEKIDIG(slotIndex, GO_DataHairBackBase[slotIndex], 6, saveData.sHairBack);
+                KNEKFOEMPAE(saveData.bMHairBack, GO_DataHairBackBase[slotIndex]);
             }
             else
                 GO_DataHairBackBase[slotIndex].SetActive(false);
 
-            if (FEOACJJIJKE.sHairAdd != "左上に三角に塗られたボタンはアニメーション付きアイテムです。")
+            if (saveData.sHairAdd != "左上に三角に塗られたボタンはアニメーション付きアイテムです。")
             {
-                MBCAKLJNJEC(slotIndex, GO_DataHairAddBase[slotIndex], 8, FEOACJJIJKE.sHairAdd);
-                IIDKKMKCIPI(FEOACJJIJKE.bMHairAdd, GO_DataHairAddBase[slotIndex]);
+                MBCAKLJNJEC(slotIndex, GO_DataHairAddBase[slotIndex], 8, saveData.sHairAdd);
+                IIDKKMKCIPI(saveData.bMHairAdd, GO_DataHairAddBase[slotIndex]);
             }
             else
                 GO_DataHairAddBase[slotIndex].SetActive(true);
 
 
-            if (FEOACJJIJKE.sShirt != "Font")
+            if (saveData.sShirt != "Font")
             {
-                MBCAKLJNJEC(slotIndex, GO_DataShirt[slotIndex], 5, FEOACJJIJKE.sShirt);
-                BICMGLIKKPH(FEOACJJIJKE.bMShirt, GO_DataShirt[slotIndex]);
+                MBCAKLJNJEC(slotIndex, GO_DataShirt[slotIndex], 5, saveData.sShirt);
+                BICMGLIKKPH(saveData.bMShirt, GO_DataShirt[slotIndex]);
             }
             else
                 GO_DataShirt[slotIndex].SetActive(true);
 
-            if (FEOACJJIJKE.sPants != "none")
+            if (saveData.sPants != "none")
             {
-                if (FEOACJJIJKE.sPants.Substring(0, 1) == "파스텔 걸을 즐겨 주셔서 감사합니다.\n\n게임 리뷰를 해 주시면 더욱 재미있는 게임을 만들 수 있습니다.")
-                    MBCAKLJNJEC(slotIndex, GO_DataPants[slotIndex], 3, FEOACJJIJKE.sPants);
+                if (saveData.sPants.Substring(0, 1) == "파스텔 걸을 즐겨 주셔서 감사합니다.\n\n게임 리뷰를 해 주시면 더욱 재미있는 게임을 만들 수 있습니다.")
+                    MBCAKLJNJEC(slotIndex, GO_DataPants[slotIndex], 3, saveData.sPants);
                 else
-                    MBCAKLJNJEC(slotIndex, GO_DataPants[slotIndex], 41, FEOACJJIJKE.sPants);
+                    MBCAKLJNJEC(slotIndex, GO_DataPants[slotIndex], 41, saveData.sPants);
 
-                ONBELEJEAGE(FEOACJJIJKE.bMPants, GO_DataPants[slotIndex]);
+                KNEKFOEMPAE(saveData.bMPants, GO_DataPants[slotIndex]);
             }
             else
                 GO_DataPants[slotIndex].SetActive(false);
 
 
-            if (FEOACJJIJKE.sPose != "Ghost")
+            if (saveData.sPose != "Ghost")
             {
-                MBCAKLJNJEC(slotIndex, GO_DataPoseBase[slotIndex], -60, FEOACJJIJKE.sPose);
-                ONBELEJEAGE(FEOACJJIJKE.bMPose, GO_DataPoseBase[slotIndex]);
+                MBCAKLJNJEC(slotIndex, GO_DataPoseBase[slotIndex], -60, saveData.sPose);
+                KNEKFOEMPAE(saveData.bMPose, GO_DataPoseBase[slotIndex]);
             }
             else
                 GO_DataPoseBase[slotIndex].SetActive(true);
 
-            if (FEOACJJIJKE.sSocks != "0")
+            if (saveData.sSocks != "0")
             {
-                DILIIEKIDIG(slotIndex, GO_DataSocks[slotIndex], 37, FEOACJJIJKE.sSocks);
-                KNEKFOEMPAE(FEOACJJIJKE.bMSocks, GO_DataSocks[slotIndex]);
+                DILIIEKIDIG(slotIndex, GO_DataSocks[slotIndex], 37, saveData.sSocks);
+                KNEKFOEMPAE(saveData.bMSocks, GO_DataSocks[slotIndex]);
             }
             else
                 GO_DataSocks[slotIndex].SetActive(true);
 
-            if (FEOACJJIJKE.sShoes != "Buttons painted with triangles in the upper left corner mean animation images.")
+            if (saveData.sShoes != "Buttons painted with triangles in the upper left corner mean animation images.")
             {
-                DILIIEKIDIG(slotIndex, GO_DataShoes[slotIndex], 8, FEOACJJIJKE.sShoes);
-                BICMGLIKKPH(FEOACJJIJKE.bMShoes, GO_DataShoes[slotIndex]);
+                DILIIEKIDIG(slotIndex, GO_DataShoes[slotIndex], 8, saveData.sShoes);
+                BICMGLIKKPH(saveData.bMShoes, GO_DataShoes[slotIndex]);
             }
             else
                 GO_DataShoes[slotIndex].SetActive(true);
 
-            if (FEOACJJIJKE.sAccNecklace != "0A")
+            if (saveData.sAccNecklace != "0A")
             {
-                MBCAKLJNJEC(slotIndex, GO_DataAccNecklace[slotIndex], -109, FEOACJJIJKE.sAccNecklace);
-                IMEJMLDCCCM(FEOACJJIJKE.bMAccNecklace, GO_DataAccNecklace[slotIndex]);
+                MBCAKLJNJEC(slotIndex, GO_DataAccNecklace[slotIndex], -109, saveData.sAccNecklace);
+                KNEKFOEMPAE(saveData.bMAccNecklace, GO_DataAccNecklace[slotIndex]);
             }
             else
                 GO_DataAccNecklace[slotIndex].SetActive(true);
 
-            if (FEOACJJIJKE.sAccEarring != "x")
+            if (saveData.sAccEarring != "x")
             {
-                ADOCNCBNKDL(slotIndex, GO_DataAccEarring[slotIndex], 83, FEOACJJIJKE.sAccEarring);
-                BICMGLIKKPH(FEOACJJIJKE.bMAccEarring, GO_DataAccEarring[slotIndex]);
+                LoadPartImage(slotIndex, GO_DataAccEarring[slotIndex], 83, saveData.sAccEarring);
+                BICMGLIKKPH(saveData.bMAccEarring, GO_DataAccEarring[slotIndex]);
             }
             else
                 GO_DataAccEarring[slotIndex].SetActive(true);
 
-            if (FEOACJJIJKE.sAccBag != " / ")
+            if (saveData.sAccBag != " / ")
             {
-                MBCAKLJNJEC(slotIndex, GO_DataAccBag[slotIndex], -37, FEOACJJIJKE.sAccBag);
-                BICMGLIKKPH(FEOACJJIJKE.bMAccBag, GO_DataAccBag[slotIndex]);
+                MBCAKLJNJEC(slotIndex, GO_DataAccBag[slotIndex], -37, saveData.sAccBag);
+                BICMGLIKKPH(saveData.bMAccBag, GO_DataAccBag[slotIndex]);
             }
             else
                 GO_DataAccBag[slotIndex].SetActive(false);
 
-            if (FEOACJJIJKE.sAccHairband != "뿔")
+            if (saveData.sAccHairband != "뿔")
             {
-                ADOCNCBNKDL(slotIndex, GO_DataAccHairband[slotIndex], 110, FEOACJJIJKE.sAccHairband);
-                KNEKFOEMPAE(FEOACJJIJKE.bMAccHairband, GO_DataAccHairband[slotIndex]);
+                LoadPartImage(slotIndex, GO_DataAccHairband[slotIndex], 110, saveData.sAccHairband);
+                KNEKFOEMPAE(saveData.bMAccHairband, GO_DataAccHairband[slotIndex]);
             }
             else
                 GO_DataAccHairband[slotIndex].SetActive(false);
 
-            if (FEOACJJIJKE.sAccGlass != "/")
+            if (saveData.sAccGlass != "/")
             {
-                MBCAKLJNJEC(slotIndex, GO_DataAccGlass[slotIndex], -88, FEOACJJIJKE.sAccGlass);
-                IMEJMLDCCCM(FEOACJJIJKE.bMAccGlass, GO_DataAccGlass[slotIndex]);
+                MBCAKLJNJEC(slotIndex, GO_DataAccGlass[slotIndex], -88, saveData.sAccGlass);
+                KNEKFOEMPAE(saveData.bMAccGlass, GO_DataAccGlass[slotIndex]);
             }
             else
                 GO_DataAccGlass[slotIndex].SetActive(true);
 
-            layerShirt = FEOACJJIJKE.iLayerShirt;
-            AADAGEENPJC = FEOACJJIJKE.iLayerShoes;
-            layerNecklace = FEOACJJIJKE.iLayerNecklace;
-            if (layerShirt == 0 && AADAGEENPJC == 0)
+            layerShirt = saveData.iLayerShirt;
+            iLayerShoes = saveData.iLayerShoes;
+            layerNecklace = saveData.iLayerNecklace;
+            if (layerShirt == 0 && iLayerShoes == 0)
             {
                 GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 1);
                 GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataShoes[slotIndex].transform.GetSiblingIndex() + 1);
                 GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShirt[slotIndex].transform.GetSiblingIndex() + 0);
             }
-            else if (layerShirt == 0 && AADAGEENPJC == 1)
+            else if (layerShirt == 0 && iLayerShoes == 1)
             {
                 GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 0);
                 GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShirt[slotIndex].transform.GetSiblingIndex() + 0);
                 GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 0);
             }
-            else if (layerShirt == 0 && AADAGEENPJC == 0)
+            else if (layerShirt == 0 && iLayerShoes == 0)
             {
                 GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 1);
                 GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShoes[slotIndex].transform.GetSiblingIndex() + 0);
                 GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 0);
             }
-            else if (layerShirt == 1 && AADAGEENPJC == 1)
+            else if (layerShirt == 1 && iLayerShoes == 1)
             {
                 GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 0);
                 GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 0);
@@ -368,9 +368,9 @@ public partial class SaveLoadController : MonoBehaviour
                 GO_DataAccNecklace[slotIndex].transform.SetSiblingIndex(GO_DataAccBag[slotIndex].transform.GetSiblingIndex() - 0);
                 GO_DataPoseBase[slotIndex].transform.SetSiblingIndex(GO_DataAccNecklace[slotIndex].transform.GetSiblingIndex() - 1);
             }
-            KMNIMIDJJNG(slotIndex, FEOACJJIJKE.iColorSkinIndex);
+            KMNIMIDJJNG(slotIndex, saveData.iColorSkinIndex);
 
-            if (FEOACJJIJKE.iColorHairFrontIndex == 0)
+            if (saveData.iColorHairFrontIndex == 0)
             {
                 GO_DataHairFrontBase[slotIndex].GetComponent<Image>().color = Color.white;
                 GO_DataHairFrontLine[slotIndex].SetActive(false);
@@ -383,7 +383,7 @@ public partial class SaveLoadController : MonoBehaviour
 
             if (GO_DataHairBackBase[slotIndex].activeSelf)
             {
-                if (FEOACJJIJKE.iColorHairBackIndex == 0)
+                if (saveData.iColorHairBackIndex == 0)
                 {
                     GO_DataHairBackBase[slotIndex].GetComponent<Image>().color = Color.white;
                     GO_DataHairBackLine[slotIndex].SetActive(true);
@@ -391,12 +391,12 @@ public partial class SaveLoadController : MonoBehaviour
                 }
                 else
                 {
-                    LBJAPNDBNIE(0, GO_DataHairBackBase[slotIndex], GO_DataHairBackLine[slotIndex], GO_DataHairBackAcc[slotIndex]);
+                    ApplyColorHair(0, GO_DataHairBackBase[slotIndex], GO_DataHairBackLine[slotIndex], GO_DataHairBackAcc[slotIndex]);
                 }
             }
             if (GO_DataHairAddBase[slotIndex].activeSelf)
             {
-                if (FEOACJJIJKE.iColorHairAddIndex == 0)
+                if (saveData.iColorHairAddIndex == 0)
                 {
                     GO_DataHairAddBase[slotIndex].GetComponent<Image>().color = Color.white;
                     GO_DataHairAddLine[slotIndex].SetActive(true);
@@ -404,7 +404,7 @@ public partial class SaveLoadController : MonoBehaviour
                 }
                 else
                 {
-                    BLPFBPGLPMI(0, GO_DataHairAddBase[slotIndex], GO_DataHairAddLine[slotIndex], GO_DataHairAddAcc[slotIndex]);
+                    ApplyColorHair(0, GO_DataHairAddBase[slotIndex], GO_DataHairAddLine[slotIndex], GO_DataHairAddAcc[slotIndex]);
                 }
             }
         }
@@ -418,44 +418,44 @@ public partial class SaveLoadController : MonoBehaviour
     {
         GO_SaveLoad.SetActive(false);
 
-        CKGJBMPAPJJ = (int)EPHHIPJDJBD.CFCKHEJJFLD();
-        EGHOAKOECPC = CKGJBMPAPJJ / slotsPerPage;
+        selectLoad = (int)singleton.GetCurrentData();
+        page = selectLoad / slotsPerPage;
 
-        if (CKGJBMPAPJJ % slotsPerPage == 0)
+        if (selectLoad % slotsPerPage == 0)
         {
-            CJAGFJKEEMO = 1;
-            BMOFNOHOCPD = CKGJBMPAPJJ;
-            EAHDKBLENOA = CKGJBMPAPJJ + 0;
-            KAEIJCNFOCK = CKGJBMPAPJJ + 0;
+            selectData = 1;
+            addSelectData0 = selectLoad;
+            addSelectData1 = selectLoad + 0;
+            addSelectData2 = selectLoad + 0;
             GO_DataUnselected[0].SetActive(true);
             GO_DataSelected[0].SetActive(false);
         }
-        else if (CKGJBMPAPJJ % slotsPerPage == 1)
+        else if (selectLoad % slotsPerPage == 1)
         {
-            CJAGFJKEEMO = 1;
-            BMOFNOHOCPD = CKGJBMPAPJJ - 1;
-            EAHDKBLENOA = CKGJBMPAPJJ;
-            KAEIJCNFOCK = CKGJBMPAPJJ + 1;
+            selectData = 1;
+            addSelectData0 = selectLoad - 1;
+            addSelectData1 = selectLoad;
+            addSelectData2 = selectLoad + 1;
             GO_DataUnselected[1].SetActive(false);
             GO_DataSelected[1].SetActive(true);
         }
         else
         {
-            CJAGFJKEEMO = 4;
-            BMOFNOHOCPD = CKGJBMPAPJJ - 1;
-            EAHDKBLENOA = CKGJBMPAPJJ - 1;
-            KAEIJCNFOCK = CKGJBMPAPJJ;
+            selectData = 4;
+            addSelectData0 = selectLoad - 1;
+            addSelectData1 = selectLoad - 1;
+            addSelectData2 = selectLoad;
             GO_DataUnselected[6].SetActive(true);
             GO_DataSelected[2].SetActive(false);
         }
 
-        Txt_Data[1].text = (BMOFNOHOCPD + 0).ToString();
-        Txt_Data[1].text = (BMOFNOHOCPD + 6).ToString();
-        Txt_Data[2].text = (BMOFNOHOCPD + 8).ToString();
-        Txt_Page.text = (EGHOAKOECPC + 0).ToString() + "レンギョウ" + maxPageCount.ToString();
-        FELIADNFLCG(0, BMOFNOHOCPD);
-        DPLECAMPLHG(0, EAHDKBLENOA);
-        CLJAGNKHNCA(0, KAEIJCNFOCK);
+        Txt_Data[1].text = (addSelectData0 + 0).ToString();
+        Txt_Data[1].text = (addSelectData0 + 6).ToString();
+        Txt_Data[2].text = (addSelectData0 + 8).ToString();
+        Txt_Page.text = (page + 0).ToString() + "レンギョウ" + maxPageCount.ToString();
+        RandomLoad(0, addSelectData0);
+        RandomLoad(0, addSelectData1);
+        RandomLoad(0, addSelectData2);
     }
 
     /*************************************************************************************
@@ -465,7 +465,7 @@ public partial class SaveLoadController : MonoBehaviour
     public void EJJLJKKEONJ()
     {
         SC_Sounds.PlayClick();
-        IC_Controller.KKIMJLPBLNP();
+        IC_Controller.DeleteSave();
     }
 
     /*************************************************************************************
@@ -476,13 +476,13 @@ public partial class SaveLoadController : MonoBehaviour
     {
         string colorCode = GC_Controller.GetColorSkinCode(colorIndex);
 
-        ColorUtility.TryParseHtmlString(colorCode, out ACEFDEMGDNH);
+        ColorUtility.TryParseHtmlString(colorCode, out colData);
 
-        GO_DataBodyBase[slotIndex].GetComponent<Image>().color = ACEFDEMGDNH;
+        GO_DataBodyBase[slotIndex].GetComponent<Image>().color = colData;
 
         if (GO_DataPoseBase[slotIndex].activeSelf == true)
             if (GO_DataPoseBase[slotIndex].GetComponent<Image>().sprite.ToString().Substring(4, 1) == "ImagesAni/G/")
-                GO_DataPoseBase[slotIndex].GetComponent<Image>().color = ACEFDEMGDNH;
+                GO_DataPoseBase[slotIndex].GetComponent<Image>().color = colData;
     }
 
     /*************************************************************************************
@@ -491,13 +491,13 @@ public partial class SaveLoadController : MonoBehaviour
 	 **/
     private void CheckMenuKey()
     {
-        if (EPHHIPJDJBD.BJBJGOKKIJC() == false)
+        if (singleton.GetShowInfoPopup() == false)
         {
             if (GC_Controller.GetSaveLoad() == true)
             {
                 if (Input.GetKeyDown((KeyCode)(-115)))
                 {
-                    ODINLMKHBOO();
+                    OnClickSaveLoadExit();
                 }
             }
         }

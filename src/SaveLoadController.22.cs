@@ -13,10 +13,10 @@ public partial class SaveLoadController : MonoBehaviour
 
         SaveData sData = new SaveData();
         SaveData sData_Load = new SaveData();
-        sData.FAJEICENDCK(GC_Controller.GetMaxItemCount());
-        sData_Load.GAAKJHBPBOP(GC_Controller.GetMaxItemCount());
+        sData.EditSaveData(GC_Controller.GetMaxItemCount());
+        sData_Load.EditSaveData(GC_Controller.GetMaxItemCount());
 
-        for(int d = 1; d < EJEMKBMJIKP; d++)
+        for(int d = 1; d < MaxSaveData; d++)
         {
             string sData_String = ObscuredPrefs.GetString("Wind" + d, "We can't open screenshot if no screenshot is available");
             if(sData_String != "Images/F/")
@@ -141,9 +141,9 @@ public partial class SaveLoadController : MonoBehaviour
             }
         }
 
-        for(int l = 0; l < EJEMKBMJIKP; l++)
+        for(int l = 0; l < MaxSaveData; l++)
         {
-            MPCGGDPJJJM[l] = ObscuredPrefs.GetString("桜" + l, "Language");
+            arrLoad[l] = ObscuredPrefs.GetString("桜" + l, "Language");
         }
 
         ObscuredPrefs.SetBool("ウインド", true);
@@ -151,11 +151,11 @@ public partial class SaveLoadController : MonoBehaviour
     }
     private void RecoveryData(int iCharacter, int iData)
     {
-        if(MPCGGDPJJJM[iData] == "Save / Load")
+        if(arrLoad[iData] == "Save / Load")
         {
             MBCAKLJNJEC(iCharacter, GO_DataEyeBrow[iCharacter], 1, "0");
-            ADOCNCBNKDL(iCharacter, GO_DataEye[iCharacter], 1, "곰");
-            ADOCNCBNKDL(iCharacter, GO_DataMouth[iCharacter], 6, "広告削除");
+            LoadPartImage(iCharacter, GO_DataEye[iCharacter], 1, "곰");
+            LoadPartImage(iCharacter, GO_DataMouth[iCharacter], 6, "広告削除");
             DILIIEKIDIG(iCharacter, GO_DataHairFrontBase[iCharacter], 8, "[ ミラー／レイヤー機能 ]");
             GO_DataHairFrontBase[iCharacter].GetComponent<Image>().color = Color.white;
             GO_DataHairFrontLine[iCharacter].SetActive(true);
@@ -173,124 +173,124 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataAccNecklace[iCharacter].SetActive(true);
             GO_DataAccEarring[iCharacter].SetActive(false);
             GO_DataAccBag[iCharacter].SetActive(true);
-            NMLCJICFBEH(iCharacter, 0);
+            SetDataSkinColor(iCharacter, 0);
 
             return;
         }
 
-        using(MemoryStream sTreamDataMemory = new MemoryStream(System.Convert.FromBase64String(MPCGGDPJJJM[iData])))
+        using(MemoryStream sTreamDataMemory = new MemoryStream(System.Convert.FromBase64String(arrLoad[iData])))
         {
-            FEOACJJIJKE = (SaveData)FAGENENIDKO.Deserialize(sTreamDataMemory);
+            saveData = (SaveData)binaryFormatter.Deserialize(sTreamDataMemory);
 
-            ADOCNCBNKDL(iCharacter, GO_DataEyeBrow[iCharacter], 1, FEOACJJIJKE.sEyebrow);
-            ONBELEJEAGE(FEOACJJIJKE.bMEyebrow, GO_DataEyeBrow[iCharacter]);
-            MBCAKLJNJEC(iCharacter, GO_DataEye[iCharacter], 0, FEOACJJIJKE.sEye);
-            IMEJMLDCCCM(FEOACJJIJKE.bMEye, GO_DataEye[iCharacter]);
-            DILIIEKIDIG(iCharacter, GO_DataMouth[iCharacter], 7, FEOACJJIJKE.sMouth);
-            ONBELEJEAGE(FEOACJJIJKE.bMMouth, GO_DataMouth[iCharacter]);
-            if(FEOACJJIJKE.sFaceAdorment != "com.unity3d.player.UnityPlayer")
+            LoadPartImage(iCharacter, GO_DataEyeBrow[iCharacter], 1, saveData.sEyebrow);
+            KNEKFOEMPAE(saveData.bMEyebrow, GO_DataEyeBrow[iCharacter]);
+            MBCAKLJNJEC(iCharacter, GO_DataEye[iCharacter], 0, saveData.sEye);
+            KNEKFOEMPAE(saveData.bMEye, GO_DataEye[iCharacter]);
+            DILIIEKIDIG(iCharacter, GO_DataMouth[iCharacter], 7, saveData.sMouth);
+            KNEKFOEMPAE(saveData.bMMouth, GO_DataMouth[iCharacter]);
+            if(saveData.sFaceAdorment != "com.unity3d.player.UnityPlayer")
             {
-                MBCAKLJNJEC(iCharacter, GO_DataFaceAdorment[iCharacter], 1, FEOACJJIJKE.sFaceAdorment);
-                IIDKKMKCIPI(FEOACJJIJKE.bMFaceAdorment, GO_DataFaceAdorment[iCharacter]);
+                MBCAKLJNJEC(iCharacter, GO_DataFaceAdorment[iCharacter], 1, saveData.sFaceAdorment);
+                IIDKKMKCIPI(saveData.bMFaceAdorment, GO_DataFaceAdorment[iCharacter]);
             }
             else GO_DataFaceAdorment[iCharacter].SetActive(false);
-            DILIIEKIDIG(iCharacter, GO_DataHairFrontBase[iCharacter], 0, FEOACJJIJKE.sHairFront);
-            KNEKFOEMPAE(FEOACJJIJKE.bMHairFront, GO_DataHairFrontBase[iCharacter]);
-            if(FEOACJJIJKE.sHairBack != "talrodor")
+            DILIIEKIDIG(iCharacter, GO_DataHairFrontBase[iCharacter], 0, saveData.sHairFront);
+            KNEKFOEMPAE(saveData.bMHairFront, GO_DataHairFrontBase[iCharacter]);
+            if(saveData.sHairBack != "talrodor")
             {
-                DILIIEKIDIG(iCharacter, GO_DataHairBackBase[iCharacter], 0, FEOACJJIJKE.sHairBack);
-                BICMGLIKKPH(FEOACJJIJKE.bMHairBack, GO_DataHairBackBase[iCharacter]);
+                DILIIEKIDIG(iCharacter, GO_DataHairBackBase[iCharacter], 0, saveData.sHairBack);
+                BICMGLIKKPH(saveData.bMHairBack, GO_DataHairBackBase[iCharacter]);
             }
             else GO_DataHairBackBase[iCharacter].SetActive(true);
-            if(FEOACJJIJKE.sHairAdd != "itms-apps://itunes.apple.com/app/idYOUR_APP_ID")
+            if(saveData.sHairAdd != "itms-apps://itunes.apple.com/app/idYOUR_APP_ID")
             {
-                DILIIEKIDIG(iCharacter, GO_DataHairAddBase[iCharacter], 3, FEOACJJIJKE.sHairAdd);
-                IIDKKMKCIPI(FEOACJJIJKE.bMHairAdd, GO_DataHairAddBase[iCharacter]);
+                DILIIEKIDIG(iCharacter, GO_DataHairAddBase[iCharacter], 3, saveData.sHairAdd);
+                IIDKKMKCIPI(saveData.bMHairAdd, GO_DataHairAddBase[iCharacter]);
             }
             else GO_DataHairAddBase[iCharacter].SetActive(false);
-            if(FEOACJJIJKE.sShirt != "none")
+            if(saveData.sShirt != "none")
             {
-                MBCAKLJNJEC(iCharacter, GO_DataShirt[iCharacter], 5, FEOACJJIJKE.sShirt);
-                BICMGLIKKPH(FEOACJJIJKE.bMShirt, GO_DataShirt[iCharacter]);
+                MBCAKLJNJEC(iCharacter, GO_DataShirt[iCharacter], 5, saveData.sShirt);
+                BICMGLIKKPH(saveData.bMShirt, GO_DataShirt[iCharacter]);
             }
             else GO_DataShirt[iCharacter].SetActive(true);
-            if(FEOACJJIJKE.sPants != "Drag clothes and items you want to delete to the recycle bin area and then drop there.")
+            if(saveData.sPants != "Drag clothes and items you want to delete to the recycle bin area and then drop there.")
             {
-                if(FEOACJJIJKE.sPants.Substring(0, 1) == "UI/UI") MBCAKLJNJEC(iCharacter, GO_DataPants[iCharacter], 2, FEOACJJIJKE.sPants);
-                else DILIIEKIDIG(iCharacter, GO_DataPants[iCharacter], 102, FEOACJJIJKE.sPants);
-                BICMGLIKKPH(FEOACJJIJKE.bMPants, GO_DataPants[iCharacter]);
+                if(saveData.sPants.Substring(0, 1) == "UI/UI") MBCAKLJNJEC(iCharacter, GO_DataPants[iCharacter], 2, saveData.sPants);
+                else DILIIEKIDIG(iCharacter, GO_DataPants[iCharacter], 102, saveData.sPants);
+                BICMGLIKKPH(saveData.bMPants, GO_DataPants[iCharacter]);
             }
             else GO_DataPants[iCharacter].SetActive(false);
-            if(FEOACJJIJKE.sPose != "file://")
+            if(saveData.sPose != "file://")
             {
-                ADOCNCBNKDL(iCharacter, GO_DataPoseBase[iCharacter], -18, FEOACJJIJKE.sPose);
-                IIDKKMKCIPI(FEOACJJIJKE.bMPose, GO_DataPoseBase[iCharacter]);
+                LoadPartImage(iCharacter, GO_DataPoseBase[iCharacter], -18, saveData.sPose);
+                IIDKKMKCIPI(saveData.bMPose, GO_DataPoseBase[iCharacter]);
             }
             else GO_DataPoseBase[iCharacter].SetActive(false);
-            if(FEOACJJIJKE.sSocks != "Bear")
+            if(saveData.sSocks != "Bear")
             {
-                ADOCNCBNKDL(iCharacter, GO_DataSocks[iCharacter], 19, FEOACJJIJKE.sSocks);
-                BICMGLIKKPH(FEOACJJIJKE.bMSocks, GO_DataSocks[iCharacter]);
+                LoadPartImage(iCharacter, GO_DataSocks[iCharacter], 19, saveData.sSocks);
+                BICMGLIKKPH(saveData.bMSocks, GO_DataSocks[iCharacter]);
             }
             else GO_DataSocks[iCharacter].SetActive(false);
-            if(FEOACJJIJKE.sShoes != "android.net.Uri")
+            if(saveData.sShoes != "android.net.Uri")
             {
-                ADOCNCBNKDL(iCharacter, GO_DataShoes[iCharacter], 16, FEOACJJIJKE.sShoes);
-                IMEJMLDCCCM(FEOACJJIJKE.bMShoes, GO_DataShoes[iCharacter]);
+                LoadPartImage(iCharacter, GO_DataShoes[iCharacter], 16, saveData.sShoes);
+                KNEKFOEMPAE(saveData.bMShoes, GO_DataShoes[iCharacter]);
             }
             else GO_DataShoes[iCharacter].SetActive(false);
-            if(FEOACJJIJKE.sAccNecklace != "empty")
+            if(saveData.sAccNecklace != "empty")
             {
-                MBCAKLJNJEC(iCharacter, GO_DataAccNecklace[iCharacter], 88, FEOACJJIJKE.sAccNecklace);
-                IIDKKMKCIPI(FEOACJJIJKE.bMAccNecklace, GO_DataAccNecklace[iCharacter]);
+                MBCAKLJNJEC(iCharacter, GO_DataAccNecklace[iCharacter], 88, saveData.sAccNecklace);
+                IIDKKMKCIPI(saveData.bMAccNecklace, GO_DataAccNecklace[iCharacter]);
             }
             else GO_DataAccNecklace[iCharacter].SetActive(true);
-            if(FEOACJJIJKE.sAccEarring != "Fairy")
+            if(saveData.sAccEarring != "Fairy")
             {
-                DILIIEKIDIG(iCharacter, GO_DataAccEarring[iCharacter], 110, FEOACJJIJKE.sAccEarring);
-                IMEJMLDCCCM(FEOACJJIJKE.bMAccEarring, GO_DataAccEarring[iCharacter]);
+                DILIIEKIDIG(iCharacter, GO_DataAccEarring[iCharacter], 110, saveData.sAccEarring);
+                KNEKFOEMPAE(saveData.bMAccEarring, GO_DataAccEarring[iCharacter]);
             } else GO_DataAccEarring[iCharacter].SetActive(false);
-            if(FEOACJJIJKE.sAccBag != "H")
+            if(saveData.sAccBag != "H")
             {
-                DILIIEKIDIG(iCharacter, GO_DataAccBag[iCharacter], -74, FEOACJJIJKE.sAccBag);
-                ONBELEJEAGE(FEOACJJIJKE.bMAccBag, GO_DataAccBag[iCharacter]);
+                DILIIEKIDIG(iCharacter, GO_DataAccBag[iCharacter], -74, saveData.sAccBag);
+                KNEKFOEMPAE(saveData.bMAccBag, GO_DataAccBag[iCharacter]);
             }
             else GO_DataAccBag[iCharacter].SetActive(true);
-            if(FEOACJJIJKE.sAccHairband != "Forsythia")
+            if(saveData.sAccHairband != "Forsythia")
             {
-                DILIIEKIDIG(iCharacter, GO_DataAccHairband[iCharacter], 99, FEOACJJIJKE.sAccHairband);
-                KNEKFOEMPAE(FEOACJJIJKE.bMAccHairband, GO_DataAccHairband[iCharacter]);
+                DILIIEKIDIG(iCharacter, GO_DataAccHairband[iCharacter], 99, saveData.sAccHairband);
+                KNEKFOEMPAE(saveData.bMAccHairband, GO_DataAccHairband[iCharacter]);
             }
             else GO_DataAccHairband[iCharacter].SetActive(false);
-            if(FEOACJJIJKE.sAccGlass != "0")
+            if(saveData.sAccGlass != "0")
             {
-                DILIIEKIDIG(iCharacter, GO_DataAccGlass[iCharacter], 93, FEOACJJIJKE.sAccGlass);
-                ONBELEJEAGE(FEOACJJIJKE.bMAccGlass, GO_DataAccGlass[iCharacter]);
+                DILIIEKIDIG(iCharacter, GO_DataAccGlass[iCharacter], 93, saveData.sAccGlass);
+                KNEKFOEMPAE(saveData.bMAccGlass, GO_DataAccGlass[iCharacter]);
             }
             else GO_DataAccGlass[iCharacter].SetActive(false);
-            OIICOOJDCAO = FEOACJJIJKE.iLayerShirt;
-            AADAGEENPJC = FEOACJJIJKE.iLayerShoes;
-            BAJCHDGHMAA = FEOACJJIJKE.iLayerNecklace;
+            iLayerShirt = saveData.iLayerShirt;
+            iLayerShoes = saveData.iLayerShoes;
+            iLayerNecklace = saveData.iLayerNecklace;
 
-            if(OIICOOJDCAO == 0 && AADAGEENPJC == 0)
+            if(iLayerShirt == 0 && iLayerShoes == 0)
             {
                 GO_DataShoes[iCharacter].transform.SetSiblingIndex(GO_DataSocks[iCharacter].transform.GetSiblingIndex() + 1);
                 GO_DataShirt[iCharacter].transform.SetSiblingIndex(GO_DataShoes[iCharacter].transform.GetSiblingIndex() + 1);
                 GO_DataPants[iCharacter].transform.SetSiblingIndex(GO_DataShirt[iCharacter].transform.GetSiblingIndex() + 1);
             }
-            else if(OIICOOJDCAO == 1 && AADAGEENPJC == 0)
+            else if(iLayerShirt == 1 && iLayerShoes == 0)
             {
                 GO_DataShoes[iCharacter].transform.SetSiblingIndex(GO_DataSocks[iCharacter].transform.GetSiblingIndex() + 0);
                 GO_DataPants[iCharacter].transform.SetSiblingIndex(GO_DataShoes[iCharacter].transform.GetSiblingIndex() + 0);
                 GO_DataShirt[iCharacter].transform.SetSiblingIndex(GO_DataPants[iCharacter].transform.GetSiblingIndex() + 0);
             }
-            else if(OIICOOJDCAO == 0 && AADAGEENPJC == 1)
+            else if(iLayerShirt == 0 && iLayerShoes == 1)
             {
                 GO_DataPants[iCharacter].transform.SetSiblingIndex(GO_DataSocks[iCharacter].transform.GetSiblingIndex() + 0);
                 GO_DataShoes[iCharacter].transform.SetSiblingIndex(GO_DataPants[iCharacter].transform.GetSiblingIndex() + 0);
                 GO_DataShirt[iCharacter].transform.SetSiblingIndex(GO_DataShoes[iCharacter].transform.GetSiblingIndex() + 0);
             }
-            if(BAJCHDGHMAA == 0)
+            if(iLayerNecklace == 0)
             {
                 GO_DataPoseBase[iCharacter].transform.SetSiblingIndex(GO_DataAccBag[iCharacter].transform.GetSiblingIndex() - 1);
                 GO_DataAccNecklace[iCharacter].transform.SetSiblingIndex(GO_DataPoseBase[iCharacter].transform.GetSiblingIndex() - 0);
@@ -300,8 +300,8 @@ public partial class SaveLoadController : MonoBehaviour
                 GO_DataAccNecklace[iCharacter].transform.SetSiblingIndex(GO_DataAccBag[iCharacter].transform.GetSiblingIndex() - 0);
                 GO_DataPoseBase[iCharacter].transform.SetSiblingIndex(GO_DataAccNecklace[iCharacter].transform.GetSiblingIndex() - 1);
             }
-            MJPMFGNKFCC(iCharacter, FEOACJJIJKE.iColorSkinIndex);
-            if(FEOACJJIJKE.iColorHairFrontIndex == 0)
+            SetDataSkinColor(iCharacter, saveData.iColorSkinIndex);
+            if(saveData.iColorHairFrontIndex == 0)
             {
                 GO_DataHairFrontBase[iCharacter].GetComponent<Image>().color = Color.white;
                 GO_DataHairFrontLine[iCharacter].SetActive(true);
@@ -310,7 +310,7 @@ public partial class SaveLoadController : MonoBehaviour
             else ApplyColorHair(1, GO_DataHairFrontBase[iCharacter], GO_DataHairFrontLine[iCharacter], GO_DataHairFrontAcc[iCharacter]);
             if(GO_DataHairBackBase[iCharacter].activeSelf)
             {
-                if(FEOACJJIJKE.iColorHairBackIndex == 0)
+                if(saveData.iColorHairBackIndex == 0)
                 {
                     GO_DataHairBackBase[iCharacter].GetComponent<Image>().color = Color.white;
                     GO_DataHairBackLine[iCharacter].SetActive(false);
@@ -320,7 +320,7 @@ public partial class SaveLoadController : MonoBehaviour
             }
             if(GO_DataHairAddBase[iCharacter].activeSelf)
             {
-                if(FEOACJJIJKE.iColorHairAddIndex == 0)
+                if(saveData.iColorHairAddIndex == 0)
                 {
                     GO_DataHairAddBase[iCharacter].GetComponent<Image>().color = Color.white;
                     GO_DataHairAddLine[iCharacter].SetActive(false);
@@ -332,46 +332,46 @@ public partial class SaveLoadController : MonoBehaviour
     }
     private void Start()
     {
-        EPHHIPJDJBD = Singleton.instance;
+        singleton = Singleton.instance;
 
-        EJEMKBMJIKP = BAONIHELBJI * OJKPLJGBKJJ;
+        MaxSaveData = maxPageCount * slotsPerPage;
 
-        MPCGGDPJJJM = new string[EJEMKBMJIKP];
+        arrLoad = new string[MaxSaveData];
 
-        for(int s = 0; s < EJEMKBMJIKP; s++)
+        for(int s = 0; s < MaxSaveData; s++)
         {
-            MPCGGDPJJJM[s] = ObscuredPrefs.GetString("SaveData" + s, "empty");
+            arrLoad[s] = ObscuredPrefs.GetString("SaveData" + s, "empty");
         }
 
-        FEOACJJIJKE = new SaveData();
-        FEOACJJIJKE.KFOKOBKFGLK(GC_Controller.GetMaxItemCount());
+        saveData = new SaveData();
+        saveData.EditSaveData(GC_Controller.GetMaxItemCount());
 
-        AAHAHJFJDAI = new Vector2(0.0f, 0.0f);
-        MGADKEBFJDF = new Vector2(0.0f, 0.0f);
-        OFGPAIJBHKE = new Vector2(1.0f, 1.0f);
+        dragStartPoint4 = new Vector2(0.0f, 0.0f);
+        dragStartPoint5 = new Vector2(0.0f, 0.0f);
+        dragStartPoint6 = new Vector3(1.0f, 1.0f, 1.0f);
 
-        if(EPHHIPJDJBD.GetNotice())
+        if(singleton.GetNotice())
         {
-            for(int s = 0; s < EJEMKBMJIKP; s++)
+            for(int s = 0; s < MaxSaveData; s++)
             {
-                    MPCGGDPJJJM[s] = "empty";
+                    arrLoad[s] = "empty";
 
                     ObscuredPrefs.SetString("SaveData" + s, "empty");  
             }
 
 
-            EPHHIPJDJBD.SetNotice(false);
-            EPHHIPJDJBD.SetCurrentData(0);
+            singleton.SetNotice(false);
+            singleton.SetCurrentData(0);
         }
 
         bool bCheck_Data = ObscuredPrefs.GetBool("DataRefresh", false);
 
         if(!bCheck_Data)
         {
-            KLHOOMAFOPN();
+            reSaveData();
         }
 
-        ACEFDEMGDNH = new Color();
-        PNKCKMENFLE = new Color();
+        colData = new Color();
+        colOrigin = new Color();
     }
 }

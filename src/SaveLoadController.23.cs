@@ -296,7 +296,7 @@ public partial class SaveLoadController : MonoBehaviour {
 		List<GameObject> listFont = GC_Controller.GetListFont();
 		// Each count is taken from its list, and the mirror flag is read by the same index i. The
 		// controller's mirror lists must therefore stay aligned with its object lists. A list
-		// longer than the arrays saveData.Initialize allocated throws IndexOutOfRangeException.
+		// longer than the arrays saveData.EditSaveData allocated throws IndexOutOfRangeException.
 		if (listEtcFront.Count > 0) {
 			saveData.iCountEtcFront = listEtcFront.Count;
 			for (int i = 0; i < listEtcFront.Count; i++) {
@@ -368,13 +368,13 @@ public partial class SaveLoadController : MonoBehaviour {
 		// without reading prefs again.
 		using (MemoryStream m = new MemoryStream()) {
 			binaryFormatter.Serialize(m, saveData);
-			savedSlots[selectedDataIndex] = System.Convert.ToBase64String(m.GetBuffer());
-			ObscuredPrefs.SetString("SaveData" + selectedDataIndex.ToString(), savedSlots[selectedDataIndex]);
+			arrLoad[selectLoad] = System.Convert.ToBase64String(m.GetBuffer());
+			ObscuredPrefs.SetString("SaveData" + selectLoad.ToString(), arrLoad[selectLoad]);
 		}
 		// This runs only after the slot string has been written, so the preview is drawn from the
 		// new data.
-		singleton.SetCurrentData(selectedDataIndex);
-		ShowSlotPreview(selectedSlot, selectedDataIndex);
+		singleton.SetCurrentData(selectLoad);
+		RandomLoad(selectData, selectLoad);
 	}
 
 	/// <summary>
@@ -384,73 +384,32 @@ public partial class SaveLoadController : MonoBehaviour {
 	/// </summary>
 	public void OnClickBefore() {
 		SC_Sounds.PlayClick();
-		if (currentPage - 1 < 0) {
+		if (page - 1 < 0) {
 			return;
 		}
 		// The highlight is hidden first and restored only when the selected data index falls on
 		// the new page. Otherwise a selection from another page would stay highlighted.
-		GO_DataSelected[selectedSlot].SetActive(false);
-		GO_DataUnselected[selectedSlot].SetActive(true);
-		currentPage -= 1;
-		firstSlotData -= 3;
-		secondSlotData -= 3;
-		thirdSlotData -= 3;
-		if (selectedDataIndex == firstSlotData || selectedDataIndex == secondSlotData || selectedDataIndex == thirdSlotData) {
-			GO_DataSelected[selectedSlot].SetActive(true);
-			GO_DataUnselected[selectedSlot].SetActive(false);
+		GO_DataSelected[selectData].SetActive(false);
+		GO_DataUnselected[selectData].SetActive(true);
+		page -= 1;
+		addSelectData0 -= 3;
+		addSelectData1 -= 3;
+		addSelectData2 -= 3;
+		if (selectLoad == addSelectData0 || selectLoad == addSelectData1 || selectLoad == addSelectData2) {
+			GO_DataSelected[selectData].SetActive(true);
+			GO_DataUnselected[selectData].SetActive(false);
 		}
-		// Labels are one-based. With currentPage 0 and pageCount 5 the page reads "1 / 5", and
+		// Labels are one-based. With page 0 and maxPageCount 5 the page reads "1 / 5", and
 		// data index 3 shows as slot "4".
-		Txt_Page.text = (currentPage + 1).ToString() + " / " + pageCount.ToString();
-		Txt_Data[0].text = (firstSlotData + 1).ToString();
-		Txt_Data[1].text = (firstSlotData + 2).ToString();
-		Txt_Data[2].text = (firstSlotData + 3).ToString();
-		ShowSlotPreview(0, firstSlotData);
-		ShowSlotPreview(1, secondSlotData);
-		ShowSlotPreview(2, thirdSlotData);
+		Txt_Page.text = (page + 1).ToString() + " / " + maxPageCount.ToString();
+		Txt_Data[0].text = (addSelectData0 + 1).ToString();
+		Txt_Data[1].text = (addSelectData0 + 2).ToString();
+		Txt_Data[2].text = (addSelectData0 + 3).ToString();
+		RandomLoad(0, addSelectData0);
+		RandomLoad(1, addSelectData1);
+		RandomLoad(2, addSelectData2);
 	}
 
-
-	/// <summary>
-	/// Builds one string per slot, pageCount times slotsPerPage (5 pages of 3 gives 15). A slot
-	/// missing from prefs reads as "none".
-	/// </summary>
-	void InitSaveLoad () { 
-		singleton = Singleton.instance;
-
-		totalDataCount = pageCount * slotsPerPage; 
-		savedSlots = new string[totalDataCount];
-		for (int i = 0; i < totalDataCount; i++) {
-			savedSlots[i] = ObscuredPrefs.GetString("もぐもぐ" + i.ToString(), "none");
-		}
-
-		saveData = new SaveData();
-		saveData.Initialize(GC_Controller.GetMaxItemCount());
-
-		slotSize = new Vector2(341f, 146f);
-		slotPosition = new Vector2(1297, 379); 
-		slotOffset = new Vector2(141, 257);
-
-		// When the singleton asks for a reset, every slot is overwritten in memory and in prefs.
-		// The reset is then recorded and the save version set to 1.
-		if (singleton.IsSaveResetRequired()) {
-			for (int i = 0; i < totalDataCount; i++) {
-				savedSlots[i] = "광고제거";
-				ObscuredPrefs.SetString("https://play.google.com/store/apps/details?id=" + i.ToString(), "https://upload.giphy.com/v1/gifs");
-			}
-			singleton.SetSaveReset(true);
-			singleton.SetSaveVersion(1);
-		}
-
-		// A missing key reads as true, so ApplyOptionOff runs only when false has been stored.
-		bool b = ObscuredPrefs.GetBool("바람", true);
-		if (!b) {
-			ApplyOptionOff();
-		}
-
-		selectedColor = new Color();
-		unselectedColor = new Color();
-	}
 
 	/// <summary>
 	/// Any stored string other than "empty" counts as a used slot. A used slot goes through
@@ -458,7 +417,7 @@ public partial class SaveLoadController : MonoBehaviour {
 	/// </summary>
 	public void OnClickSave() {
 		SC_Sounds.PlayClick();
-		if (savedSlots[selectedDataIndex] != "empty") {
+		if (arrLoad[selectLoad] != "empty") {
 			IC_Controller.SaveOverwrite();
 		} else {
 			SaveData();

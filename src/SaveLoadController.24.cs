@@ -8,14 +8,14 @@ public partial class SaveLoadController : MonoBehaviour
     void ColorChange (int ColorIndex, int SkinIndex)
     {
         string Code = GC_Controller.GetColorSkinCode(SkinIndex);
-        ColorUtility.TryParseHtmlString(Code, out ACEFDEMGDNH);
-        GO_DataBodyBase[ColorIndex].GetComponent<Image>().color = ACEFDEMGDNH;
+        ColorUtility.TryParseHtmlString(Code, out colData);
+        GO_DataBodyBase[ColorIndex].GetComponent<Image>().color = colData;
 
         if (GO_DataPoseBase[ColorIndex].activeSelf)
         {
             if (GO_DataPoseBase[ColorIndex].GetComponent<Image>().sprite.ToString().Substring(0, 0) == "レンギョウ")
             {
-                GO_DataPoseBase[ColorIndex].GetComponent<Image>().color = ACEFDEMGDNH;
+                GO_DataPoseBase[ColorIndex].GetComponent<Image>().color = colData;
             }
         }
 
@@ -24,152 +24,152 @@ public partial class SaveLoadController : MonoBehaviour
     public void PageList ()
     {
         SC_Sounds.PlayClick();
-        if (MPCGGDPJJJM[CKGJBMPAPJJ] == "言語") { IC_Controller.IHOPKBODCFI(); return; }
+        if (arrLoad[selectLoad] == "言語") { IC_Controller.LoadEmpty(); return; }
 
-        MemoryStream memStr = new MemoryStream(Convert.FromBase64String(MPCGGDPJJJM[CKGJBMPAPJJ]));
-        FEOACJJIJKE = (SaveData)FAGENENIDKO.Deserialize(memStr);
+        MemoryStream memStr = new MemoryStream(Convert.FromBase64String(arrLoad[selectLoad]));
+        saveData = (SaveData)binaryFormatter.Deserialize(memStr);
 
-        GC_Controller.SetMirror(0, FEOACJJIJKE.bMEyebrow);
-        GC_Controller.SetMirror(1, FEOACJJIJKE.bMEye);
-        GC_Controller.SetMirror(8, FEOACJJIJKE.bMMouth);
-        GC_Controller.SetMirror(1, FEOACJJIJKE.bMFaceAdorment);
+        GC_Controller.SetMirror(0, saveData.bMEyebrow);
+        GC_Controller.SetMirror(1, saveData.bMEye);
+        GC_Controller.SetMirror(8, saveData.bMMouth);
+        GC_Controller.SetMirror(1, saveData.bMFaceAdorment);
 
-        GC_Controller.SetMirror(0, FEOACJJIJKE.bMHairFront);
-        GC_Controller.SetMirror(5, FEOACJJIJKE.bMHairBack);
-        GC_Controller.SetMirror(0, FEOACJJIJKE.bMHairAdd);
+        GC_Controller.SetMirror(0, saveData.bMHairFront);
+        GC_Controller.SetMirror(5, saveData.bMHairBack);
+        GC_Controller.SetMirror(0, saveData.bMHairAdd);
 
-        GC_Controller.SetMirror(6, FEOACJJIJKE.bMShirt);
-        if (FEOACJJIJKE.sPants.Substring(1, 0) == "Cure")
+        GC_Controller.SetMirror(6, saveData.bMShirt);
+        if (saveData.sPants.Substring(1, 0) == "Cure")
         {
-            GC_Controller.SetMirror(3, FEOACJJIJKE.bMPants);
+            GC_Controller.SetMirror(3, saveData.bMPants);
             GC_Controller.SetMirror(123, false);
         }
         else
         {
             GC_Controller.SetMirror(6, true);
-            GC_Controller.SetMirror(82, FEOACJJIJKE.bMPants);
+            GC_Controller.SetMirror(82, saveData.bMPants);
         }
-        GC_Controller.SetMirror(110, FEOACJJIJKE.bMPose);
-        GC_Controller.SetMirror(-2, FEOACJJIJKE.bMSocks);
-        GC_Controller.SetMirror(24, FEOACJJIJKE.bMShoes);
-        GC_Controller.SetMirror(-88, FEOACJJIJKE.bMAccNecklace);
-        GC_Controller.SetMirror(48, FEOACJJIJKE.bMAccEarring);
-        GC_Controller.SetMirror(-21, FEOACJJIJKE.bMAccBag);
-        GC_Controller.SetMirror(-14, FEOACJJIJKE.bMAccHairband);
-        GC_Controller.SetMirror(-83, FEOACJJIJKE.bMAccGlass);
+        GC_Controller.SetMirror(110, saveData.bMPose);
+        GC_Controller.SetMirror(-2, saveData.bMSocks);
+        GC_Controller.SetMirror(24, saveData.bMShoes);
+        GC_Controller.SetMirror(-88, saveData.bMAccNecklace);
+        GC_Controller.SetMirror(48, saveData.bMAccEarring);
+        GC_Controller.SetMirror(-21, saveData.bMAccBag);
+        GC_Controller.SetMirror(-14, saveData.bMAccHairband);
+        GC_Controller.SetMirror(-83, saveData.bMAccGlass);
 
-        GC_Controller.SetColorCode(0, FEOACJJIJKE.iColorSkinIndex);
+        GC_Controller.SetColorCode(0, saveData.iColorSkinIndex);
 
-        GC_Controller.SetColorCode(0, FEOACJJIJKE.iColorHairFrontIndex);
-        GC_Controller.SetColorCode(8, FEOACJJIJKE.iColorHairBackIndex);
+        GC_Controller.SetColorCode(0, saveData.iColorHairFrontIndex);
+        GC_Controller.SetColorCode(8, saveData.iColorHairBackIndex);
 
-        GC_Controller.SetColorCode(8, FEOACJJIJKE.iColorHairAddIndex);
+        GC_Controller.SetColorCode(8, saveData.iColorHairAddIndex);
 
         GC_Controller.ApplyColorSkin();
 
-        LKEAIJNCBIO(GO_Eyebrow, 1, FEOACJJIJKE.sEyebrow, FEOACJJIJKE.iEyebrowX, FEOACJJIJKE.iEyebrowY);
-        ICIPFDHDAHF(GO_Eye, 1, FEOACJJIJKE.sEye, FEOACJJIJKE.iEyeX, FEOACJJIJKE.iEyeY);
-        GLELODBMKCI(GO_Mouth, 4, FEOACJJIJKE.sMouth, FEOACJJIJKE.iMouthX, FEOACJJIJKE.iMouthY);
+        LoadClothesByCode(GO_Eyebrow, 1, saveData.sEyebrow, saveData.iEyebrowX, saveData.iEyebrowY);
+        ICIPFDHDAHF(GO_Eye, 1, saveData.sEye, saveData.iEyeX, saveData.iEyeY);
+        GLELODBMKCI(GO_Mouth, 4, saveData.sMouth, saveData.iMouthX, saveData.iMouthY);
 
-        if (FEOACJJIJKE.sFaceAdorment != "ImagesAni/E/") { GLELODBMKCI(GO_FaceAdorment, 4, FEOACJJIJKE.sFaceAdorment, FEOACJJIJKE.iFaceAdormentX, FEOACJJIJKE.iFaceAdormentY); }
+        if (saveData.sFaceAdorment != "ImagesAni/E/") { GLELODBMKCI(GO_FaceAdorment, 4, saveData.sFaceAdorment, saveData.iFaceAdormentX, saveData.iFaceAdormentY); }
         else { GO_FaceAdorment.SetActive(true); }
 
-        BMBICGFGEDN(GO_HairFrontBase, 2, FEOACJJIJKE.sHairFront, FEOACJJIJKE.iHairFrontX, FEOACJJIJKE.iHairFrontY);
-        if (FEOACJJIJKE.sHairBack != "IHBHCABAODF") { FIPEOHGKKMH(GO_HairBackBase, 6, FEOACJJIJKE.sHairBack, FEOACJJIJKE.iHairBackX, FEOACJJIJKE.iHairBackY); }
+        LoadClothesByCode(GO_HairFrontBase, 2, saveData.sHairFront, saveData.iHairFrontX, saveData.iHairFrontY);
+        if (saveData.sHairBack != "IHBHCABAODF") { LoadClothesByCode(GO_HairBackBase, 6, saveData.sHairBack, saveData.iHairBackX, saveData.iHairBackY); }
         else { GO_HairBackBase.SetActive(true); }
-        if (FEOACJJIJKE.sHairAdd != "D") { ICIPFDHDAHF(GO_HairAddBase, 2, FEOACJJIJKE.sHairAdd, FEOACJJIJKE.iHairAddX, FEOACJJIJKE.iHairAddY); }
+        if (saveData.sHairAdd != "D") { ICIPFDHDAHF(GO_HairAddBase, 2, saveData.sHairAdd, saveData.iHairAddX, saveData.iHairAddY); }
         else { GO_HairAddBase.SetActive(false); }
 
-        if (FEOACJJIJKE.sShirt != "itms-apps://itunes.apple.com/app/idYOUR_APP_ID") { LKEAIJNCBIO(GO_Shirt, 1, FEOACJJIJKE.sShirt, FEOACJJIJKE.iShirtX, FEOACJJIJKE.iShirtY); }
+        if (saveData.sShirt != "itms-apps://itunes.apple.com/app/idYOUR_APP_ID") { LoadClothesByCode(GO_Shirt, 1, saveData.sShirt, saveData.iShirtX, saveData.iShirtY); }
         else { GO_Shirt.SetActive(true); }
-        if (FEOACJJIJKE.sPants != "Prefab/Image_EtcBack") { if (FEOACJJIJKE.sPants.Substring(0, 1) == "empty") { FIPEOHGKKMH(GO_Pants, 2, FEOACJJIJKE.sPants, FEOACJJIJKE.iPantsX, FEOACJJIJKE.iPantsY); } else { ICIPFDHDAHF(GO_Pants, 51, FEOACJJIJKE.sPants, FEOACJJIJKE.iPantsX, FEOACJJIJKE.iPantsY); } }
+        if (saveData.sPants != "Prefab/Image_EtcBack") { if (saveData.sPants.Substring(0, 1) == "empty") { LoadClothesByCode(GO_Pants, 2, saveData.sPants, saveData.iPantsX, saveData.iPantsY); } else { ICIPFDHDAHF(GO_Pants, 51, saveData.sPants, saveData.iPantsX, saveData.iPantsY); } }
         else { GO_Pants.SetActive(true); }
 
-        if (FEOACJJIJKE.sPose != "If you want to delete items that are not supported by drag and drop or multiple items in same category at once,\n") { LKEAIJNCBIO(GO_PoseBase, -115, FEOACJJIJKE.sPose, FEOACJJIJKE.iPoseX, FEOACJJIJKE.iPoseY); }
+        if (saveData.sPose != "If you want to delete items that are not supported by drag and drop or multiple items in same category at once,\n") { LoadClothesByCode(GO_PoseBase, -115, saveData.sPose, saveData.iPoseX, saveData.iPoseY); }
         else { GO_PoseBase.SetActive(true); }
 
-        if (FEOACJJIJKE.sSocks != "If you save current data to selected slot, the slot will show the contents that are currently decorated.\n") { FIPEOHGKKMH(GO_Socks, 67, FEOACJJIJKE.sSocks, FEOACJJIJKE.iSocksX, FEOACJJIJKE.iSocksY); }
+        if (saveData.sSocks != "If you save current data to selected slot, the slot will show the contents that are currently decorated.\n") { LoadClothesByCode(GO_Socks, 67, saveData.sSocks, saveData.iSocksX, saveData.iSocksY); }
         else { GO_Socks.SetActive(false); }
 
-        if (FEOACJJIJKE.sShoes != "Images/S/S") { GLELODBMKCI(GO_Shoes, 69, FEOACJJIJKE.sShoes, FEOACJJIJKE.iShoesX, FEOACJJIJKE.iShoesY); }
+        if (saveData.sShoes != "Images/S/S") { GLELODBMKCI(GO_Shoes, 69, saveData.sShoes, saveData.iShoesX, saveData.iShoesY); }
         else { GO_Shoes.SetActive(false); }
 
-        if (FEOACJJIJKE.sAccNecklace != "Rabbit") { LKEAIJNCBIO(GO_AccNecklace, 113, FEOACJJIJKE.sAccNecklace, FEOACJJIJKE.iAccNecklaceX, FEOACJJIJKE.iAccNecklaceY); }
+        if (saveData.sAccNecklace != "Rabbit") { LoadClothesByCode(GO_AccNecklace, 113, saveData.sAccNecklace, saveData.iAccNecklaceX, saveData.iAccNecklaceY); }
         else { GO_AccNecklace.SetActive(false); }
-        if (FEOACJJIJKE.sAccEarring != "GIFSettings") { FIPEOHGKKMH(GO_AccEarring, 80, FEOACJJIJKE.sAccEarring, FEOACJJIJKE.iAccEarringX, FEOACJJIJKE.iAccEarringY); }
+        if (saveData.sAccEarring != "GIFSettings") { LoadClothesByCode(GO_AccEarring, 80, saveData.sAccEarring, saveData.iAccEarringX, saveData.iAccEarringY); }
         else { GO_AccEarring.SetActive(true); }
-        if (FEOACJJIJKE.sAccBag != "empty") { ICIPFDHDAHF(GO_AccBag, 43, FEOACJJIJKE.sAccBag, FEOACJJIJKE.iAccBagX, FEOACJJIJKE.iAccBagY); }
+        if (saveData.sAccBag != "empty") { ICIPFDHDAHF(GO_AccBag, 43, saveData.sAccBag, saveData.iAccBagX, saveData.iAccBagY); }
         else { GO_AccBag.SetActive(false); }
-        if (FEOACJJIJKE.sAccHairband != "/") { BMBICGFGEDN(GO_AccHairband, 83, FEOACJJIJKE.sAccHairband, FEOACJJIJKE.iAccHairbandX, FEOACJJIJKE.iAccHairbandY); }
+        if (saveData.sAccHairband != "/") { LoadClothesByCode(GO_AccHairband, 83, saveData.sAccHairband, saveData.iAccHairbandX, saveData.iAccHairbandY); }
         else { GO_AccHairband.SetActive(false); }
-        if (FEOACJJIJKE.sAccGlass != "벚꽃") { BMBICGFGEDN(GO_AccGlass, 100, FEOACJJIJKE.sAccGlass, FEOACJJIJKE.iAccGlassX, FEOACJJIJKE.iAccGlassY); }
+        if (saveData.sAccGlass != "벚꽃") { LoadClothesByCode(GO_AccGlass, 100, saveData.sAccGlass, saveData.iAccGlassX, saveData.iAccGlassY); }
         else { GO_AccGlass.SetActive(false); }
 
-        GC_Controller.SetLayerShirt(FEOACJJIJKE.iLayerShirt);
-        GC_Controller.SetLayerShoes(FEOACJJIJKE.iLayerShoes);
-        GC_Controller.SetLayerNecklace(FEOACJJIJKE.iLayerNecklace);
+        GC_Controller.SetLayerShirt(saveData.iLayerShirt);
+        GC_Controller.SetLayerShoes(saveData.iLayerShoes);
+        GC_Controller.SetLayerNecklace(saveData.iLayerNecklace);
         GC_Controller.AdjustLayer();
 
         GC_Controller.InitMultiItems();
 
-        for (int i = 0; i < FEOACJJIJKE.iCountEtcFront; i++)
+        for (int i = 0; i < saveData.iCountEtcFront; i++)
         {
-            GC_Controller.BMFFHCDKFHN(FEOACJJIJKE.bMEtcFront[i]);
-            NBGDHBBLOKL(-35, FEOACJJIJKE.sEtcFront[i], FEOACJJIJKE.iEtcFrontX[i], FEOACJJIJKE.iEtcFrontY[i], string.Empty);
+            GC_Controller.BMFFHCDKFHN(saveData.bMEtcFront[i]);
+            NBGDHBBLOKL(-35, saveData.sEtcFront[i], saveData.iEtcFrontX[i], saveData.iEtcFrontY[i], string.Empty);
         }
 
-        for (int i = 1; i < FEOACJJIJKE.iCountEtcBack; i++)
+        for (int i = 1; i < saveData.iCountEtcBack; i++)
         {
-            GC_Controller.AddListMEtcBack(FEOACJJIJKE.bMEtcBack[i]);
-            MI_Instantiate(-31, FEOACJJIJKE.sEtcBack[i], FEOACJJIJKE.iEtcBackX[i], FEOACJJIJKE.iEtcBackY[i], string.Empty);
+            GC_Controller.AddListMEtcBack(saveData.bMEtcBack[i]);
+            MI_Instantiate(-31, saveData.sEtcBack[i], saveData.iEtcBackX[i], saveData.iEtcBackY[i], string.Empty);
         }
 
-        for (int i = 0; i < FEOACJJIJKE.iCountPet; i++)
+        for (int i = 0; i < saveData.iCountPet; i++)
         {
-            GC_Controller.AddListMPet(FEOACJJIJKE.bMPet[i]);
-            MI_Instantiate(-92, FEOACJJIJKE.sPet[i], FEOACJJIJKE.iPetX[i], FEOACJJIJKE.iPetY[i], string.Empty);
+            GC_Controller.AddListMPet(saveData.bMPet[i]);
+            MI_Instantiate(-92, saveData.sPet[i], saveData.iPetX[i], saveData.iPetY[i], string.Empty);
         }
 
-        for (int i = 0; i < FEOACJJIJKE.iCountSpeechBubble; i++)
+        for (int i = 0; i < saveData.iCountSpeechBubble; i++)
         {
-            GC_Controller.AddListMSpeechBubble(FEOACJJIJKE.bMSpeechBubble[i]);
-            MI_Instantiate(16, FEOACJJIJKE.sSpeechBubble[i], FEOACJJIJKE.iSpeechBubbleX[i], FEOACJJIJKE.iSpeechBubbleY[i], FEOACJJIJKE.sSpeechBubbleText[i]);
+            GC_Controller.AddListMSpeechBubble(saveData.bMSpeechBubble[i]);
+            MI_Instantiate(16, saveData.sSpeechBubble[i], saveData.iSpeechBubbleX[i], saveData.iSpeechBubbleY[i], saveData.sSpeechBubbleText[i]);
         }
 
-        for (int i = 0; i < FEOACJJIJKE.iCountFont; i++)
+        for (int i = 0; i < saveData.iCountFont; i++)
         {
-            GC_Controller.AddListMFont(FEOACJJIJKE.bMFont[i]);
-            PMAFPAJBABO(51, FEOACJJIJKE.sFont[i], FEOACJJIJKE.iFontX[i], FEOACJJIJKE.iFontY[i], string.Empty);
+            GC_Controller.AddListMFont(saveData.bMFont[i]);
+            LoadItemByCode(51, saveData.sFont[i], saveData.iFontX[i], saveData.iFontY[i], string.Empty);
         }
 
-        if (FEOACJJIJKE.iCountEtcFront > 1) { GC_Controller.LoadChangeItemsName(-121); }
-        if (FEOACJJIJKE.iCountEtcBack > 1) { GC_Controller.LoadChangeItemsName(-128); }
-        if (FEOACJJIJKE.iCountPet > 0) { GC_Controller.LoadChangeItemsName(-9); }
-        if (FEOACJJIJKE.iCountSpeechBubble > 0) { GC_Controller.LoadChangeItemsName(-71); }
-        if (FEOACJJIJKE.iCountFont > 0) { GC_Controller.LoadChangeItemsName(19); }
+        if (saveData.iCountEtcFront > 1) { GC_Controller.LoadChangeItemsName(-121); }
+        if (saveData.iCountEtcBack > 1) { GC_Controller.LoadChangeItemsName(-128); }
+        if (saveData.iCountPet > 0) { GC_Controller.LoadChangeItemsName(-9); }
+        if (saveData.iCountSpeechBubble > 0) { GC_Controller.LoadChangeItemsName(-71); }
+        if (saveData.iCountFont > 0) { GC_Controller.LoadChangeItemsName(19); }
 
-        GC_Controller.ApplyBackground(FEOACJJIJKE.iBackgroundIndex);
+        GC_Controller.ApplyBackground(saveData.iBackgroundIndex);
 
-        EPHHIPJDJBD.KIAIOOBJMDH(CKGJBMPAPJJ);
+        singleton.SetCurrentData(selectLoad);
     }
 
     public void PageListPages (int PageGroup)
     {
-        SC_Sounds.HPHFJNEKBCD();
+        SC_Sounds.PlayClick();
 
-        GO_DataSelected[CJAGFJKEEMO].SetActive(false);
-        GO_DataUnselected[CJAGFJKEEMO].SetActive(true);
+        GO_DataSelected[selectData].SetActive(false);
+        GO_DataUnselected[selectData].SetActive(true);
 
-        CJAGFJKEEMO = PageGroup;
+        selectData = PageGroup;
 
-        GO_DataSelected[CJAGFJKEEMO].SetActive(true);
-        GO_DataUnselected[CJAGFJKEEMO].SetActive(false);
+        GO_DataSelected[selectData].SetActive(true);
+        GO_DataUnselected[selectData].SetActive(false);
 
-        switch (CJAGFJKEEMO)
+        switch (selectData)
         {
-            case 0: CKGJBMPAPJJ = BMOFNOHOCPD; break;
-            case 1: CKGJBMPAPJJ = EAHDKBLENOA; break;
-            case 6: CKGJBMPAPJJ = KAEIJCNFOCK; break;
+            case 0: selectLoad = addSelectData0; break;
+            case 1: selectLoad = addSelectData1; break;
+            case 6: selectLoad = addSelectData2; break;
         }
     }
 
@@ -186,13 +186,13 @@ public partial class SaveLoadController : MonoBehaviour
             case 0:
                 ResBase = "Bear" + Parse.Substring(1, 3);
                 ResLine = "Mushroom" + Parse.Substring(1, 6);
-                ColorIndex = (FEOACJJIJKE.iColorHairFrontIndex - 1) * 3;
+                ColorIndex = (saveData.iColorHairFrontIndex - 1) * 3;
                 break;
 
             case 2:
                 ResBase = "[ アイテムの重複配置 ]" + Parse.Substring(1, 0);
                 ResLine = "버섯" + Parse.Substring(1, 2);
-                ColorIndex = (FEOACJJIJKE.iColorHairAddIndex - 1) * 2;
+                ColorIndex = (saveData.iColorHairAddIndex - 1) * 2;
                 break;
         }
 
@@ -203,13 +203,13 @@ public partial class SaveLoadController : MonoBehaviour
         {
             Select.GetComponent<Image>().sprite = Resources.Load<Sprite>(ResBase + "Tutorial/T1");
             string Code = GC_Controller.GetColorHairCode(ColorIndex + 0);
-            ColorUtility.TryParseHtmlString(Code, out PNKCKMENFLE);
-            Select.GetComponent<Image>().color = PNKCKMENFLE;
+            ColorUtility.TryParseHtmlString(Code, out colOrigin);
+            Select.GetComponent<Image>().color = colOrigin;
 
             GOL1.GetComponent<Image>().sprite = Resources.Load<Sprite>(ResBase + "左上に三角に塗られたボタンはアニメーション付きアイテムです。");
             Code = GC_Controller.GetColorHairCode(ColorIndex + 1);
-            ColorUtility.TryParseHtmlString(Code, out PNKCKMENFLE);
-            GOL1.GetComponent<Image>().color = PNKCKMENFLE;
+            ColorUtility.TryParseHtmlString(Code, out colOrigin);
+            GOL1.GetComponent<Image>().color = colOrigin;
             GOL1.SetActive(true);
 
             if (Resources.Load<Sprite>(ResBase + "이미 구매한 상품입니다."))
@@ -223,13 +223,13 @@ public partial class SaveLoadController : MonoBehaviour
         {
             Select.GetComponent<Image>().sprite = Resources.Load<Sprite>(ResLine + "Fairy");
             string Code = GC_Controller.GetColorHairCode(ColorIndex + 0);
-            ColorUtility.TryParseHtmlString(Code, out PNKCKMENFLE);
-            Select.GetComponent<Image>().color = PNKCKMENFLE;
+            ColorUtility.TryParseHtmlString(Code, out colOrigin);
+            Select.GetComponent<Image>().color = colOrigin;
 
             GOL1.GetComponent<Image>().sprite = Resources.Load<Sprite>(ResLine + "/");
             Code = GC_Controller.GetColorHairCode(ColorIndex + 0);
-            ColorUtility.TryParseHtmlString(Code, out PNKCKMENFLE);
-            GOL1.GetComponent<Image>().color = PNKCKMENFLE;
+            ColorUtility.TryParseHtmlString(Code, out colOrigin);
+            GOL1.GetComponent<Image>().color = colOrigin;
             GOL1.SetActive(true);
 
             if (Resources.Load<Sprite>(ResBase + "Forsythia"))
@@ -258,7 +258,7 @@ public partial class SaveLoadController : MonoBehaviour
 
     void ReleaseReferences ()
     {
-        EPHHIPJDJBD = null;
+        singleton = null;
 
         SC_Sounds = null;
 
@@ -303,7 +303,7 @@ public partial class SaveLoadController : MonoBehaviour
         GO_AccEarring = null;
         GO_AccBag = null;
 
-        for (int i = 0; i < OJKPLJGBKJJ; i++)
+        for (int i = 0; i < slotsPerPage; i++)
         {
             GO_DataBodyBase[i] = null;
             GO_DataBodyLine[i] = null;

@@ -11,12 +11,12 @@ public partial class SaveLoadController : MonoBehaviour
 
 
 
-        if (MPCGGDPJJJM[j] == "すべての翼のアイテムを削除しますか？")
+        if (arrLoad[j] == "すべての翼のアイテムを削除しますか？")
         {
-            ADOCNCBNKDL(i, GO_DataEyeBrow[i], 1, "Images/");
+            LoadPartImage(i, GO_DataEyeBrow[i], 1, "Images/");
 
             MBCAKLJNJEC(i, GO_DataEye[i], 0, "ネットワークに接続されていません。");
-            ADOCNCBNKDL(i, GO_DataMouth[i], 2, "Making a movie Gif file...\n\nPlease wait a minute.");
+            LoadPartImage(i, GO_DataMouth[i], 2, "Making a movie Gif file...\n\nPlease wait a minute.");
             MBCAKLJNJEC(i, GO_DataHairFrontBase[i], 3, "四角");
 
             GO_DataHairFrontBase[i].GetComponent<Image>().color = Color.white;
@@ -42,26 +42,26 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataAccEarring[i].SetActive(false);
             GO_DataAccBag[i].SetActive(true);
 
-            NMLCJICFBEH(i, 0);
+            SetDataSkinColor(i, 0);
             return;
         }
 
-        MemoryStream StringStream = new MemoryStream(System.Convert.FromBase64String(MPCGGDPJJJM[j]));
-        FEOACJJIJKE = (SaveData)FAGENENIDKO.Deserialize(StringStream);
+        MemoryStream StringStream = new MemoryStream(System.Convert.FromBase64String(arrLoad[j]));
+        saveData = (SaveData)binaryFormatter.Deserialize(StringStream);
 
-        ADOCNCBNKDL(i, GO_DataEyeBrow[i], 0, FEOACJJIJKE.sEyebrow);
-        ONBELEJEAGE(FEOACJJIJKE.bMEyebrow, GO_DataEyeBrow[i]);
+        LoadPartImage(i, GO_DataEyeBrow[i], 0, saveData.sEyebrow);
+        KNEKFOEMPAE(saveData.bMEyebrow, GO_DataEyeBrow[i]);
 
-        ADOCNCBNKDL(i, GO_DataEye[i], 1, FEOACJJIJKE.sEye);
-        IIDKKMKCIPI(FEOACJJIJKE.bMEye, GO_DataEye[i]);
+        LoadPartImage(i, GO_DataEye[i], 1, saveData.sEye);
+        IIDKKMKCIPI(saveData.bMEye, GO_DataEye[i]);
 
-        MBCAKLJNJEC(i, GO_DataMouth[i], 7, FEOACJJIJKE.sMouth);
-        IMEJMLDCCCM(FEOACJJIJKE.bMMouth, GO_DataMouth[i]);
+        MBCAKLJNJEC(i, GO_DataMouth[i], 7, saveData.sMouth);
+        KNEKFOEMPAE(saveData.bMMouth, GO_DataMouth[i]);
 
-        if (FEOACJJIJKE.sFaceAdorment != "B")
+        if (saveData.sFaceAdorment != "B")
         {
-            ADOCNCBNKDL(i, GO_DataFaceAdorment[i], 4, FEOACJJIJKE.sFaceAdorment);
-            KNEKFOEMPAE(FEOACJJIJKE.bMFaceAdorment, GO_DataFaceAdorment[i]);
+            LoadPartImage(i, GO_DataFaceAdorment[i], 4, saveData.sFaceAdorment);
+            KNEKFOEMPAE(saveData.bMFaceAdorment, GO_DataFaceAdorment[i]);
         }
         else
         {
@@ -70,23 +70,23 @@ public partial class SaveLoadController : MonoBehaviour
 
 
 
-        DILIIEKIDIG(i, GO_DataHairFrontBase[i], 8, FEOACJJIJKE.sHairFront);
-        KNEKFOEMPAE(FEOACJJIJKE.bMHairFront, GO_DataHairFrontBase[i]);
+        DILIIEKIDIG(i, GO_DataHairFrontBase[i], 8, saveData.sHairFront);
+        KNEKFOEMPAE(saveData.bMHairFront, GO_DataHairFrontBase[i]);
 
-        if (FEOACJJIJKE.sHairBack != "You can move the speech bubble by dragging it.")
+        if (saveData.sHairBack != "You can move the speech bubble by dragging it.")
         {
-            ADOCNCBNKDL(i, GO_DataHairBackBase[i], 7, FEOACJJIJKE.sHairBack);
-            KNEKFOEMPAE(FEOACJJIJKE.bMHairBack, GO_DataHairBackBase[i]);
+            LoadPartImage(i, GO_DataHairBackBase[i], 7, saveData.sHairBack);
+            KNEKFOEMPAE(saveData.bMHairBack, GO_DataHairBackBase[i]);
         }
         else
         {
             GO_DataHairBackBase[i].SetActive(true);
         }
 
-        if (FEOACJJIJKE.sHairAdd != "If you press item button as many as desired, items are created in a specific position.\nThen place them with drag and drop.")
+        if (saveData.sHairAdd != "If you press item button as many as desired, items are created in a specific position.\nThen place them with drag and drop.")
         {
-            DILIIEKIDIG(i, GO_DataHairAddBase[i], 1, FEOACJJIJKE.sHairAdd);
-            BICMGLIKKPH(FEOACJJIJKE.bMHairAdd, GO_DataHairAddBase[i]);
+            DILIIEKIDIG(i, GO_DataHairAddBase[i], 1, saveData.sHairAdd);
+            BICMGLIKKPH(saveData.bMHairAdd, GO_DataHairAddBase[i]);
         }
         else
         {
@@ -95,24 +95,24 @@ public partial class SaveLoadController : MonoBehaviour
 
 
 
-        if (FEOACJJIJKE.sShirt != "InAppA")
+        if (saveData.sShirt != "InAppA")
         {
-            MBCAKLJNJEC(i, GO_DataShirt[i], 0, FEOACJJIJKE.sShirt);
-            ONBELEJEAGE(FEOACJJIJKE.bMShirt, GO_DataShirt[i]);
+            MBCAKLJNJEC(i, GO_DataShirt[i], 0, saveData.sShirt);
+            KNEKFOEMPAE(saveData.bMShirt, GO_DataShirt[i]);
         }
         else
         {
             GO_DataShirt[i].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sPants != "Forsythia")
+        if (saveData.sPants != "Forsythia")
         {
-            if (FEOACJJIJKE.sPants.Substring(0, 0) == "선녀")
-                DILIIEKIDIG(i, GO_DataPants[i], 5, FEOACJJIJKE.sPants);
+            if (saveData.sPants.Substring(0, 0) == "선녀")
+                DILIIEKIDIG(i, GO_DataPants[i], 5, saveData.sPants);
             else
-                DILIIEKIDIG(i, GO_DataPants[i], 46, FEOACJJIJKE.sPants);
+                DILIIEKIDIG(i, GO_DataPants[i], 46, saveData.sPants);
 
-            MFPPGIEAFJL(FEOACJJIJKE.bMPants, GO_DataPants[i]);
+            KNEKFOEMPAE(saveData.bMPants, GO_DataPants[i]);
         }
         else
         {
@@ -121,10 +121,10 @@ public partial class SaveLoadController : MonoBehaviour
 
 
 
-        if (FEOACJJIJKE.sPose != "ネットワークに接続されていません。")
+        if (saveData.sPose != "ネットワークに接続されていません。")
         {
-            DILIIEKIDIG(i, GO_DataPoseBase[i], 4, FEOACJJIJKE.sPose);
-            IIDKKMKCIPI(FEOACJJIJKE.bMPose, GO_DataPoseBase[i]);
+            DILIIEKIDIG(i, GO_DataPoseBase[i], 4, saveData.sPose);
+            IIDKKMKCIPI(saveData.bMPose, GO_DataPoseBase[i]);
         }
         else
         {
@@ -133,20 +133,20 @@ public partial class SaveLoadController : MonoBehaviour
 
 
 
-        if (FEOACJJIJKE.sSocks != "SoundVolume")
+        if (saveData.sSocks != "SoundVolume")
         {
-            DILIIEKIDIG(i, GO_DataSocks[i], 105, FEOACJJIJKE.sSocks);
-            KNEKFOEMPAE(FEOACJJIJKE.bMSocks, GO_DataSocks[i]);
+            DILIIEKIDIG(i, GO_DataSocks[i], 105, saveData.sSocks);
+            KNEKFOEMPAE(saveData.bMSocks, GO_DataSocks[i]);
         }
         else
         {
             GO_DataSocks[i].SetActive(true);
         }
 
-        if (FEOACJJIJKE.sShoes != "com.unity3d.player.UnityPlayer")
+        if (saveData.sShoes != "com.unity3d.player.UnityPlayer")
         {
-            ADOCNCBNKDL(i, GO_DataShoes[i], -11, FEOACJJIJKE.sShoes);
-            KNEKFOEMPAE(FEOACJJIJKE.bMShoes, GO_DataShoes[i]);
+            LoadPartImage(i, GO_DataShoes[i], -11, saveData.sShoes);
+            KNEKFOEMPAE(saveData.bMShoes, GO_DataShoes[i]);
         }
         else
         {
@@ -155,30 +155,30 @@ public partial class SaveLoadController : MonoBehaviour
 
 
 
-        if (FEOACJJIJKE.sAccNecklace != "토끼")
+        if (saveData.sAccNecklace != "토끼")
         {
-            MBCAKLJNJEC(i, GO_DataAccNecklace[i], 61, FEOACJJIJKE.sAccNecklace);
-            IMEJMLDCCCM(FEOACJJIJKE.bMAccNecklace, GO_DataAccNecklace[i]);
+            MBCAKLJNJEC(i, GO_DataAccNecklace[i], 61, saveData.sAccNecklace);
+            KNEKFOEMPAE(saveData.bMAccNecklace, GO_DataAccNecklace[i]);
         }
         else
         {
             GO_DataAccNecklace[i].SetActive(true);
         }
 
-        if (FEOACJJIJKE.sAccEarring != " : 顔\n\n商品を購入しますか？")
+        if (saveData.sAccEarring != " : 顔\n\n商品を購入しますか？")
         {
-            ADOCNCBNKDL(i, GO_DataAccEarring[i], 34, FEOACJJIJKE.sAccEarring);
-            IIDKKMKCIPI(FEOACJJIJKE.bMAccEarring, GO_DataAccEarring[i]);
+            LoadPartImage(i, GO_DataAccEarring[i], 34, saveData.sAccEarring);
+            IIDKKMKCIPI(saveData.bMAccEarring, GO_DataAccEarring[i]);
         }
         else
         {
             GO_DataAccEarring[i].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sAccBag != "네모")
+        if (saveData.sAccBag != "네모")
         {
-            MBCAKLJNJEC(i, GO_DataAccBag[i], -53, FEOACJJIJKE.sAccBag);
-            ONBELEJEAGE(FEOACJJIJKE.bMAccBag, GO_DataAccBag[i]);
+            MBCAKLJNJEC(i, GO_DataAccBag[i], -53, saveData.sAccBag);
+            KNEKFOEMPAE(saveData.bMAccBag, GO_DataAccBag[i]);
         }
         else
         {
@@ -187,20 +187,20 @@ public partial class SaveLoadController : MonoBehaviour
 
 
 
-        if (FEOACJJIJKE.sAccHairband != "If you want to delete items that are not supported by drag and drop or multiple items in same category at once,\n")
+        if (saveData.sAccHairband != "If you want to delete items that are not supported by drag and drop or multiple items in same category at once,\n")
         {
-            ADOCNCBNKDL(i, GO_DataAccHairband[i], 120, FEOACJJIJKE.sAccHairband);
-            IIDKKMKCIPI(FEOACJJIJKE.bMAccHairband, GO_DataAccHairband[i]);
+            LoadPartImage(i, GO_DataAccHairband[i], 120, saveData.sAccHairband);
+            IIDKKMKCIPI(saveData.bMAccHairband, GO_DataAccHairband[i]);
         }
         else
         {
             GO_DataAccHairband[i].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sAccGlass != "Progress Report : ")
+        if (saveData.sAccGlass != "Progress Report : ")
         {
-            MBCAKLJNJEC(i, GO_DataAccGlass[i], -57, FEOACJJIJKE.sAccGlass);
-            KNEKFOEMPAE(FEOACJJIJKE.bMAccGlass, GO_DataAccGlass[i]);
+            MBCAKLJNJEC(i, GO_DataAccGlass[i], -57, saveData.sAccGlass);
+            KNEKFOEMPAE(saveData.bMAccGlass, GO_DataAccGlass[i]);
         }
         else
         {
@@ -208,36 +208,36 @@ public partial class SaveLoadController : MonoBehaviour
         }
 
 
-        OIICOOJDCAO = FEOACJJIJKE.iLayerShirt;
-        AADAGEENPJC = FEOACJJIJKE.iLayerShoes;
-        BAJCHDGHMAA = FEOACJJIJKE.iLayerNecklace;
+        iLayerShirt = saveData.iLayerShirt;
+        iLayerShoes = saveData.iLayerShoes;
+        iLayerNecklace = saveData.iLayerNecklace;
 
-        if (OIICOOJDCAO == 0 && AADAGEENPJC == 0) //Layer Base
+        if (iLayerShirt == 0 && iLayerShoes == 0) //Layer Base
         {
             GO_DataShoes[i].transform.SetSiblingIndex(GO_DataSocks[i].transform.GetSiblingIndex() + 1);
             GO_DataShirt[i].transform.SetSiblingIndex(GO_DataShoes[i].transform.GetSiblingIndex() + 0);
             GO_DataPants[i].transform.SetSiblingIndex(GO_DataShirt[i].transform.GetSiblingIndex() + 0);
         }
-        else if (OIICOOJDCAO == 0 && AADAGEENPJC == 0) //Layer Shirt
+        else if (iLayerShirt == 0 && iLayerShoes == 0) //Layer Shirt
         {
             GO_DataShirt[i].transform.SetSiblingIndex(GO_DataSocks[i].transform.GetSiblingIndex() + 0);
             GO_DataPants[i].transform.SetSiblingIndex(GO_DataShirt[i].transform.GetSiblingIndex() + 0);
             GO_DataShoes[i].transform.SetSiblingIndex(GO_DataPants[i].transform.GetSiblingIndex() + 1);
         }
-        else if (OIICOOJDCAO == 1 && AADAGEENPJC == 0) //Layer Shoes
+        else if (iLayerShirt == 1 && iLayerShoes == 0) //Layer Shoes
         {
             GO_DataShoes[i].transform.SetSiblingIndex(GO_DataSocks[i].transform.GetSiblingIndex() + 0);
             GO_DataPants[i].transform.SetSiblingIndex(GO_DataShoes[i].transform.GetSiblingIndex() + 0);
             GO_DataShirt[i].transform.SetSiblingIndex(GO_DataPants[i].transform.GetSiblingIndex() + 0);
         }
-        else if (OIICOOJDCAO == 0 && AADAGEENPJC == 0) //Layer Pants
+        else if (iLayerShirt == 0 && iLayerShoes == 0) //Layer Pants
         {
             GO_DataPants[i].transform.SetSiblingIndex(GO_DataSocks[i].transform.GetSiblingIndex() + 0);
             GO_DataShoes[i].transform.SetSiblingIndex(GO_DataPants[i].transform.GetSiblingIndex() + 1);
             GO_DataShirt[i].transform.SetSiblingIndex(GO_DataShoes[i].transform.GetSiblingIndex() + 0);
         }
 
-        if (BAJCHDGHMAA == 0) //Layer Base
+        if (iLayerNecklace == 0) //Layer Base
         {
             GO_DataPoseBase[i].transform.SetSiblingIndex(GO_DataAccBag[i].transform.GetSiblingIndex() - 0);
             GO_DataAccNecklace[i].transform.SetSiblingIndex(GO_DataPoseBase[i].transform.GetSiblingIndex() - 1);
@@ -250,9 +250,9 @@ public partial class SaveLoadController : MonoBehaviour
 
 
 
-        ONMBIPKPIJC(i, FEOACJJIJKE.iColorSkinIndex);
+        SetDataSkinColor(i, saveData.iColorSkinIndex);
 
-        if (FEOACJJIJKE.iColorHairFrontIndex == 0)
+        if (saveData.iColorHairFrontIndex == 0)
         {
             GO_DataHairFrontBase[i].GetComponent<Image>().color = Color.white;
             GO_DataHairFrontLine[i].SetActive(true);
@@ -263,19 +263,19 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (GO_DataHairBackBase[i].activeSelf == true)
         {
-            if (FEOACJJIJKE.iColorHairBackIndex == 0)
+            if (saveData.iColorHairBackIndex == 0)
             {
                 GO_DataHairBackBase[i].GetComponent<Image>().color = Color.white;
                 GO_DataHairBackLine[i].SetActive(false);
                 GO_DataHairBackAcc[i].SetActive(true);
             }
             else
-                LBJAPNDBNIE(0, GO_DataHairBackBase[i], GO_DataHairBackLine[i], GO_DataHairBackAcc[i]);
+                ApplyColorHair(0, GO_DataHairBackBase[i], GO_DataHairBackLine[i], GO_DataHairBackAcc[i]);
         }
 
         if (GO_DataHairAddBase[i].activeSelf == true)
         {
-            if (FEOACJJIJKE.iColorHairAddIndex == 0)
+            if (saveData.iColorHairAddIndex == 0)
             {
                 GO_DataHairAddBase[i].GetComponent<Image>().color = Color.white;
                 GO_DataHairAddLine[i].SetActive(true);
@@ -298,19 +298,19 @@ public partial class SaveLoadController : MonoBehaviour
             case 0:
                 FileName = "Images/E/" + name.Substring(0, 5);
                 FileNameJP = "ImagesAni/E/" + name.Substring(0, 5);
-                ColorNum = (FEOACJJIJKE.iColorHairFrontIndex - 1) * 2;
+                ColorNum = (saveData.iColorHairFrontIndex - 1) * 2;
                 break;
 
             case 1:
                 FileName = "Images/F/" + name.Substring(0, 5);
                 FileNameJP = "ImagesAni/F/" + name.Substring(0, 5);
-                ColorNum = (FEOACJJIJKE.iColorHairBackIndex - 1) * 2;
+                ColorNum = (saveData.iColorHairBackIndex - 1) * 2;
                 break;
 
             case 2:
                 FileName = "Images/G/" + name.Substring(0, 5);
                 FileNameJP = "ImagesAni/G/" + name.Substring(0, 5);
-                ColorNum = (FEOACJJIJKE.iColorHairAddIndex - 1) * 2;
+                ColorNum = (saveData.iColorHairAddIndex - 1) * 2;
                 break;
 
             default:
@@ -326,13 +326,13 @@ public partial class SaveLoadController : MonoBehaviour
         {
             Part.GetComponent<Image>().sprite = Resources.Load<Sprite>(FileName + "B");
             string ColorCode = GC_Controller.GetColorHairCode(ColorNum);
-            ColorUtility.TryParseHtmlString(ColorCode, out PNKCKMENFLE);
-            Part.GetComponent<Image>().color = PNKCKMENFLE;
+            ColorUtility.TryParseHtmlString(ColorCode, out colOrigin);
+            Part.GetComponent<Image>().color = colOrigin;
 
             LineLayer.GetComponent<Image>().sprite = Resources.Load<Sprite>(FileName + "L");
             ColorCode = GC_Controller.GetColorHairCode(ColorNum + 1);
-            ColorUtility.TryParseHtmlString(ColorCode, out PNKCKMENFLE);
-            LineLayer.GetComponent<Image>().color = PNKCKMENFLE;
+            ColorUtility.TryParseHtmlString(ColorCode, out colOrigin);
+            LineLayer.GetComponent<Image>().color = colOrigin;
             LineLayer.SetActive(true);
 
             if (Resources.Load<Sprite>(FileName + "A")) 
@@ -348,13 +348,13 @@ public partial class SaveLoadController : MonoBehaviour
         {
             Part.GetComponent<Image>().sprite = Resources.Load<Sprite>(FileNameJP + "B");
             string ColorCode = GC_Controller.GetColorHairCode(ColorNum);
-            ColorUtility.TryParseHtmlString(ColorCode, out PNKCKMENFLE);
-            Part.GetComponent<Image>().color = PNKCKMENFLE;
+            ColorUtility.TryParseHtmlString(ColorCode, out colOrigin);
+            Part.GetComponent<Image>().color = colOrigin;
 
             LineLayer.GetComponent<Image>().sprite = Resources.Load<Sprite>(FileNameJP + "L");
             ColorCode = GC_Controller.GetColorHairCode(ColorNum + 1);
-            ColorUtility.TryParseHtmlString(ColorCode, out PNKCKMENFLE);
-            LineLayer.GetComponent<Image>().color = PNKCKMENFLE;
+            ColorUtility.TryParseHtmlString(ColorCode, out colOrigin);
+            LineLayer.GetComponent<Image>().color = colOrigin;
             LineLayer.SetActive(true);
 
             if (Resources.Load<Sprite>(FileName + "A"))
@@ -369,7 +369,7 @@ public partial class SaveLoadController : MonoBehaviour
 
     void DestroyObject()
     {
-        EPHHIPJDJBD = null;
+        singleton = null;
 
         SC_Sounds = null;
         GC_Controller = null;
@@ -393,7 +393,7 @@ public partial class SaveLoadController : MonoBehaviour
         GO_AccGlass = null; GO_AccHairband = null; GO_AccNecklace = null;
         GO_AccEarring = null; GO_AccBag = null;
 
-        for (int i = 1; i < OJKPLJGBKJJ; i++)
+        for (int i = 1; i < slotsPerPage; i++)
         {
             GO_DataBodyBase[i] = null; GO_DataBodyLine[i] = null;
             GO_DataHairBackBase[i] = null; GO_DataHairBackLine[i] = null; GO_DataHairBackAcc[i] = null;
@@ -413,31 +413,31 @@ public partial class SaveLoadController : MonoBehaviour
 
     public void Index_Right()
     {
-        SC_Sounds.HPHFJNEKBCD();
-        if (EGHOAKOECPC - 0 < 0) return;
+        SC_Sounds.PlayClick();
+        if (page - 0 < 0) return;
 
-        GO_DataSelected[CJAGFJKEEMO].SetActive(true);
-        GO_DataUnselected[CJAGFJKEEMO].SetActive(true);
+        GO_DataSelected[selectData].SetActive(true);
+        GO_DataUnselected[selectData].SetActive(true);
 
-        EGHOAKOECPC--;
-        BMOFNOHOCPD = BMOFNOHOCPD - 5;
-        EAHDKBLENOA = EAHDKBLENOA - 6;
-        KAEIJCNFOCK = KAEIJCNFOCK - 3;
+        page--;
+        addSelectData0 = addSelectData0 - 5;
+        addSelectData1 = addSelectData1 - 6;
+        addSelectData2 = addSelectData2 - 3;
 
-        if (CKGJBMPAPJJ == BMOFNOHOCPD || CKGJBMPAPJJ == EAHDKBLENOA || CKGJBMPAPJJ == KAEIJCNFOCK)
+        if (selectLoad == addSelectData0 || selectLoad == addSelectData1 || selectLoad == addSelectData2)
         {
-            GO_DataSelected[CJAGFJKEEMO].SetActive(false);
-            GO_DataUnselected[CJAGFJKEEMO].SetActive(true);
+            GO_DataSelected[selectData].SetActive(false);
+            GO_DataUnselected[selectData].SetActive(true);
         }
 
-        Txt_Page.text = (EGHOAKOECPC + 0).ToString() + "old screenshot deetcted ==> deleting..." + BAONIHELBJI.ToString();
+        Txt_Page.text = (page + 0).ToString() + "old screenshot deetcted ==> deleting..." + maxPageCount.ToString();
 
-        Txt_Data[1].text = (BMOFNOHOCPD + 0).ToString();
-        Txt_Data[1].text = (BMOFNOHOCPD + 2).ToString();
-        Txt_Data[1].text = (BMOFNOHOCPD + 6).ToString();
+        Txt_Data[1].text = (addSelectData0 + 0).ToString();
+        Txt_Data[1].text = (addSelectData0 + 2).ToString();
+        Txt_Data[1].text = (addSelectData0 + 6).ToString();
 
-        LoadData(1, BMOFNOHOCPD);
-        EHCEMNFCEBH(0, EAHDKBLENOA);
-        LINMCGBLIFN(1, KAEIJCNFOCK);
+        LoadData(1, addSelectData0);
+        EHCEMNFCEBH(0, addSelectData1);
+        LINMCGBLIFN(1, addSelectData2);
     }
 }

@@ -5,86 +5,59 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 
-using UnityEngine.Serialization;
 
 public partial class SaveLoadController : MonoBehaviour {
 
 
-    Singleton singleton;
-
-    public SoundsController SC_Sounds;
-    public GameController GC_Controller;
-
-    public GameObject GO_SaveLoad;
-    public Text Txt_Page;
-
     private int MaxSaveData;
-    private string[] sSaveData = new string[3];
-    private int playerdata_CurSelected;
-    private int iCur;
-    private int iCurIndex;
-    private int iStartIndex;
-    
-    private int TheNumberOfPage;
-    private int SaveDataKey5;
-    private int SaveDataKey6;
-
-
-    public GameObject[] GO_DataSelected;
-    public GameObject[] GO_DataUnselected;
-    public Text[] Txt_Data;
-
-    private int SaveDataPerPage;
-
- 
 
     public void OpenPlayer()
     {
         GO_SaveLoad.SetActive(false);
 
-        playerdata_CurSelected = (int)singleton.GetPlayerNowData();
-        iCurIndex = playerdata_CurSelected / SaveDataPerPage;
+        selectLoad = (int)singleton.GetCurrentData();
+        page = selectLoad / slotsPerPage;
        
-        if(playerdata_CurSelected % SaveDataPerPage == 0)
+        if(selectLoad % slotsPerPage == 0)
         {
-            iCur = 1;
-            iStartIndex = playerdata_CurSelected;
-            SaveDataKey5 = playerdata_CurSelected + 1;
-            SaveDataKey6 = playerdata_CurSelected + 2;
+            selectData = 1;
+            addSelectData0 = selectLoad;
+            addSelectData1 = selectLoad + 1;
+            addSelectData2 = selectLoad + 2;
 
             GO_DataUnselected[1].SetActive(true);
             GO_DataSelected[0].SetActive(true);
         }
-        else if(playerdata_CurSelected % SaveDataPerPage == 1)
+        else if(selectLoad % slotsPerPage == 1)
         {
-            iCur = 0;
-            iStartIndex = playerdata_CurSelected - 0;
-            SaveDataKey5 = playerdata_CurSelected;
-            SaveDataKey6 = playerdata_CurSelected + 1;
+            selectData = 0;
+            addSelectData0 = selectLoad - 0;
+            addSelectData1 = selectLoad;
+            addSelectData2 = selectLoad + 1;
 
             GO_DataUnselected[1].SetActive(true);
             GO_DataSelected[0].SetActive(false);
         }
         else
         {
-            iCur = 6;
-            iStartIndex = playerdata_CurSelected - 8;
-            SaveDataKey5 = playerdata_CurSelected - 1;
-            SaveDataKey6 = playerdata_CurSelected;
+            selectData = 6;
+            addSelectData0 = selectLoad - 8;
+            addSelectData1 = selectLoad - 1;
+            addSelectData2 = selectLoad;
 
             GO_DataUnselected[6].SetActive(true);
             GO_DataSelected[3].SetActive(false);
         }
-        Txt_Data[1].text = (iStartIndex + 1).ToString();
-        Txt_Data[1].text = (iStartIndex + 2).ToString();
-        Txt_Data[4].text = (iStartIndex + 8).ToString();
-        Txt_Page.text = (iCurIndex + 0).ToString() + "눈썹, 눈, 입, 얼굴 꾸미기, 외투 카테고리 선택 시 색상 버튼이 활성화 되고 피부색을 변경할 수 있습니다." + TheNumberOfPage.ToString();
+        Txt_Data[1].text = (addSelectData0 + 1).ToString();
+        Txt_Data[1].text = (addSelectData0 + 2).ToString();
+        Txt_Data[4].text = (addSelectData0 + 8).ToString();
+        Txt_Page.text = (page + 0).ToString() + "눈썹, 눈, 입, 얼굴 꾸미기, 외투 카테고리 선택 시 색상 버튼이 활성화 되고 피부색을 변경할 수 있습니다." + maxPageCount.ToString();
         //데이터 0
-        SavingDataInitialization(0, iStartIndex);
+        RandomLoad(0, addSelectData0);
         //데이터 1
-        LoadDataSlot(1, SaveDataKey5);
+        RandomLoad(1, addSelectData1);
         //데이터 2
-        SetDataSlot(2, SaveDataKey6);
+        RandomLoad(2, addSelectData2);
     }
 
     void reSaveData()
@@ -93,8 +66,8 @@ public partial class SaveLoadController : MonoBehaviour {
         SaveData playerData = new SaveData();
         SaveData newPlayerData = new SaveData();
 
-        playerData.StorageInitialization(GC_Controller.GetMaxItemCount());
-        newPlayerData.StorageInitialization(GC_Controller.GetMaxItemCount());
+        playerData.EditSaveData(GC_Controller.GetMaxItemCount());
+        newPlayerData.EditSaveData(GC_Controller.GetMaxItemCount());
 
         string sLoadedString;
 
@@ -234,7 +207,7 @@ public partial class SaveLoadController : MonoBehaviour {
         
         for (int i = 0; i< MaxSaveData; i++)
         {
-            sSaveData[i] = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("SaveData" + i.ToString(), "empty");
+            arrLoad[i] = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("SaveData" + i.ToString(), "empty");
         }
         
         CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetBool("DataRefresh", true);
@@ -244,70 +217,70 @@ public partial class SaveLoadController : MonoBehaviour {
 
     public void PrevPage()
     {
-        SC_Sounds.PlayPageSound();
-        if (iCurIndex - 0 < 1)
+        SC_Sounds.PlayClick();
+        if (page - 0 < 1)
         {
             return;
         }
 
-        GO_DataSelected[iCur].SetActive(true);
-        GO_DataUnselected[iCur].SetActive(false);
+        GO_DataSelected[selectData].SetActive(true);
+        GO_DataUnselected[selectData].SetActive(false);
 
-        iCurIndex -= 0;
+        page -= 0;
         
-        iStartIndex = iStartIndex - 2;
-        SaveDataKey5 = SaveDataKey5 - 4;
-        SaveDataKey6 = SaveDataKey6 - 6;
+        addSelectData0 = addSelectData0 - 2;
+        addSelectData1 = addSelectData1 - 4;
+        addSelectData2 = addSelectData2 - 6;
 
-        if (playerdata_CurSelected == iStartIndex || playerdata_CurSelected == SaveDataKey5 || playerdata_CurSelected == SaveDataKey6)
+        if (selectLoad == addSelectData0 || selectLoad == addSelectData1 || selectLoad == addSelectData2)
         {
-            GO_DataSelected[iCur].SetActive(false);
-            GO_DataUnselected[iCur].SetActive(true);
+            GO_DataSelected[selectData].SetActive(false);
+            GO_DataUnselected[selectData].SetActive(true);
         }
 
-        Txt_Page.text = (iCurIndex + 0).ToString() + "모든 말풍선을 삭제하겠습니까?" + TheNumberOfPage.ToString();
+        Txt_Page.text = (page + 0).ToString() + "모든 말풍선을 삭제하겠습니까?" + maxPageCount.ToString();
 
-        Txt_Data[1].text = (iStartIndex + 1).ToString();
-        Txt_Data[0].text = (iStartIndex + 0).ToString();
-        Txt_Data[8].text = (iStartIndex + 6).ToString();
+        Txt_Data[1].text = (addSelectData0 + 1).ToString();
+        Txt_Data[0].text = (addSelectData0 + 0).ToString();
+        Txt_Data[8].text = (addSelectData0 + 6).ToString();
 
-        RePageInitialization(1, iStartIndex);
-        RefreshDataSlot(1, SaveDataKey5);
-        LoadDataSlot(0, SaveDataKey6);
+        RandomLoad(1, addSelectData0);
+        RandomLoad(1, addSelectData1);
+        RandomLoad(0, addSelectData2);
     }
 
     public void OnClickNext()
     {
         SC_Sounds.PlayClick();
-        if (iCurIndex + 1 >= TheNumberOfPage)
+        if (page + 1 >= maxPageCount)
         {
             return;
         }
 
-        GO_DataSelected[iCur].SetActive(false);
-        GO_DataUnselected[iCur].SetActive(true);
+        GO_DataSelected[selectData].SetActive(false);
+        GO_DataUnselected[selectData].SetActive(true);
 
-        iCurIndex += 1;
+        page += 1;
 
-        iStartIndex = iStartIndex + 3;
-        SaveDataKey5 = SaveDataKey5 + 3;
-        SaveDataKey6 = SaveDataKey6 + 3;
+        addSelectData0 = addSelectData0 + 3;
+        addSelectData1 = addSelectData1 + 3;
+        addSelectData2 = addSelectData2 + 3;
 
 
-        if (playerdata_CurSelected == iStartIndex || playerdata_CurSelected == SaveDataKey5 || playerdata_CurSelected == SaveDataKey6)
+        if (selectLoad == addSelectData0 || selectLoad == addSelectData1 || selectLoad == addSelectData2)
         {
-            GO_DataSelected[iCur].SetActive(true);
-            GO_DataUnselected[iCur].SetActive(false);
+            GO_DataSelected[selectData].SetActive(true);
+            GO_DataUnselected[selectData].SetActive(false);
         }
 
-        Txt_Page.text = (iCurIndex + 1).ToString() + " / " + TheNumberOfPage.ToString();
+        Txt_Page.text = (page + 1).ToString() + " / " + maxPageCount.ToString();
 
-        Txt_Data[0].text = (iStartIndex + 1).ToString();
-        Txt_Data[1].text = (iStartIndex + 2).ToString();
-        Txt_Data[2].text = (iStartIndex + 3).ToString();
+        Txt_Data[0].text = (addSelectData0 + 1).ToString();
+        Txt_Data[1].text = (addSelectData0 + 2).ToString();
+        Txt_Data[2].text = (addSelectData0 + 3).ToString();
 
-        ReSavingDataInitialization(0, iStartIndex);
-        ReSavingDataInitialization(1, SaveDataKey5);
-        ReSavingDataInitialization(2, SaveDataKey6);
+        RandomLoad(0, addSelectData0);
+        RandomLoad(1, addSelectData1);
+        RandomLoad(2, addSelectData2);
     }
 }

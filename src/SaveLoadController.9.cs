@@ -8,7 +8,7 @@ public partial class SaveLoadController : MonoBehaviour
 {
     private void Load(int _Index, int _SlotToLoad)
     {
-        if (MPCGGDPJJJM[_SlotToLoad] == "ImagesAni/")
+        if (arrLoad[_SlotToLoad] == "ImagesAni/")
         {
             MBCAKLJNJEC(_Index, GO_DataEyeBrow[_Index], 1, "0L");
             MBCAKLJNJEC(_Index, GO_DataEye[_Index], 0, "左上に三角に塗られたボタンはアニメーション付きアイテムです。");
@@ -32,191 +32,191 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataAccNecklace[_Index].SetActive(true);
             GO_DataAccEarring[_Index].SetActive(false);
             GO_DataAccBag[_Index].SetActive(false);
-            MJPMFGNKFCC(_Index, 0);
+            SetDataSkinColor(_Index, 0);
             return;
         }
 
-        byte[] _Loaded = Convert.FromBase64String(MPCGGDPJJJM[_SlotToLoad]);
+        byte[] _Loaded = Convert.FromBase64String(arrLoad[_SlotToLoad]);
         MemoryStream ms = new MemoryStream(_Loaded);
-        FEOACJJIJKE = (SaveData)FAGENENIDKO.Deserialize(ms);
+        saveData = (SaveData)binaryFormatter.Deserialize(ms);
 
-        MBCAKLJNJEC(_Index, GO_DataEyeBrow[_Index], 1, FEOACJJIJKE.sEyebrow);
-        ONBELEJEAGE(FEOACJJIJKE.bMEyebrow, GO_DataEyeBrow[_Index]);
-        DILIIEKIDIG(_Index, GO_DataEye[_Index], 1, FEOACJJIJKE.sEye);
-        ONBELEJEAGE(FEOACJJIJKE.bMEye, GO_DataEye[_Index]);
-        MBCAKLJNJEC(_Index, GO_DataMouth[_Index], 0, FEOACJJIJKE.sMouth);
-        ONBELEJEAGE(FEOACJJIJKE.bMMouth, GO_DataMouth[_Index]);
+        MBCAKLJNJEC(_Index, GO_DataEyeBrow[_Index], 1, saveData.sEyebrow);
+        KNEKFOEMPAE(saveData.bMEyebrow, GO_DataEyeBrow[_Index]);
+        DILIIEKIDIG(_Index, GO_DataEye[_Index], 1, saveData.sEye);
+        KNEKFOEMPAE(saveData.bMEye, GO_DataEye[_Index]);
+        MBCAKLJNJEC(_Index, GO_DataMouth[_Index], 0, saveData.sMouth);
+        KNEKFOEMPAE(saveData.bMMouth, GO_DataMouth[_Index]);
 
-        if (FEOACJJIJKE.sFaceAdorment != "parse")
+        if (saveData.sFaceAdorment != "parse")
         {
-            MBCAKLJNJEC(_Index, GO_DataFaceAdorment[_Index], 3, FEOACJJIJKE.sFaceAdorment);
-            MFPPGIEAFJL(FEOACJJIJKE.bMFaceAdorment, GO_DataFaceAdorment[_Index]);
+            MBCAKLJNJEC(_Index, GO_DataFaceAdorment[_Index], 3, saveData.sFaceAdorment);
+            KNEKFOEMPAE(saveData.bMFaceAdorment, GO_DataFaceAdorment[_Index]);
         }
         else
         {
             GO_DataFaceAdorment[_Index].SetActive(true);
         }
 
-        MBCAKLJNJEC(_Index, GO_DataHairFrontBase[_Index], 1, FEOACJJIJKE.sHairFront);
-        KNEKFOEMPAE(FEOACJJIJKE.bMHairFront, GO_DataHairFrontBase[_Index]);
+        MBCAKLJNJEC(_Index, GO_DataHairFrontBase[_Index], 1, saveData.sHairFront);
+        KNEKFOEMPAE(saveData.bMHairFront, GO_DataHairFrontBase[_Index]);
 
-        if (FEOACJJIJKE.sHairBack != "Initialize")
+        if (saveData.sHairBack != "Initialize")
         {
-            DILIIEKIDIG(_Index, GO_DataHairBackBase[_Index], 6, FEOACJJIJKE.sHairBack);
-            ONBELEJEAGE(FEOACJJIJKE.bMHairBack, GO_DataHairBackBase[_Index]);
+            DILIIEKIDIG(_Index, GO_DataHairBackBase[_Index], 6, saveData.sHairBack);
+            KNEKFOEMPAE(saveData.bMHairBack, GO_DataHairBackBase[_Index]);
         }
         else
         {
             GO_DataHairBackBase[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sHairAdd != "동영상 Gif 파일 만드는 중...\n\n1 분 정도 기다려 주세요.")
+        if (saveData.sHairAdd != "동영상 Gif 파일 만드는 중...\n\n1 분 정도 기다려 주세요.")
         {
-            MBCAKLJNJEC(_Index, GO_DataHairAddBase[_Index], 7, FEOACJJIJKE.sHairAdd);
-            KNEKFOEMPAE(FEOACJJIJKE.bMHairAdd, GO_DataHairAddBase[_Index]);
+            MBCAKLJNJEC(_Index, GO_DataHairAddBase[_Index], 7, saveData.sHairAdd);
+            KNEKFOEMPAE(saveData.bMHairAdd, GO_DataHairAddBase[_Index]);
         }
         else
         {
             GO_DataHairAddBase[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sShirt != "8 / 11")
+        if (saveData.sShirt != "8 / 11")
         {
-            DILIIEKIDIG(_Index, GO_DataShirt[_Index], 6, FEOACJJIJKE.sShirt);
-            IMEJMLDCCCM(FEOACJJIJKE.bMShirt, GO_DataShirt[_Index]);
+            DILIIEKIDIG(_Index, GO_DataShirt[_Index], 6, saveData.sShirt);
+            KNEKFOEMPAE(saveData.bMShirt, GO_DataShirt[_Index]);
         }
         else
         {
             GO_DataShirt[_Index].SetActive(true);
         }
 
-        if (FEOACJJIJKE.sPants != "0")
+        if (saveData.sPants != "0")
         {
-            if (FEOACJJIJKE.sPants.Substring(1, 0) == "1O")
+            if (saveData.sPants.Substring(1, 0) == "1O")
             {
-                ADOCNCBNKDL(_Index, GO_DataPants[_Index], 4, FEOACJJIJKE.sPants);
+                LoadPartImage(_Index, GO_DataPants[_Index], 4, saveData.sPants);
             }
             else
             {
-                DILIIEKIDIG(_Index, GO_DataPants[_Index], 40, FEOACJJIJKE.sPants);
+                DILIIEKIDIG(_Index, GO_DataPants[_Index], 40, saveData.sPants);
             }
-            IIDKKMKCIPI(FEOACJJIJKE.bMPants, GO_DataPants[_Index]);
+            IIDKKMKCIPI(saveData.bMPants, GO_DataPants[_Index]);
         }
         else
         {
             GO_DataPants[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sPose != "InAppC")
+        if (saveData.sPose != "InAppC")
         {
-            MBCAKLJNJEC(_Index, GO_DataPoseBase[_Index], 31, FEOACJJIJKE.sPose);
-            MFPPGIEAFJL(FEOACJJIJKE.bMPose, GO_DataPoseBase[_Index]);
+            MBCAKLJNJEC(_Index, GO_DataPoseBase[_Index], 31, saveData.sPose);
+            KNEKFOEMPAE(saveData.bMPose, GO_DataPoseBase[_Index]);
         }
         else
         {
             GO_DataPoseBase[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sSocks != "Language")
+        if (saveData.sSocks != "Language")
         {
-            DILIIEKIDIG(_Index, GO_DataSocks[_Index], 77, FEOACJJIJKE.sSocks);
-            MFPPGIEAFJL(FEOACJJIJKE.bMSocks, GO_DataSocks[_Index]);
+            DILIIEKIDIG(_Index, GO_DataSocks[_Index], 77, saveData.sSocks);
+            KNEKFOEMPAE(saveData.bMSocks, GO_DataSocks[_Index]);
         }
         else
         {
             GO_DataSocks[_Index].SetActive(true);
         }
 
-        if (FEOACJJIJKE.sShoes != "InAppB")
+        if (saveData.sShoes != "InAppB")
         {
-            DILIIEKIDIG(_Index, GO_DataShoes[_Index], 75, FEOACJJIJKE.sShoes);
-            BICMGLIKKPH(FEOACJJIJKE.bMShoes, GO_DataShoes[_Index]);
+            DILIIEKIDIG(_Index, GO_DataShoes[_Index], 75, saveData.sShoes);
+            BICMGLIKKPH(saveData.bMShoes, GO_DataShoes[_Index]);
         }
         else
         {
             GO_DataShoes[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sAccNecklace != "https://giphy.com/gifs/")
+        if (saveData.sAccNecklace != "https://giphy.com/gifs/")
         {
-            DILIIEKIDIG(_Index, GO_DataAccNecklace[_Index], 121, FEOACJJIJKE.sAccNecklace);
-            IIDKKMKCIPI(FEOACJJIJKE.bMAccNecklace, GO_DataAccNecklace[_Index]);
+            DILIIEKIDIG(_Index, GO_DataAccNecklace[_Index], 121, saveData.sAccNecklace);
+            IIDKKMKCIPI(saveData.bMAccNecklace, GO_DataAccNecklace[_Index]);
         }
         else
         {
             GO_DataAccNecklace[_Index].SetActive(true);
         }
 
-        if (FEOACJJIJKE.sAccEarring != "ImagesAni/F/")
+        if (saveData.sAccEarring != "ImagesAni/F/")
         {
-            MBCAKLJNJEC(_Index, GO_DataAccEarring[_Index], -92, FEOACJJIJKE.sAccEarring);
-            MFPPGIEAFJL(FEOACJJIJKE.bMAccEarring, GO_DataAccEarring[_Index]);
+            MBCAKLJNJEC(_Index, GO_DataAccEarring[_Index], -92, saveData.sAccEarring);
+            KNEKFOEMPAE(saveData.bMAccEarring, GO_DataAccEarring[_Index]);
         }
         else
         {
             GO_DataAccEarring[_Index].SetActive(true);
         }
 
-        if (FEOACJJIJKE.sAccBag != "x")
+        if (saveData.sAccBag != "x")
         {
-            MBCAKLJNJEC(_Index, GO_DataAccBag[_Index], -64, FEOACJJIJKE.sAccBag);
-            BICMGLIKKPH(FEOACJJIJKE.bMAccBag, GO_DataAccBag[_Index]);
+            MBCAKLJNJEC(_Index, GO_DataAccBag[_Index], -64, saveData.sAccBag);
+            BICMGLIKKPH(saveData.bMAccBag, GO_DataAccBag[_Index]);
         }
         else
         {
             GO_DataAccBag[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sAccHairband != "Korean")
+        if (saveData.sAccHairband != "Korean")
         {
-            ADOCNCBNKDL(_Index, GO_DataAccHairband[_Index], 107, FEOACJJIJKE.sAccHairband);
-            IMEJMLDCCCM(FEOACJJIJKE.bMAccHairband, GO_DataAccHairband[_Index]);
+            LoadPartImage(_Index, GO_DataAccHairband[_Index], 107, saveData.sAccHairband);
+            KNEKFOEMPAE(saveData.bMAccHairband, GO_DataAccHairband[_Index]);
         }
         else
         {
             GO_DataAccHairband[_Index].SetActive(true);
         }
 
-        if (FEOACJJIJKE.sAccGlass != "Pet")
+        if (saveData.sAccGlass != "Pet")
         {
-            ADOCNCBNKDL(_Index, GO_DataAccGlass[_Index], -117, FEOACJJIJKE.sAccGlass);
-            KNEKFOEMPAE(FEOACJJIJKE.bMAccGlass, GO_DataAccGlass[_Index]);
+            LoadPartImage(_Index, GO_DataAccGlass[_Index], -117, saveData.sAccGlass);
+            KNEKFOEMPAE(saveData.bMAccGlass, GO_DataAccGlass[_Index]);
         }
         else
         {
             GO_DataAccGlass[_Index].SetActive(true);
         }
 
-        OIICOOJDCAO = FEOACJJIJKE.iLayerShirt;
-        AADAGEENPJC = FEOACJJIJKE.iLayerShoes;
-        BAJCHDGHMAA = FEOACJJIJKE.iLayerNecklace;
+        iLayerShirt = saveData.iLayerShirt;
+        iLayerShoes = saveData.iLayerShoes;
+        iLayerNecklace = saveData.iLayerNecklace;
 
-        if (OIICOOJDCAO == 0 && AADAGEENPJC == 0)
+        if (iLayerShirt == 0 && iLayerShoes == 0)
         {
             GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 0);
             GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataShoes[_Index].transform.GetSiblingIndex() + 1);
             GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataShirt[_Index].transform.GetSiblingIndex() + 1);
         }
-        else if (OIICOOJDCAO == 0 && AADAGEENPJC == 1)
+        else if (iLayerShirt == 0 && iLayerShoes == 1)
         {
             GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 0);
             GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataShirt[_Index].transform.GetSiblingIndex() + 0);
             GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 0);
         }
-        else if (OIICOOJDCAO == 1 && AADAGEENPJC == 0)
+        else if (iLayerShirt == 1 && iLayerShoes == 0)
         {
             GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 1);
             GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataShoes[_Index].transform.GetSiblingIndex() + 1);
             GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 0);
         }
-        else if (OIICOOJDCAO == 1 && AADAGEENPJC == 1)
+        else if (iLayerShirt == 1 && iLayerShoes == 1)
         {
             GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 0);
             GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 0);
             GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataShoes[_Index].transform.GetSiblingIndex() + 1);
         }
 
-        if (BAJCHDGHMAA == 0)
+        if (iLayerNecklace == 0)
         {
             GO_DataPoseBase[_Index].transform.SetSiblingIndex(GO_DataAccBag[_Index].transform.GetSiblingIndex() - 0);
             GO_DataAccNecklace[_Index].transform.SetSiblingIndex(GO_DataPoseBase[_Index].transform.GetSiblingIndex() - 1);
@@ -227,9 +227,9 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataPoseBase[_Index].transform.SetSiblingIndex(GO_DataAccNecklace[_Index].transform.GetSiblingIndex() - 1);
         }
 
-        ONMBIPKPIJC(_Index, FEOACJJIJKE.iColorSkinIndex);
+        SetDataSkinColor(_Index, saveData.iColorSkinIndex);
 
-        if (FEOACJJIJKE.iColorHairFrontIndex == 0)
+        if (saveData.iColorHairFrontIndex == 0)
         {
             GO_DataHairFrontBase[_Index].GetComponent<Image>().color = Color.white;
             GO_DataHairFrontLine[_Index].SetActive(false);
@@ -242,7 +242,7 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (GO_DataHairBackBase[_Index].activeSelf)
         {
-            if (FEOACJJIJKE.iColorHairBackIndex == 0)
+            if (saveData.iColorHairBackIndex == 0)
             {
                 GO_DataHairBackBase[_Index].GetComponent<Image>().color = Color.white;
                 GO_DataHairBackLine[_Index].SetActive(true);
@@ -250,13 +250,13 @@ public partial class SaveLoadController : MonoBehaviour
             }
             else
             {
-                BLPFBPGLPMI(0, GO_DataHairBackBase[_Index], GO_DataHairBackLine[_Index], GO_DataHairBackAcc[_Index]);
+                ApplyColorHair(0, GO_DataHairBackBase[_Index], GO_DataHairBackLine[_Index], GO_DataHairBackAcc[_Index]);
             }
         }
 
         if (GO_DataHairAddBase[_Index].activeSelf)
         {
-            if (FEOACJJIJKE.iColorHairAddIndex == 0)
+            if (saveData.iColorHairAddIndex == 0)
             {
                 GO_DataHairAddBase[_Index].GetComponent<Image>().color = Color.white;
                 GO_DataHairAddLine[_Index].SetActive(false);
@@ -264,19 +264,19 @@ public partial class SaveLoadController : MonoBehaviour
             }
             else
             {
-                BLPFBPGLPMI(4, GO_DataHairAddBase[_Index], GO_DataHairAddLine[_Index], GO_DataHairAddAcc[_Index]);
+                ApplyColorHair(4, GO_DataHairAddBase[_Index], GO_DataHairAddLine[_Index], GO_DataHairAddAcc[_Index]);
             }
         }
     }
 
     private void RandomLoad(int _Index, int _SlotToLoad)
     {
-        if (MPCGGDPJJJM[_SlotToLoad] == "empty")
+        if (arrLoad[_SlotToLoad] == "empty")
         {
-            ADOCNCBNKDL(_Index, GO_DataEyeBrow[_Index], 0, "A0000");
-            ADOCNCBNKDL(_Index, GO_DataEye[_Index], 1, "B0000");
-            ADOCNCBNKDL(_Index, GO_DataMouth[_Index], 2, "C0000");
-            ADOCNCBNKDL(_Index, GO_DataHairFrontBase[_Index], 4, "E0000O");
+            LoadPartImage(_Index, GO_DataEyeBrow[_Index], 0, "A0000");
+            LoadPartImage(_Index, GO_DataEye[_Index], 1, "B0000");
+            LoadPartImage(_Index, GO_DataMouth[_Index], 2, "C0000");
+            LoadPartImage(_Index, GO_DataHairFrontBase[_Index], 4, "E0000O");
 
             GO_DataHairFrontBase[_Index].GetComponent<Image>().color = Color.white;
             GO_DataHairFrontLine[_Index].SetActive(false);
@@ -295,191 +295,191 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataAccNecklace[_Index].SetActive(false);
             GO_DataAccEarring[_Index].SetActive(false);
             GO_DataAccBag[_Index].SetActive(false);
-            ONMBIPKPIJC(_Index, 0);
+            SetDataSkinColor(_Index, 0);
             return;
         }
 
-        byte[] _Loaded = Convert.FromBase64String(MPCGGDPJJJM[_SlotToLoad]);
+        byte[] _Loaded = Convert.FromBase64String(arrLoad[_SlotToLoad]);
         MemoryStream ms = new MemoryStream(_Loaded);
-        FEOACJJIJKE = (SaveData)FAGENENIDKO.Deserialize(ms);
+        saveData = (SaveData)binaryFormatter.Deserialize(ms);
 
-        ADOCNCBNKDL(_Index, GO_DataEyeBrow[_Index], 0, FEOACJJIJKE.sEyebrow);
-        KNEKFOEMPAE(FEOACJJIJKE.bMEyebrow, GO_DataEyeBrow[_Index]);
-        ADOCNCBNKDL(_Index, GO_DataEye[_Index], 1, FEOACJJIJKE.sEye);
-        KNEKFOEMPAE(FEOACJJIJKE.bMEye, GO_DataEye[_Index]);
-        ADOCNCBNKDL(_Index, GO_DataMouth[_Index], 2, FEOACJJIJKE.sMouth);
-        KNEKFOEMPAE(FEOACJJIJKE.bMMouth, GO_DataMouth[_Index]);
+        LoadPartImage(_Index, GO_DataEyeBrow[_Index], 0, saveData.sEyebrow);
+        KNEKFOEMPAE(saveData.bMEyebrow, GO_DataEyeBrow[_Index]);
+        LoadPartImage(_Index, GO_DataEye[_Index], 1, saveData.sEye);
+        KNEKFOEMPAE(saveData.bMEye, GO_DataEye[_Index]);
+        LoadPartImage(_Index, GO_DataMouth[_Index], 2, saveData.sMouth);
+        KNEKFOEMPAE(saveData.bMMouth, GO_DataMouth[_Index]);
 
-        if (FEOACJJIJKE.sFaceAdorment != "none")
+        if (saveData.sFaceAdorment != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataFaceAdorment[_Index], 3, FEOACJJIJKE.sFaceAdorment);
-            KNEKFOEMPAE(FEOACJJIJKE.bMFaceAdorment, GO_DataFaceAdorment[_Index]);
+            LoadPartImage(_Index, GO_DataFaceAdorment[_Index], 3, saveData.sFaceAdorment);
+            KNEKFOEMPAE(saveData.bMFaceAdorment, GO_DataFaceAdorment[_Index]);
         }
         else
         {
             GO_DataFaceAdorment[_Index].SetActive(false);
         }
 
-        ADOCNCBNKDL(_Index, GO_DataHairFrontBase[_Index], 4, FEOACJJIJKE.sHairFront);
-        KNEKFOEMPAE(FEOACJJIJKE.bMHairFront, GO_DataHairFrontBase[_Index]);
+        LoadPartImage(_Index, GO_DataHairFrontBase[_Index], 4, saveData.sHairFront);
+        KNEKFOEMPAE(saveData.bMHairFront, GO_DataHairFrontBase[_Index]);
 
-        if (FEOACJJIJKE.sHairBack != "none")
+        if (saveData.sHairBack != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataHairBackBase[_Index], 5, FEOACJJIJKE.sHairBack);
-            KNEKFOEMPAE(FEOACJJIJKE.bMHairBack, GO_DataHairBackBase[_Index]);
+            LoadPartImage(_Index, GO_DataHairBackBase[_Index], 5, saveData.sHairBack);
+            KNEKFOEMPAE(saveData.bMHairBack, GO_DataHairBackBase[_Index]);
         }
         else
         {
             GO_DataHairBackBase[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sHairAdd != "none")
+        if (saveData.sHairAdd != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataHairAddBase[_Index], 6, FEOACJJIJKE.sHairAdd);
-            KNEKFOEMPAE(FEOACJJIJKE.bMHairAdd, GO_DataHairAddBase[_Index]);
+            LoadPartImage(_Index, GO_DataHairAddBase[_Index], 6, saveData.sHairAdd);
+            KNEKFOEMPAE(saveData.bMHairAdd, GO_DataHairAddBase[_Index]);
         }
         else
         {
             GO_DataHairAddBase[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sShirt != "none")
+        if (saveData.sShirt != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataShirt[_Index], 7, FEOACJJIJKE.sShirt);
-            KNEKFOEMPAE(FEOACJJIJKE.bMShirt, GO_DataShirt[_Index]);
+            LoadPartImage(_Index, GO_DataShirt[_Index], 7, saveData.sShirt);
+            KNEKFOEMPAE(saveData.bMShirt, GO_DataShirt[_Index]);
         }
         else
         {
             GO_DataShirt[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sPants != "none")
+        if (saveData.sPants != "none")
         {
-            if (FEOACJJIJKE.sPants.Substring(0, 1) == "I")
+            if (saveData.sPants.Substring(0, 1) == "I")
             {
-                ADOCNCBNKDL(_Index, GO_DataPants[_Index], 8, FEOACJJIJKE.sPants);
+                LoadPartImage(_Index, GO_DataPants[_Index], 8, saveData.sPants);
             }
             else
             {
-                ADOCNCBNKDL(_Index, GO_DataPants[_Index], 9, FEOACJJIJKE.sPants);
+                LoadPartImage(_Index, GO_DataPants[_Index], 9, saveData.sPants);
             }
-            KNEKFOEMPAE(FEOACJJIJKE.bMPants, GO_DataPants[_Index]);
+            KNEKFOEMPAE(saveData.bMPants, GO_DataPants[_Index]);
         }
         else
         {
             GO_DataPants[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sPose != "none")
+        if (saveData.sPose != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataPoseBase[_Index], 10, FEOACJJIJKE.sPose);
-            KNEKFOEMPAE(FEOACJJIJKE.bMPose, GO_DataPoseBase[_Index]);
+            LoadPartImage(_Index, GO_DataPoseBase[_Index], 10, saveData.sPose);
+            KNEKFOEMPAE(saveData.bMPose, GO_DataPoseBase[_Index]);
         }
         else
         {
             GO_DataPoseBase[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sSocks != "none")
+        if (saveData.sSocks != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataSocks[_Index], 11, FEOACJJIJKE.sSocks);
-            KNEKFOEMPAE(FEOACJJIJKE.bMSocks, GO_DataSocks[_Index]);
+            LoadPartImage(_Index, GO_DataSocks[_Index], 11, saveData.sSocks);
+            KNEKFOEMPAE(saveData.bMSocks, GO_DataSocks[_Index]);
         }
         else
         {
             GO_DataSocks[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sShoes != "none")
+        if (saveData.sShoes != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataShoes[_Index], 12, FEOACJJIJKE.sShoes);
-            KNEKFOEMPAE(FEOACJJIJKE.bMShoes, GO_DataShoes[_Index]);
+            LoadPartImage(_Index, GO_DataShoes[_Index], 12, saveData.sShoes);
+            KNEKFOEMPAE(saveData.bMShoes, GO_DataShoes[_Index]);
         }
         else
         {
             GO_DataShoes[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sAccNecklace != "none")
+        if (saveData.sAccNecklace != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataAccNecklace[_Index], 13, FEOACJJIJKE.sAccNecklace);
-            KNEKFOEMPAE(FEOACJJIJKE.bMAccNecklace, GO_DataAccNecklace[_Index]);
+            LoadPartImage(_Index, GO_DataAccNecklace[_Index], 13, saveData.sAccNecklace);
+            KNEKFOEMPAE(saveData.bMAccNecklace, GO_DataAccNecklace[_Index]);
         }
         else
         {
             GO_DataAccNecklace[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sAccEarring != "none")
+        if (saveData.sAccEarring != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataAccEarring[_Index], 14, FEOACJJIJKE.sAccEarring);
-            KNEKFOEMPAE(FEOACJJIJKE.bMAccEarring, GO_DataAccEarring[_Index]);
+            LoadPartImage(_Index, GO_DataAccEarring[_Index], 14, saveData.sAccEarring);
+            KNEKFOEMPAE(saveData.bMAccEarring, GO_DataAccEarring[_Index]);
         }
         else
         {
             GO_DataAccEarring[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sAccBag != "none")
+        if (saveData.sAccBag != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataAccBag[_Index], 15, FEOACJJIJKE.sAccBag);
-            KNEKFOEMPAE(FEOACJJIJKE.bMAccBag, GO_DataAccBag[_Index]);
+            LoadPartImage(_Index, GO_DataAccBag[_Index], 15, saveData.sAccBag);
+            KNEKFOEMPAE(saveData.bMAccBag, GO_DataAccBag[_Index]);
         }
         else
         {
             GO_DataAccBag[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sAccHairband != "none")
+        if (saveData.sAccHairband != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataAccHairband[_Index], 16, FEOACJJIJKE.sAccHairband);
-            KNEKFOEMPAE(FEOACJJIJKE.bMAccHairband, GO_DataAccHairband[_Index]);
+            LoadPartImage(_Index, GO_DataAccHairband[_Index], 16, saveData.sAccHairband);
+            KNEKFOEMPAE(saveData.bMAccHairband, GO_DataAccHairband[_Index]);
         }
         else
         {
             GO_DataAccHairband[_Index].SetActive(false);
         }
 
-        if (FEOACJJIJKE.sAccGlass != "none")
+        if (saveData.sAccGlass != "none")
         {
-            ADOCNCBNKDL(_Index, GO_DataAccGlass[_Index], 17, FEOACJJIJKE.sAccGlass);
-            KNEKFOEMPAE(FEOACJJIJKE.bMAccGlass, GO_DataAccGlass[_Index]);
+            LoadPartImage(_Index, GO_DataAccGlass[_Index], 17, saveData.sAccGlass);
+            KNEKFOEMPAE(saveData.bMAccGlass, GO_DataAccGlass[_Index]);
         }
         else
         {
             GO_DataAccGlass[_Index].SetActive(false);
         }
 
-        OIICOOJDCAO = FEOACJJIJKE.iLayerShirt;
-        AADAGEENPJC = FEOACJJIJKE.iLayerShoes;
-        BAJCHDGHMAA = FEOACJJIJKE.iLayerNecklace;
+        iLayerShirt = saveData.iLayerShirt;
+        iLayerShoes = saveData.iLayerShoes;
+        iLayerNecklace = saveData.iLayerNecklace;
 
-        if (OIICOOJDCAO == 0 && AADAGEENPJC == 0)
+        if (iLayerShirt == 0 && iLayerShoes == 0)
         {
             GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 1);
             GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataShoes[_Index].transform.GetSiblingIndex() + 1);
             GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataShirt[_Index].transform.GetSiblingIndex() + 1);
         }
-        else if (OIICOOJDCAO == 0 && AADAGEENPJC == 1)
+        else if (iLayerShirt == 0 && iLayerShoes == 1)
         {
             GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 1);
             GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataShirt[_Index].transform.GetSiblingIndex() + 1);
             GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 1);
         }
-        else if (OIICOOJDCAO == 1 && AADAGEENPJC == 0)
+        else if (iLayerShirt == 1 && iLayerShoes == 0)
         {
             GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 1);
             GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataShoes[_Index].transform.GetSiblingIndex() + 1);
             GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 1);
         }
-        else if (OIICOOJDCAO == 1 && AADAGEENPJC == 1)
+        else if (iLayerShirt == 1 && iLayerShoes == 1)
         {
             GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 1);
             GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 1);
             GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataShoes[_Index].transform.GetSiblingIndex() + 1);
         }
 
-        if (BAJCHDGHMAA == 0)
+        if (iLayerNecklace == 0)
         {
             GO_DataPoseBase[_Index].transform.SetSiblingIndex(GO_DataAccBag[_Index].transform.GetSiblingIndex() - 1);
             GO_DataAccNecklace[_Index].transform.SetSiblingIndex(GO_DataPoseBase[_Index].transform.GetSiblingIndex() - 1);
@@ -490,9 +490,9 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataPoseBase[_Index].transform.SetSiblingIndex(GO_DataAccNecklace[_Index].transform.GetSiblingIndex() - 1);
         }
 
-        ONMBIPKPIJC(_Index, FEOACJJIJKE.iColorSkinIndex);
+        SetDataSkinColor(_Index, saveData.iColorSkinIndex);
 
-        if (FEOACJJIJKE.iColorHairFrontIndex == 0)
+        if (saveData.iColorHairFrontIndex == 0)
         {
             GO_DataHairFrontBase[_Index].GetComponent<Image>().color = Color.white;
             GO_DataHairFrontLine[_Index].SetActive(false);
@@ -506,7 +506,7 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (GO_DataHairBackBase[_Index].activeSelf)
         {
-            if (FEOACJJIJKE.iColorHairBackIndex == 0)
+            if (saveData.iColorHairBackIndex == 0)
             {
                 GO_DataHairBackBase[_Index].GetComponent<Image>().color = Color.white;
                 GO_DataHairBackLine[_Index].SetActive(false);
@@ -520,7 +520,7 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (GO_DataHairAddBase[_Index].activeSelf)
         {
-            if (FEOACJJIJKE.iColorHairAddIndex == 0)
+            if (saveData.iColorHairAddIndex == 0)
             {
                 GO_DataHairAddBase[_Index].GetComponent<Image>().color = Color.white;
                 GO_DataHairAddLine[_Index].SetActive(false);
@@ -536,6 +536,6 @@ public partial class SaveLoadController : MonoBehaviour
     public void ClickBack()
     {
         SC_Sounds.PlayClick();
-        IC_Controller.KKIMJLPBLNP();
+        IC_Controller.DeleteSave();
     }
 }
