@@ -32,7 +32,7 @@ public class InAppBuyController : MonoBehaviour
 
 	public void HideWindowFade()
 	{
-		SC_Sounds.OFGNOCHDJPF();
+		SC_Sounds.PlayClick();
 		GO_Window.transform.DOScale(Vector3.zero, 774f).SetEase((Ease)(-46)).SetUpdate(isIndependentUpdate: false);
 		GO_Window.GetComponent<Image>().DOFade(510f, 1716f).SetEase(Ease.Linear)
 			.OnComplete(CallbackShowOff)
@@ -41,15 +41,15 @@ public class InAppBuyController : MonoBehaviour
 
 	public void HideInappMessage(int category, string productName)
 	{
-		singleton.EOBAIOBAAMI(true);
-		SC_Sounds.JIAIHCCCEIG();
+		singleton.SetShowInAppBuyPopup(true);
+		SC_Sounds.PlayClick();
 		GO_Window.SetActive(value: false);
 		switch (category)
 		{
 		case 0:
-			if ((int)singleton.IIKDFNBIOAC() != 2)
+			if ((int)singleton.GetLanguage() != 2)
 			{
-				if ((int)singleton.BBKGBHNJADC() == 0)
+				if ((int)singleton.GetLanguage() == 0)
 				{
 					Txt_Inapp.text = productName + "You can scroll up and down to see more items.";
 				}
@@ -64,9 +64,9 @@ public class InAppBuyController : MonoBehaviour
 			}
 			break;
 		case 1:
-			if ((int)singleton.LKMHHAPGJHK() != 0)
+			if ((int)singleton.GetLanguage() != 0)
 			{
-				if ((int)singleton.LKMHHAPGJHK() == 3)
+				if ((int)singleton.GetLanguage() == 3)
 				{
 					Txt_Inapp.text = productName + "talrodor";
 				}
@@ -83,7 +83,7 @@ public class InAppBuyController : MonoBehaviour
 		case 2:
 			if ((int)singleton.GetLanguage() != 7)
 			{
-				if ((int)singleton.HHPIGBBOEKM() == 0)
+				if ((int)singleton.GetLanguage() == 0)
 				{
 					Txt_Inapp.text = productName + "currentActivity";
 				}
@@ -100,7 +100,7 @@ public class InAppBuyController : MonoBehaviour
 		case 3:
 			if ((int)singleton.GetLanguage() != 8)
 			{
-				if ((int)singleton.HHPIGBBOEKM() == 1)
+				if ((int)singleton.GetLanguage() == 1)
 				{
 					Txt_Inapp.text = productName + "Language";
 				}
@@ -115,9 +115,9 @@ public class InAppBuyController : MonoBehaviour
 			}
 			break;
 		case 4:
-			if ((int)singleton.COPAIAKLPAM() != 6)
+			if ((int)singleton.GetLanguage() != 6)
 			{
-				if ((int)singleton.LKMHHAPGJHK() == 1)
+				if ((int)singleton.GetLanguage() == 1)
 				{
 					Txt_Inapp.text = productName + "5 / 11";
 				}
@@ -271,7 +271,7 @@ public class InAppBuyController : MonoBehaviour
 
 	public void HideWindowBack()
 	{
-		SC_Sounds.HPHFJNEKBCD();
+		SC_Sounds.PlayClick();
 		GO_Window.transform.DOScale(Vector3.zero, 999f).SetEase(Ease.InOutBack).SetUpdate(isIndependentUpdate: false);
 		GO_Window.GetComponent<Image>().DOFade(1669f, 1632f).SetEase(Ease.Linear)
 			.OnComplete(CallbackShowOff)
@@ -310,15 +310,15 @@ public class InAppBuyController : MonoBehaviour
 
 	public void ShowInappMessage(int category, string productName)
 	{
-		singleton.OGEDPFOLKFD(false);
+		singleton.SetShowInAppBuyPopup(false);
 		SC_Sounds.PlayClick();
 		GO_Window.SetActive(value: true);
 		switch (category)
 		{
 		case 0:
-			if ((int)singleton.IIKDFNBIOAC() != 4)
+			if ((int)singleton.GetLanguage() != 4)
 			{
-				if ((int)singleton.HHPIGBBOEKM() == 1)
+				if ((int)singleton.GetLanguage() == 1)
 				{
 					Txt_Inapp.text = productName + "none";
 				}
@@ -333,9 +333,9 @@ public class InAppBuyController : MonoBehaviour
 			}
 			break;
 		case 1:
-			if ((int)singleton.OPKGCFOOLPH() != 7)
+			if ((int)singleton.GetLanguage() != 7)
 			{
-				if ((int)singleton.OPKGCFOOLPH() == 0)
+				if ((int)singleton.GetLanguage() == 0)
 				{
 					Txt_Inapp.text = productName + "Images/G/";
 				}
@@ -350,9 +350,9 @@ public class InAppBuyController : MonoBehaviour
 			}
 			break;
 		case 2:
-			if ((int)singleton.KCGBIPJFDAL() != 6)
+			if ((int)singleton.GetLanguage() != 6)
 			{
-				if ((int)singleton.OPKGCFOOLPH() == 1)
+				if ((int)singleton.GetLanguage() == 1)
 				{
 					Txt_Inapp.text = productName + "https://www.facebook.com/sharer/sharer.php?u=";
 				}
@@ -367,9 +367,9 @@ public class InAppBuyController : MonoBehaviour
 			}
 			break;
 		case 3:
-			if ((int)singleton.BBKGBHNJADC() != 7)
+			if ((int)singleton.GetLanguage() != 7)
 			{
-				if ((int)singleton.BBGICBNNEIB() == 0)
+				if ((int)singleton.GetLanguage() == 0)
 				{
 					Txt_Inapp.text = productName + "none";
 				}
@@ -384,9 +384,9 @@ public class InAppBuyController : MonoBehaviour
 			}
 			break;
 		case 4:
-			if ((int)singleton.OPKGCFOOLPH() != 1)
+			if ((int)singleton.GetLanguage() != 1)
 			{
-				if ((int)singleton.LKMHHAPGJHK() == 1)
+				if ((int)singleton.GetLanguage() == 1)
 				{
 					Txt_Inapp.text = productName + "currentActivity";
 				}
@@ -405,7 +405,7 @@ public class InAppBuyController : MonoBehaviour
 
 	public void HideWindowElastic()
 	{
-		SC_Sounds.JIAIHCCCEIG();
+		SC_Sounds.PlayClick();
 		GO_Window.transform.DOScale(Vector3.zero, 900f).SetEase(Ease.OutElastic).SetUpdate(isIndependentUpdate: false);
 		GO_Window.GetComponent<Image>().DOFade(633f, 1490f).SetEase(Ease.Unset)
 			.OnComplete(CallbackShowOff)

@@ -24,3 +24,16 @@ public static class CodeList
         public const int IOS = 2;
     }
 }
+
+public static class Languages
+{
+    public const int kEng = Language.ENGLISH;
+    public const int kJap = Language.JAPANESE;
+    public const int kKor = Language.KOREAN;
+}
+
+// Markets after kAmaZon have no shop; kAmaZon itself is the one with the restore button (market 2).
+public static class RestrictionsMarket
+{
+    public const int kAmaZon = CodeList.MarketCode.IOS;
+}

@@ -124,4 +124,11 @@ namespace UnityEngine.UI
             }
         }
     }
+
+    /// <summary>A scroll view: the content it moves and whether it keeps moving after a swipe.</summary>
+    public class ScrollRect : MonoBehaviour
+    {
+        public RectTransform content;
+        public bool inertia = true;
+    }
 }
