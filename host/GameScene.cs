@@ -1,6 +1,8 @@
 // The game scene, 04.Game, and the prefabs that its scripts load by path.
 using System.Linq;
 using DG.Tweening;
+using TalroDor.SharingSystem;
+using TalroDor.VSGIF;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -37,7 +39,8 @@ namespace Host
         static void Game()
         {
             var canvas = Canvas();
-            new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+            new GameObject("Main Camera", typeof(Camera), typeof(Record)).tag = "MainCamera";
+            new GameObject("VSSHARE", typeof(VSSHARE));
             var events = new GameObject("EventSystem", typeof(EventSystem)).GetComponent<EventSystem>();
             var sounds = Sounds(canvas);
             var gc = new GameObject("GameController", typeof(GameController)).GetComponent<GameController>();
@@ -56,6 +59,10 @@ namespace Host
             gc.GO_WindowSetting = Setting(canvas).gameObject;
             gc.GO_WindowTutorial = Tutorial(canvas).gameObject;
             gc.GO_WindowInfo = Info(canvas).gameObject;
+            var shop = Shop(canvas);
+            gc.GO_WindowInApp = shop.gameObject;
+            gc.GO_WindowInAppBuy = shop.IBC_Controller.gameObject;
+            gc.SL_Controller = SaveLoad(canvas);
             Fill(gc, canvas);
         }
 

@@ -94,3 +94,16 @@ public enum eMarketDist
 {
     GOOGLE = CodeList.MarketCode.GG,
 }
+
+public static class Languages
+{
+    public const int kEng = Language.ENGLISH;
+    public const int kJap = Language.JAPANESE;
+    public const int kKor = Language.KOREAN;
+}
+
+// Markets after kAmaZon have no shop; kAmaZon itself is the one with the restore button (market 2).
+public static class RestrictionsMarket
+{
+    public const int kAmaZon = CodeList.MarketCode.IOS;
+}

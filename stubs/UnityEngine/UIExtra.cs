@@ -32,5 +32,6 @@ namespace UnityEngine.UI
     public class ScrollRect : MonoBehaviour
     {
         public RectTransform content { get; set; }
+        public bool inertia { get; set; } = true;
     }
 }
