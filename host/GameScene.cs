@@ -64,6 +64,7 @@ namespace Host
             gc.GO_WindowInAppBuy = shop.IBC_Controller.gameObject;
             gc.SL_Controller = SaveLoad(canvas);
             Fill(gc, canvas);
+            Capture(gc);
         }
 
         /// <summary>The character: its parts under GO_GameObjects in drawing order, the default look shown.</summary>

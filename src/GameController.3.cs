@@ -508,14 +508,14 @@ public partial class GameController : MonoBehaviour
 
     #region in app
     /// <summary>
-    /// Clears the capture flag and hides both capture buttons before showing the failure message,
-    /// so a new capture can start.
+    /// Clears the capture flag and shows both capture buttons again before showing the failure
+    /// message, so a new capture can start.
     /// </summary>
     private void FailCapture()
     {
         bCapture = false;
-        GO_ButtonPicture.SetActive(false);
-        GO_ButtonMovie.SetActive(false);
+        GO_ButtonPicture.SetActive(true);
+        GO_ButtonMovie.SetActive(true);
         GO_WindowInfo.GetComponent<InfoController>().MovieFail();
     }
 
@@ -591,6 +591,7 @@ public partial class GameController : MonoBehaviour
 
     private void OnDestroy()
     {
+        TalroDor.VSGIF.Record.OnSaveGIFEvent -= FAGHEAEMBIE;
         SS = null;
         SC_Sounds = null;
         eventSystem = null;
