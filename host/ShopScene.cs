@@ -31,6 +31,7 @@ namespace Host
             {
                 char letter = ShopLetters[c];
                 shop.Img_Category[c] = Button("Tab" + letter, shop.transform, shop, "OnClickCategory", c, -400 + 200 * c, 720).GetComponent<Image>();
+                shop.Img_Category[c].sprite = Resources.LoadAll<Sprite>("UI/UI")[c == 0 ? 62 : 61];
                 var content = shop.GO_Contents[c] = Obj("Contents" + letter, shop.SR_Contents.transform, 0, 0, 940, 1300, active: c == 0);
                 var titles = new Text[ShopPacks[c]];
                 var prices = new Text[ShopPacks[c]];

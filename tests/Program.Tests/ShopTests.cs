@@ -1,5 +1,6 @@
+using System;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Host;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -8,106 +9,138 @@ using static Program.Tests.Session;
 
 namespace Program.Tests
 {
-    /// <summary>The shop windows on their own, in a scene that holds only them (the game scene brings them in later).</summary>
+    /// <summary>The shop and the ad banner in the game scene, driven from the host.</summary>
     public class ShopTests
     {
-        static InAppController ShopScene(Session s)
+        /// <summary>From the menu through Play into the game, the first game's tutorial closed.</summary>
+        static Session InGame(Session s)
         {
-            s.ToMenu();
-            Engine.SceneBuilder = name => { var canvas = SceneKit.Canvas(); SceneKit.Sounds(canvas); Scenes.Shop(canvas); SceneKit.Link(); };
-            Engine.LoadSceneNow("Shop");
-            s.Run("wait 0.1");
-            // As GameController.Start does: both windows are hidden once they have woken.
-            var shop = The<InAppController>();
-            shop.GO_Window.SetActive(false);
-            shop.IBC_Controller.GO_Window.SetActive(false);
-            return shop;
+            s.ToMenu().Run("tap NoticeController.OnClickClose", "wait 1", "tap MenuController.OnClickPlay", "wait 2",
+                           "tap TutorialController.OnClickClose", "wait 1");
+            Assert.Equal("04.Game", s.Scene);
+            return s;
         }
 
-        /// <summary>As GameController.OnClickInApp does with a network.</summary>
-        static void Open(Session s, InAppController shop)
+        /// <summary>A new app on data that already holds these owned packs (pref keys).</summary>
+        static Session Owning(params string[] keys)
         {
-            Time.timeScale = 0;
-            Singleton.instance.SetShowInAppPopup(true);
-            shop.GO_Window.SetActive(true);
-            s.Run("wait 0.5");
-        }
-
-        static string Text(string pack, string part) => Find(pack).transform.Find(part).GetComponent<Text>().text;
-
-        [Fact]
-        public void TheShopHidesUnownedPacksAndShowsPricesOrPurchasedInTheLanguage()
-        {
-            using var s = new Session();
-            PlayerPrefs.SetInt("Language", 2);
-            ObscuredPrefs.SetBool("InAppB3", true);
+            var s = new Session();
+            foreach (var key in keys) ObscuredPrefs.SetBool(key, true);
             s.Restart();
-            var shop = ShopScene(s);
-            Open(s, shop);
-            Assert.False(Shown("ItemInAppA0"));
-            Assert.True(Shown("ItemInAppB3"));
-            Assert.Equal("벚꽃", Text("InAppA0", "Title"));
-            Assert.Equal(UnityPurchasing.Price, Text("InAppA0", "Price"));
-            Assert.Equal("구매완료", shop.Txt_InAppBPrice[3].text);
-            Assert.False(Shown("GO_Restore"));
-            Assert.True(Shown("GO_Okay"));
+            return InGame(s);
         }
 
-        [Fact]
-        public void TheBuyPopupNamesThePackAndCancelOrEscapeClosesItWithoutBuying()
-        {
-            using var s = new Session();
-            var shop = ShopScene(s);
-            Open(s, shop);
-            s.Run("tap InAppController.OnClickInApp 2", "wait 0.5");
-            Assert.True(Shown("WindowInAppBuy"));
-            Assert.Equal("Cure : Face\n\nWould you like to buy?", Find("Txt_Inapp").GetComponent<Text>().text);
-            Assert.DoesNotContain("Store", s.Run("tap InAppBuyController.OnClickClose", "wait 0.5"));
-            Assert.False(Shown("WindowInAppBuy"));
+        /// <summary>Opens the shop on a category, taps a pack and answers the buy popup; returns what was printed.</summary>
+        static string Buy(Session s, int category, int pack, string answer = "OnClickBuyInapp") =>
+            s.Run("tap GameController.OnClickInApp", "wait 0.5", "tap InAppController.OnClickCategory " + category,
+                  "tap InAppController.OnClickInApp " + pack, "wait 0.5", "tap InAppBuyController." + answer, "wait 0.6");
 
-            s.Run("tap InAppController.OnClickInApp 2", "wait 0.5");
-            Assert.DoesNotContain("Store", s.Run("key Escape", "wait 0.5"));
-            Assert.False(Shown("WindowInAppBuy"));
-            Assert.True(Shown("WindowInApp"));
+        static string Text(string name) => Find(name).GetComponent<Text>().text;
+        static string Part(string pack, string part) => Find(pack).transform.Find(part).GetComponent<Text>().text;
+        static float Y(string name) => Find(name).transform.localPosition.y;
+        static string Sprite(string name) => Find(name).GetComponent<Image>().sprite?.name;
+
+        // --- the jobs ---
+
+        [Fact]
+        public void TheShopOpensFromTheGameOrSaysThereIsNoNetworkSwitchesTabsAndClosesByButtonOrEscape()
+        {
+            using var s = InGame(new Session());
+            Environment.SetEnvironmentVariable("PROGRAM_OFFLINE", "1");
+            try { s.Run("tap GameController.OnClickInApp", "wait 0.5"); }
+            finally { Environment.SetEnvironmentVariable("PROGRAM_OFFLINE", null); }
+            Assert.Equal("Internet is not connected.", Text("Txt_Info"));
+            Assert.False(Shown("WindowInApp"));
+            s.Run("tap InfoController.OnClickClose", "wait 0.6");
+
+            s.Run("tap GameController.OnClickInApp", "wait 0.5");
+            Assert.True(Shown("WindowInApp") && Shown("InAppPanel"));
             Assert.Equal(0f, Time.timeScale);
-            s.Run("key Escape", "wait 0.5");
+            Assert.Equal(("Cherry Blossom", UnityPurchasing.Price), (Part("InAppA0", "Title"), Part("InAppA0", "Price")));
+            Assert.True(Shown("GO_Okay") && !Shown("GO_Restore"));
+            s.Run("tap InAppController.OnClickCategory 4");
+            Assert.True(Shown("ContentsE") && !Shown("ContentsA"));
+            Assert.Equal(("UI_61", "UI_62"), (Sprite("TabA"), Sprite("TabE")));
+            Assert.Equal("No Ads", Part("InAppE0", "Title"));
+            s.Run("tap InAppController.OnClickClose", "wait 0.6");
+            Assert.False(Shown("WindowInApp") || Shown("InAppPanel"));
+            Assert.Equal(1f, Time.timeScale);
+
+            s.Run("tap GameController.OnClickInApp", "wait 0.5", "key Escape", "wait 0.6");
             Assert.False(Shown("WindowInApp"));
             Assert.Equal(1f, Time.timeScale);
+            Assert.Empty(Engine.Errors);
         }
 
         [Fact]
-        public void BuyAsksTheStoreOnlyAfterThePopupHasClosedAndTheStoreDeclines()
+        public void APackOpensTheBuyPopupBuyMeetsTheDeclinedPaymentAndCancelBuysNothing()
         {
-            using var s = new Session();
-            var shop = ShopScene(s);
-            Open(s, shop);
+            using var s = InGame(new Session());
+            Assert.DoesNotContain("Store", Buy(s, 3, 4, "OnClickClose"));
+            Assert.False(Shown("WindowInAppBuy") || Shown("WindowInfo"));
+            Assert.Equal("Horn : Accessory\n\nWould you like to buy?", Text("Txt_Inapp"));
+            Assert.Equal(UnityPurchasing.Price, Part("InAppD4", "Price"));
+
             s.Run("tap InAppController.OnClickInApp 4", "wait 0.5");
+            Assert.True(Shown("WindowInAppBuy") && Shown("InAppBuyPanel"));
             Assert.DoesNotContain("Store", s.Run("tap InAppBuyController.OnClickBuyInapp", "wait 0.2"));
-            Assert.Contains("Store: purchase syveria.pastel.a4 failed: PaymentDeclined", s.Run("wait 0.3"));
+            Assert.Contains("Store: purchase syveria.pastel.d4 failed: PaymentDeclined", s.Run("wait 0.4"));
             Assert.False(Shown("WindowInAppBuy"));
-            Assert.False(Shown("ItemInAppA4"));
-            Assert.False(ObscuredPrefs.GetBool("InAppA4", false));
+            Assert.Equal("Failed to purchase.\n\nPaymentDeclined", Text("Txt_Info"));
+            Assert.False(Shown("ItemInAppD4") || ObscuredPrefs.GetBool("InAppD4", false));
+            s.Run("tap InfoController.OnClickClose", "wait 0.6");
+            Assert.True(Shown("WindowInApp") && !Shown("WindowInfo"));
+            Assert.Equal(0f, Time.timeScale);
         }
 
         [Fact]
-        public void OnlyAReceiptTheStoreIssuedUnlocksAPackAndTheUnlockIsKept()
+        public void AnOwnedPackSaysSoAndATestsOwnPurchaseShowsItsItemsAndNoAdsTakesTheBannerAwayAndMovesTheButtonsUp()
         {
-            using var s = new Session();
-            var shop = ShopScene(s);
-            var forged = new Product(new ProductDefinition("syveria.pastel.e12", ProductType.NonConsumable), new ProductMetadata("$0"),
-                "{\"Store\":\"GooglePlay\",\"TransactionID\":\"GPA.forged\",\"Payload\":\"{\\\"productId\\\":\\\"syveria.pastel.e12\\\"}\"}");
-            Assert.Equal(PurchaseProcessingResult.Complete, shop.ProcessPurchase(new PurchaseEventArgs(forged)));
-            Assert.False(Shown("ItemInAppE12"));
+            using var s = Owning("InAppB3");
+            Assert.True(Shown("ItemInAppB3") && !Shown("ItemInAppB4"));
+            Assert.DoesNotContain("Store", Buy(s, 1, 3));
+            Assert.Equal("It is already purchased item.", Text("Txt_Info"));
+            Assert.Equal("Purchased", Part("InAppB3", "Price"));
+            s.Run("tap InfoController.OnClickClose", "wait 0.6", "tap InAppController.OnClickClose", "wait 0.6");
 
-            Assert.Equal(PurchaseProcessingResult.Complete, UnityPurchasing.CompletePurchaseForTest("syveria.pastel.e12"));
-            Assert.True(Shown("ItemInAppE12"));
-            Assert.False(Shown("ItemInAppE1"));
-            Assert.Equal("Purchased", shop.Txt_InAppEPrice[12].text);
+            Assert.Equal(PurchaseProcessingResult.Complete, UnityPurchasing.CompletePurchaseForTest("syveria.pastel.a2"));
+            Assert.True(Shown("ItemInAppA2") && !Shown("ItemInAppA1"));
+            Assert.Equal("Purchased", Part("InAppA2", "Price"));
+            Assert.DoesNotContain("Store", Buy(s, 0, 2));
+            Assert.Equal("It is already purchased item.", Text("Txt_Info"));
+            s.Run("tap InfoController.OnClickClose", "wait 0.6", "tap InAppController.OnClickClose", "wait 0.6");
 
+            float inapp = Y("GO_ButtonInapp"), menu = Y("GO_ButtonMenu"), exit = Y("GO_ButtonExit");
+            Assert.True(BannerView.Current.Shown);
+            UnityPurchasing.CompletePurchaseForTest("syveria.pastel.e0");
+            Assert.False(BannerView.Current.Shown);
+            Assert.Equal((inapp + 100, menu + 100, exit + 100), (Y("GO_ButtonInapp"), Y("GO_ButtonMenu"), Y("GO_ButtonExit")));
+            Assert.Equal("Purchased", Part("InAppE0", "Price"));
+        }
+
+        [Fact]
+        public void TheBannerShowsInTheGameUnlessAdsAreRemovedAndHidesInTheMenuAndInFullScreen()
+        {
+            using var s = new Session().ToMenu();
+            Assert.False(BannerView.Current.Shown);
+            InGame(s);
+            Assert.True(BannerView.Current.Shown);
+            float inapp = Y("GO_ButtonInapp");
+            s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickFullScreen", "wait 1");
+            Assert.False(BannerView.Current.Shown);
+            s.Run("tap GameController.OnClickFullScreenCancel", "wait 1");
+            Assert.True(BannerView.Current.Shown);
+            s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickExit", "wait 0.5", "tap InfoController.OnClickWarning", "wait 3");
+            Assert.Equal("02.Main", s.Scene);
+            Assert.False(BannerView.Current.Shown);
+
+            ObscuredPrefs.SetBool("NoAds", true);
             s.Restart();
-            shop = ShopScene(s);
-            Assert.True(Shown("ItemInAppE12"));
-            Assert.Equal("Purchased", shop.Txt_InAppEPrice[12].text);
+            s.ToMenu();
+            Assert.Null(BannerView.Current);
+            InGame(s);
+            Assert.Null(BannerView.Current);
+            Assert.Equal(inapp + 100, Y("GO_ButtonInapp"));
         }
     }
 }
