@@ -1,4 +1,5 @@
 using System;
+using System.Text.Json;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -141,6 +142,100 @@ namespace Program.Tests
             InGame(s);
             Assert.Null(BannerView.Current);
             Assert.Equal(inapp + 100, Y("GO_ButtonInapp"));
+        }
+
+        // --- the rules these jobs rest on ---
+
+        [Fact]
+        public void ProductIdsAndPrefKeysMatchForEveryCategoryAndTwoDigitPacksAndTheUnlockIsKept()
+        {
+            using var s = InGame(new Session());
+            Assert.Contains("Store: purchase syveria.pastel.e13 failed: PaymentDeclined", Buy(s, 4, 13));
+            s.Run("tap InfoController.OnClickClose", "wait 0.6", "tap InAppController.OnClickClose", "wait 0.6");
+            foreach (var id in new[] { "b10", "c7", "e13" }) UnityPurchasing.CompletePurchaseForTest("syveria.pastel." + id);
+            foreach (var (key, owned) in new[] { ("InAppB10", true), ("InAppC7", true), ("InAppE13", true), ("InAppB1", false), ("InAppE1", false), ("InAppA7", false) })
+            {
+                Assert.Equal(owned, ObscuredPrefs.GetBool(key, false));
+                Assert.Equal(owned, Shown("Item" + key));
+            }
+
+            s.Restart();
+            InGame(s);
+            Assert.True(Shown("ItemInAppB10") && Shown("ItemInAppC7") && Shown("ItemInAppE13"));
+            Assert.False(Shown("ItemInAppB1") || Shown("ItemInAppE1") || Shown("ItemInAppC0"));
+            s.Run("tap GameController.OnClickInApp", "wait 0.5");
+            Assert.Equal(("Purchased", UnityPurchasing.Price), (Part("InAppB10", "Price"), Part("InAppB1", "Price")));
+        }
+
+        [Fact]
+        public void OnlyAReceiptTheStoreIssuedForThisAppUnlocksAPack()
+        {
+            using var s = InGame(new Session());
+            var shop = The<InAppController>();
+            var definition = new ProductDefinition("syveria.pastel.e12", ProductType.NonConsumable);
+            string payload = JsonSerializer.Serialize(new { productId = definition.id, packageName = Application.identifier });
+            string forged = JsonSerializer.Serialize(new { Store = "GooglePlay", TransactionID = "GPA.forged", Payload = payload });
+            foreach (var receipt in new[] { forged, "{", null })
+                Assert.Equal(PurchaseProcessingResult.Complete, shop.ProcessPurchase(new PurchaseEventArgs(new Product(definition, new ProductMetadata("$0"), receipt))));
+            Assert.False(Shown("ItemInAppE12") || ObscuredPrefs.GetBool("InAppE12", false));
+            Assert.Empty(Engine.Errors);
+
+            UnityPurchasing.CompletePurchaseForTest("syveria.pastel.e12");
+            Assert.True(Shown("ItemInAppE12"));
+        }
+
+        [Fact]
+        public void OwnedChecksReadThePacksOwnCategoryAndIndex()
+        {
+            using var s = Owning("InAppC2", "InAppE0");
+            Assert.True(Shown("ItemInAppC2"));
+            Assert.False(Shown("ItemInAppA2") || Shown("ItemInAppB2") || Shown("ItemInAppC1") || Shown("ItemInAppC3"));
+            foreach (var (category, pack, owned) in new[] { (2, 2, true), (4, 0, true), (0, 2, false), (1, 2, false), (2, 3, false) })
+            {
+                string printed = Buy(s, category, pack);
+                Assert.Equal(!owned, printed.Contains("Store: purchase"));
+                Assert.Equal(owned ? "It is already purchased item." : "Failed to purchase.\n\nPaymentDeclined", Text("Txt_Info"));
+                s.Run("tap InfoController.OnClickClose", "wait 0.6", "tap InAppController.OnClickClose", "wait 0.6");
+            }
+        }
+
+        [Fact]
+        public void NoAdsIsKeptMovesTheButtonsOnceAndFullScreenDoesNotBringTheBannerBack()
+        {
+            using var s = InGame(new Session());
+            float inapp = Y("GO_ButtonInapp");
+            UnityPurchasing.CompletePurchaseForTest("syveria.pastel.e0");
+            UnityPurchasing.CompletePurchaseForTest("syveria.pastel.e0");
+            Assert.Equal(inapp + 100, Y("GO_ButtonInapp"));
+            Assert.True(ObscuredPrefs.GetBool("NoAds", false) && ObscuredPrefs.GetBool("InAppE0", false));
+            s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickFullScreen", "wait 1", "tap GameController.OnClickFullScreenCancel", "wait 1");
+            Assert.False(BannerView.Current.Shown);
+        }
+
+        [Fact]
+        public void EscapeClosesOnlyTheTopWindowOverTheShop()
+        {
+            using var s = InGame(new Session());
+            s.Run("tap GameController.OnClickInApp", "wait 0.5", "tap InAppController.OnClickInApp 1", "wait 0.5", "key Escape", "wait 0.6");
+            Assert.True(Shown("WindowInApp") && !Shown("WindowInAppBuy"));
+            s.Run("tap InAppController.OnClickInApp 1", "wait 0.5", "tap InAppBuyController.OnClickBuyInapp", "wait 1", "key Escape", "wait 0.6");
+            Assert.True(Shown("WindowInApp") && !Shown("WindowInfo"));
+            Assert.Equal(0f, Time.timeScale);
+            s.Run("key Escape", "wait 0.6");
+            Assert.False(Shown("WindowInApp"));
+            Assert.Equal(1f, Time.timeScale);
+        }
+
+        [Fact]
+        public void TheShopAndItsPopupsSpeakTheLanguageChosenInTheSettings()
+        {
+            using var s = Owning("InAppA1");
+            s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickSetting", "wait 0.5", "tap SettingController.OnChangeLanguage 2",
+                  "tap SettingController.OnClickClose", "wait 0.6");
+            Buy(s, 0, 0);
+            Assert.Equal(("벚꽃", "구매완료"), (Part("InAppA0", "Title"), Part("InAppA1", "Price")));
+            Assert.Equal("벚꽃 : 얼굴\n\n상품을 구매하겠습니까?", Text("Txt_Inapp"));
+            Assert.Equal("구매 실패하였습니다.\n\nPaymentDeclined", Text("Txt_Info"));
         }
     }
 }
