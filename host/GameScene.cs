@@ -58,11 +58,12 @@ namespace Host
 
             gc.GO_WindowSetting = Setting(canvas).gameObject;
             gc.GO_WindowTutorial = Tutorial(canvas).gameObject;
-            gc.GO_WindowInfo = Info(canvas).gameObject;
             var shop = Shop(canvas);
             gc.GO_WindowInApp = shop.gameObject;
             gc.GO_WindowInAppBuy = shop.IBC_Controller.gameObject;
             gc.SL_Controller = SaveLoad(canvas);
+            // The info popup answers the shop and the save/load screen, so it is drawn above them.
+            gc.GO_WindowInfo = Info(canvas).gameObject;
             Fill(gc, canvas);
             Capture(gc);
         }
