@@ -71,9 +71,9 @@ namespace Host
         {
             var root = Obj("GO_GameObjects", canvas, 0, 155, 1080, 1500);
             gc.GO_GameObjects = root;
-            GameObject Part(string field, bool active = false, bool drag = false)
+            GameObject Part(string field, bool active = false, bool drag = false, GameObject under = null)
             {
-                var go = Obj(field, root.transform, 0, 0, 200, 200, active);
+                var go = Obj(field, (under ?? root).transform, 0, 0, 200, 200, active);
                 go.AddComponent<Animator>();
                 if (drag)
                 {
@@ -92,12 +92,14 @@ namespace Host
                 return go;
             }
             Part("GO_EtcBack", true);
-            foreach (var f in new[] { "GO_HairBackBase", "GO_HairBackLine", "GO_HairBackAcc" }) Part(f);
+            // A hair's line and accessory layers, and the pose's line, lie on their base: they move, flip and hide with it.
+            Part("GO_HairBackBase");
+            foreach (var f in new[] { "GO_HairBackLine", "GO_HairBackAcc" }) Part(f, under: gc.GO_HairBackBase);
             gc.Img_Skin = Part("GO_Body", true).GetComponent<Image>();
             ((RectTransform)gc.GO_Body.transform).sizeDelta = new Vector2(500, 1300);
             gc.GO_Body.transform.localPosition = new Vector3(0, -100, 0);
             foreach (var f in new[] { "GO_Socks", "GO_Shoes", "GO_Pants", "GO_Shirt", "GO_PoseBase" }) Part(f, drag: true);
-            Part("GO_PoseLine");
+            Part("GO_PoseLine", under: gc.GO_PoseBase);
             Part("GO_AccNecklace");
             Part("GO_AccBag", drag: true);
             Part("GO_FaceAdorment");
@@ -106,15 +108,17 @@ namespace Host
             Part("GO_Mouth", true);
             Part("GO_AccEarring");
             Part("GO_HairAddBase", drag: true);
-            foreach (var f in new[] { "GO_HairAddLine", "GO_HairAddAcc" }) Part(f);
+            foreach (var f in new[] { "GO_HairAddLine", "GO_HairAddAcc" }) Part(f, under: gc.GO_HairAddBase);
             Part("GO_HairFrontBase", true);
-            foreach (var f in new[] { "GO_HairFrontLine", "GO_HairFrontAcc" }) Part(f);
+            foreach (var f in new[] { "GO_HairFrontLine", "GO_HairFrontAcc" }) Part(f, under: gc.GO_HairFrontBase);
             Part("GO_AccHairband", drag: true);
             Part("GO_AccGlass", drag: true);
             foreach (var f in new[] { "GO_SpeechBubble", "GO_Pet", "GO_EtcFront", "GO_Font" }) Part(f, true);
 
-            // The default look the scene file holds: the first item of eyebrow, eye, mouth and front hair.
-            foreach (var (part, c) in new[] { (gc.GO_Eyebrow, 0), (gc.GO_Eye, 1), (gc.GO_Mouth, 2), (gc.GO_HairFrontBase, 4) })
+            // The art the scene file holds on each part, the first item of its category; eyebrow, eye, mouth and front hair are shown.
+            var parts = new[] { gc.GO_Eyebrow, gc.GO_Eye, gc.GO_Mouth, gc.GO_FaceAdorment, gc.GO_HairFrontBase, gc.GO_HairBackBase, gc.GO_HairAddBase, gc.GO_Shirt,
+                                gc.GO_Pants, null, gc.GO_PoseBase, gc.GO_Socks, gc.GO_Shoes, gc.GO_AccNecklace, gc.GO_AccEarring, gc.GO_AccBag, gc.GO_AccHairband, gc.GO_AccGlass };
+            foreach (var (part, c) in parts.Select((p, c) => (p, c)).Where(p => p.p != null))
             {
                 var item = gc.PD_Data[c].Llist[0];
                 ((RectTransform)part.transform).sizeDelta = new Vector2(item.iWidth, item.iHeight);
@@ -178,12 +182,11 @@ namespace Host
             gc.SR_Clothes.content = (RectTransform)gc.GO_Category[0].transform;
         }
 
-        /// <summary>The top bar, the game menu with its eight entries, and the full-screen and capture buttons.</summary>
+        /// <summary>The top bar, the game menu with its eight entries (one is the other-games button), and the full-screen and capture buttons.</summary>
         static void Menus(GameController gc, Transform canvas)
         {
             gc.GO_ButtonMenu = Button("GO_ButtonMenu", canvas, gc, "OnClickMenu", null, -450, 780).gameObject;
             gc.GO_ButtonInapp = Button("GO_ButtonInapp", canvas, gc, "OnClickInApp", null, 450, 780).gameObject;
-            gc.GO_ButtonOtherGames = Button("GO_ButtonOtherGames", canvas, gc, "OnClickOtherGames", null, 280, 780).gameObject;
 
             gc.GO_MenuPanel = Button("GO_MenuPanel", canvas, gc, "OnClickMenu", null, 0, 0).gameObject;
             ((RectTransform)gc.GO_MenuPanel.transform).sizeDelta = new Vector2(1080, 1920);
@@ -196,6 +199,8 @@ namespace Host
                 var button = Button("Button" + entries[i].Item2.Substring(7), gc.GO_SubMenu.transform, gc, entries[i].Item2, null, 0, 385 - i * 110);
                 ((RectTransform)button.transform).sizeDelta = new Vector2(380, 100);
                 typeof(GameController).GetField(entries[i].Item1).SetValue(gc, Add<Text>(entries[i].Item1, button.transform, 0, 0, 380, 100));
+                // The other-games button is this entry: full screen and NoAds leave it alone, as they do what the menu holds.
+                if (entries[i].Item1 == "Txt_OtherGames") gc.GO_ButtonOtherGames = button.gameObject;
             }
 
             gc.GO_ButtonFullScreenCancel = Button("GO_ButtonFullScreenCancel", canvas, gc, "OnClickFullScreenCancel", null, 450, 780).gameObject;
