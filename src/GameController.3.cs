@@ -138,8 +138,8 @@ public partial class GameController : MonoBehaviour
                 break;
         }
 
-        // Undo and redo share one stored step: clearing historyAvailable here makes further undo
-        // or redo clicks return early until a new step is recorded.
+        // The redo step is used up: further redo clicks return early until an undo stores one
+        // again.
         bRedoActive = false;
         iRedoIndex = 0;
         GO_ButtonRedo.GetComponent<Image>().sprite = SPR_ShirtList[0x60];

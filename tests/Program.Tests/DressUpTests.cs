@@ -273,5 +273,125 @@ namespace Program.Tests
             Assert.All(controls, c => Assert.True(Shown(c), c));
             Assert.Empty(Engine.Errors);
         }
+
+        // ------------------------------------------------------------------ the rules these jobs rest on
+
+        [Fact]
+        public void UndoKeepsOneStepOfTheCurrentTabWithItsPlaceAndMirrorAndForgetsItOnATabChange()
+        {
+            using var s = InGame();
+            s.Run("tap GameController.OnClickUndo", "tap GameController.OnClickRedo");
+            Assert.Equal(("B0010", "UI_94", "UI_96"), (SpriteOf("GO_Eye"), SpriteOf("GO_ButtonUndo"), SpriteOf("GO_ButtonRedo")));
+
+            s.Run("tap GameController.OnClickCategory 1", "tap GameController.OnClickItem 1", "tap GameController.OnClickCategory 7", "tap GameController.OnClickUndo");
+            Assert.Equal(("UI_94", "UI_96"), (SpriteOf("GO_ButtonUndo"), SpriteOf("GO_ButtonRedo")));
+            Assert.False(On("GO_Shirt"));
+            Assert.Equal("B0020", SpriteOf("GO_Eye"));
+
+            s.Run("tap GameController.OnClickItem 0");
+            s.Run(Drag(540, 1075, 640, 1075));
+            s.Run("tap GameController.OnClickMirror", "tap GameController.OnClickItem 1", "tap GameController.OnClickUndo");
+            Assert.Equal(("H0010", 100f, 1f, "UI_91"), (SpriteOf("GO_Shirt"), At("GO_Shirt").x, Find("GO_Shirt").transform.localScale.x, SpriteOf("GO_ButtonMirror")));
+            s.Run("tap GameController.OnClickItem 0", "tap GameController.OnClickRedo");
+            Assert.Equal("UI_96", SpriteOf("GO_ButtonRedo"));
+            Assert.Equal("H0010", SpriteOf("GO_Shirt"));
+        }
+
+        [Fact]
+        public void TheTrashDeletesOnlyTheDraggedItemWhileItLiesThereAndTheRestOfItsGroupCloseRanks()
+        {
+            using var s = InGame();
+            s.Run("tap GameController.OnClickCategory 7", "tap GameController.OnClickItem 0");
+            s.Run("pointer down 540 1075", "pointer drag 540 1075", "pointer drag 540 700", "pointer drag 540 1075");
+            Assert.StartsWith("#781919", ColourOf("GO_TrashArea"));
+            s.Run("pointer up 540 1075");
+            Assert.True(On("GO_Shirt"));
+
+            s.Run("tap GameController.OnClickCategory 22", "tap GameController.OnClickMultiItems 0");
+            s.Run(Drag(540, 1075, 540, 1000));
+            Assert.True(On("GO_Shirt") && Find("Image_Font0") != null);
+
+            s.Run("tap GameController.OnClickCategory 18", "tap GameController.OnClickMultiItems 0", "tap GameController.OnClickMultiItems 1", "tap GameController.OnClickMultiItems 2");
+            s.Run(Drag(290, 1565, 290, 1300));
+            s.Run(Drag(290, 1565, 290, 700));
+            Assert.Equal(new[] { "Image_EtcFront0", "Image_EtcFront1" }, Names("GO_EtcFront"));
+            Assert.Equal(("S0010", "S0031", 900f, 901f), (SpriteOf("Image_EtcFront0"), SpriteOf("Image_EtcFront1"), At("Image_EtcFront0").z, At("Image_EtcFront1").z));
+            Assert.Equal(2, The<GameController>().GetListEtcFront().Count);
+
+            s.Run("tap GameController.OnClickCategory 21", "tap GameController.OnClickMultiItems 0");
+            s.Run(Drag(790, 1615, 790, 1400));
+            Assert.False(Find("Image_SpeechBubble0").GetComponentInChildren<InputField>(true).isFocused);
+
+            s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickSaveLoad", "wait 1");
+            s.Run(Drag(540, 1075, 640, 1075));
+            Assert.Equal(0f, At("GO_Shirt").x);
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
+        public void MirroredMultiItemsFlipButOnlyBackEffectsAndBubblesSwapSidesAndEachGroupHasItsOwnDepthBand()
+        {
+            using var s = InGame();
+            s.Run("tap GameController.OnClickMirror");
+            foreach (var c in new[] { 18, 19, 20, 21, 22 }) s.Run("tap GameController.OnClickCategory " + c, "tap GameController.OnClickMultiItems 0");
+            var names = new[] { "Image_EtcFront0", "Image_EtcBack0", "Image_Pet0", "Image_SpeechBubble0", "Image_Font0" };
+            Assert.Equal(new[] { -250f, 0f, 300f, -250f, -250f }, names.Select(n => At(n).x));
+            Assert.Equal(new[] { 900f, 0f, 600f, 300f, 1200f }, names.Select(n => At(n).z));
+            Assert.All(names, n => Assert.Equal(-1f, Find(n).transform.localScale.x));
+        }
+
+        [Fact]
+        public void ColourRulesTheWindowComesBackOnlyIfLeftOpenHiddenHairKeepsTheColourAndOnlyHPosesTakeTheSkin()
+        {
+            using var s = InGame();
+            s.Run("tap GameController.OnClickColor", "tap GameController.OnClickCategory 7");
+            Assert.False(Shown("GO_WindowColor") || Shown("GO_ButtonColor"));
+            s.Run("tap GameController.OnClickCategory 5");
+            Assert.True(Shown("GO_CategoryColorHair"));
+            s.Run("tap GameController.OnClickColorItem 2", "tap GameController.OnClickItem 1");
+            Assert.Equal(("F0020B", "#8C5028FF", "#50280AFF"), (SpriteOf("GO_HairBackBase"), ColourOf("GO_HairBackBase"), ColourOf("GO_HairBackLine")));
+            s.Run("tap GameController.OnClickColor", "tap GameController.OnClickCategory 0");
+            Assert.True(Shown("GO_ButtonColor") && !Shown("GO_WindowColor"));
+
+            s.Run("tap GameController.OnClickCategory 4", "tap GameController.OnClickItem 2", "tap GameController.OnClickColor", "tap GameController.OnClickColorItem 1");
+            Assert.Equal(("E0031B", "E0031L"), (SpriteOf("GO_HairFrontBase"), SpriteOf("GO_HairFrontLine")));
+            s.Run("tap GameController.OnClickColorItem 0");
+            Assert.Equal("E0031S", Find("GO_HairFrontBase").GetComponent<Animator>().runtimeAnimatorController.name);
+            Assert.False(On("GO_HairFrontLine"));
+
+            s.Run("tap GameController.OnClickCategory 10", "tap GameController.OnClickItem 0", "tap GameController.OnClickColorItem 1");
+            Assert.Equal(("#F5D2B4FF", "#FFFFFFFF"), (ColourOf("GO_Body"), ColourOf("GO_PoseBase")));
+            s.Run("tap GameController.OnClickItem 1");
+            Assert.Equal("#F5D2B4FF", ColourOf("GO_PoseBase"));
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
+        public void TheMenuIgnoresATapWhileItSlidesAndFullScreenFromAHiddenMenuComesBackWithoutIt()
+        {
+            using var s = InGame();
+            s.Run("tap GameController.OnClickCategory 7", "tap GameController.OnClickToggleMenu", "tap GameController.OnClickToggleMenu", "wait 0.6");
+            Assert.False(Shown("GO_MenuClothes"));
+            Assert.Equal(30f, At("GO_GameObjects").y);
+            s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickFullScreen", "wait 0.5");
+            Assert.True(Shown("GO_ButtonFullScreenCancel") && !Shown("GO_ButtonMirror"));
+            s.Run("tap GameController.OnClickFullScreenCancel", "wait 0.5");
+            Assert.True(Shown("GO_ButtonLayer") && Shown("GO_MenuCategory") && !Shown("GO_ButtonColor") && !Shown("GO_MenuClothes") && !Shown("GO_ButtonFullScreenCancel"));
+        }
+
+        [Fact]
+        public void DeleteRulesCancelKeepsTheGroupASkirtDeletesThePantsAndTheBackgroundIsRefused()
+        {
+            using var s = InGame();
+            s.Run("tap GameController.OnClickCategory 21", "tap GameController.OnClickMultiItems 0", "tap GameController.OnClickMultiItems 1",
+                  "tap GameController.OnClickDelete", "wait 0.5", "tap InfoController.OnClickClose", "wait 1");
+            Assert.Equal(new[] { "Image_SpeechBubble0", "Image_SpeechBubble1" }, Names("GO_SpeechBubble"));
+            s.Run("tap GameController.OnClickCategory 9", "tap GameController.OnClickItem 1");
+            Assert.Equal("J0020", SpriteOf("GO_Pants"));
+            s.Run("tap GameController.OnClickDelete");
+            Assert.False(On("GO_Pants"));
+            s.Run("tap GameController.OnClickCategory 23", "tap GameController.OnClickDelete", "wait 0.5");
+            Assert.Equal("Bangs, expressions and background can not be removed.", Info);
+        }
     }
 }
