@@ -3,7 +3,7 @@
 // returns every active collider under the point in hierarchy order (the last one is drawn on top),
 // and trigger messages: each frame, a pair of overlapping active colliders of which one is a
 // trigger raises OnTriggerEnter2D on both objects when it starts to overlap and OnTriggerExit2D
-// when it stops.
+// when it stops, also when one of them is turned off.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -80,19 +80,20 @@ namespace UnityEngine
                 Send(pair.Item1, "OnTriggerEnter2D", pair.Item2);
                 Send(pair.Item2, "OnTriggerEnter2D", pair.Item1);
             }
+            // A pair that ends because a collider was turned off still hears its exit (Unity's callbacksOnDisable).
             foreach (var pair in touching.Where(p => !now.Contains(p)).ToList())
             {
-                if (pair.Item1.Live) Send(pair.Item1, "OnTriggerExit2D", pair.Item2);
-                if (pair.Item2.Live) Send(pair.Item2, "OnTriggerExit2D", pair.Item1);
+                if (!pair.Item1.destroyed) Send(pair.Item1, "OnTriggerExit2D", pair.Item2, true);
+                if (!pair.Item2.destroyed) Send(pair.Item2, "OnTriggerExit2D", pair.Item1, true);
             }
             touching.Clear();
             touching.UnionWith(now);
         }
 
-        static void Send(Collider2D to, string message, Collider2D other)
+        static void Send(Collider2D to, string message, Collider2D other, bool turnedOff = false)
         {
             foreach (var b in to.gameObject.GetComponents<MonoBehaviour>())
-                if (b.isActiveAndEnabled) Engine.Call(b, message, other);
+                if (turnedOff ? b.enabled : b.isActiveAndEnabled) Engine.Call(b, message, other);
         }
     }
 }

@@ -306,6 +306,10 @@ namespace Program.Tests
             Assert.StartsWith("#781919", ColourOf("GO_TrashArea"));
             s.Run("pointer up 540 1075");
             Assert.True(On("GO_Shirt"));
+            s.Run(Drag(540, 1075, 540, 700));
+            s.Run("tap GameController.OnClickItem 0", "pointer down 540 1075", "pointer drag 540 1075");
+            Assert.StartsWith("#781919", ColourOf("GO_TrashArea"));
+            s.Run("pointer up 540 1075");
 
             s.Run("tap GameController.OnClickCategory 22", "tap GameController.OnClickMultiItems 0");
             s.Run(Drag(540, 1075, 540, 1000));
