@@ -22,6 +22,8 @@ namespace DG.Tweening
 
         public void DORestart()
         {
+            if (scale != null) scale.killed = true;
+            if (fade != null) fade.killed = true;
             scale = transform.DOScale(Vector3.one, duration).SetEase(Ease.OutBack).SetUpdate(isIndependentUpdate).OnComplete(() => onComplete.Invoke());
             var image = GetComponent<Image>();
             fade = image == null ? null : image.DOFade(1f, duration).SetEase(Ease.Linear).SetUpdate(isIndependentUpdate);
