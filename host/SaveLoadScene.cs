@@ -73,16 +73,23 @@ namespace Host
             }
             foreach (var f in fields.Where(f => arrays.ContainsKey(f.Name))) f.SetValue(sl, arrays[f.Name]);
 
-            Button("ButtonSave", window.transform, sl, "OnClickSave", null, -300, -650);
-            Button("ButtonLoad", window.transform, sl, "OnClickLoad", null, 0, -650);
-            Button("ButtonDeleteData", window.transform, sl, "OnClickDeleteData", null, 300, -650);
-            Button("ButtonExit", window.transform, sl, "OnClickSaveLoadExit", null, 400, 850);
-
-            // The live character: GameController's parts under the same field names.
+            // The screen's buttons sit above the banner; GameController (NoAds) knows them by these names.
             var game = Engine.SceneObjects().Select(g => g.GetComponent<GameController>()).FirstOrDefault(c => c != null);
+            foreach (var (field, method, x, y) in new[] { ("GO_ButtonSave", "OnClickSave", -300, -650), ("GO_ButtonLoad", "OnClickLoad", 0, -650),
+                ("GO_ButtonDeleteData", "OnClickDeleteData", 300, -650), ("GO_ButtonExit", "OnClickSaveLoadExit", 400, 850) })
+            {
+                var button = Button(field, window.transform, sl, method, null, x, y).gameObject;
+                if (game != null) typeof(GameController).GetField(field).SetValue(game, button);
+            }
+
+            // The live character: GameController's parts under the same field names; the body is its GO_Body.
             if (game != null)
+            {
+                sl.GO_BodyBase = game.GO_Body;
+                if (game.GO_Body != null) sl.GO_BodyLine = Obj("GO_BodyLine", game.GO_Body.transform, active: false);
                 foreach (var f in fields.Where(f => f.FieldType == typeof(GameObject) && f.GetValue(sl) == null))
                     if (typeof(GameController).GetField(f.Name)?.GetValue(game) is GameObject part) f.SetValue(sl, part);
+            }
             Fill(sl);
             return sl;
         }
