@@ -297,6 +297,127 @@ namespace Program.Tests
         // ------------------------------------------------------------------ the rules they rest on
 
         [Fact]
+        public void PagingStopsAtTheFirstAndLastPagesAndAnEmptySlotHidesWhatTheCellShowedBefore()
+        {
+            using var s = InGame();
+            Choose(s, 7, 1);
+            Open(s);
+            s.Run("tap SaveLoadController.OnClickSave", "tap SaveLoadController.OnClickBefore");
+            Assert.Equal(("1 / 100", 0), (Page(), Highlighted()));
+            Assert.True(Preview(0, "Shirt").activeSelf);
+            s.Run("tap SaveLoadController.OnClickNext");
+            Assert.False(Preview(0, "Shirt").activeSelf);
+            Assert.Equal("B0000", Sprite(Preview(0, "Eye")));
+
+            s.Run("tap SaveLoadController.OnClickSaveLoadExit");
+            Singleton.instance.SetCurrentData(299);
+            Open(s);
+            s.Run("tap SaveLoadController.OnClickNext");
+            Assert.Equal(("100 / 100", 2), (Page(), Highlighted()));
+            Assert.Equal(new[] { "298", "299", "300" }, Labels());
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
+        public void APreviewDrawsTheLayersMirrorsAndHairColourOfTheCharacter()
+        {
+            using var s = InGame();
+            s.Run("tap GameController.OnClickCategory 4", "tap GameController.OnClickColor", "tap GameController.OnClickColorItem 2");
+            foreach (var c in new[] { 7, 9, 11, 12, 13, 10 }) Choose(s, c, 1);
+            s.Run("tap GameController.OnClickCategory 7", "tap GameController.OnClickLayer", "tap GameController.OnClickCategory 13", "tap GameController.OnClickLayer",
+                  "tap GameController.OnClickCategory 15", "tap GameController.OnClickMirror", "tap GameController.OnClickItem 0");
+            Open(s);
+            s.Run("tap SaveLoadController.OnClickSave");
+
+            string Order(Func<string, Transform> part, params string[] names) => string.Join(" < ", names.OrderBy(n => part(n).GetSiblingIndex()));
+            Transform Live(string n) => Find("GO_" + n).transform;
+            Transform Drawn(string n) => Preview(0, n).transform;
+            var clothes = new[] { "Socks", "Shoes", "Pants", "Shirt" };
+            var acc = new[] { "AccNecklace", "PoseBase", "AccBag" };
+            Assert.Equal("Socks < Shirt < Pants < Shoes", Order(Live, clothes));
+            Assert.Equal(Order(Live, clothes), Order(Drawn, clothes));
+            Assert.Equal(Order(Live, acc), Order(Drawn, acc));
+            Assert.Equal(-1, Drawn("AccBag").localScale.x);
+            Assert.Equal(Math.Sign(Live("AccBag").localPosition.x), Math.Sign(Drawn("AccBag").localPosition.x));
+            foreach (var layer in new[] { "HairFrontBase", "HairFrontBase/HairFrontLine" })
+            {
+                var live = Find("GO_" + layer.Split('/').Last()).GetComponent<Image>();
+                Assert.Equal((live.sprite.name, live.color), (Sprite(Preview(0, layer)), Preview(0, layer).GetComponent<Image>().color));
+            }
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
+        public void EachPartKeepsItsOwnMirrorAndBottomsOfEitherCategoryComeBackMirroredOrNot()
+        {
+            using var s = InGame();
+            s.Run("tap GameController.OnClickCategory 8", "tap GameController.OnClickMirror", "tap GameController.OnClickItem 1", "tap GameController.OnClickMirror");
+            Open(s);
+            s.Run("tap SaveLoadController.OnClickSave", "tap SaveLoadController.OnClickSaveLoadExit");
+            Choose(s, 9, 0);
+            Open(s);
+            s.Run("tap SaveLoadController.OnSelectedSlot 1", "tap SaveLoadController.OnClickSave");
+            Assert.Equal(("I0020", true, false), (Slot(0).sPants, Slot(0).bMPants, Slot(0).bMEye));
+            Assert.Equal(("J0010", false), (Slot(1).sPants, Slot(1).bMPants));
+
+            var game = Session.The<GameController>();
+            var pants = Find("GO_Pants").transform;
+            s.Run("tap SaveLoadController.OnSelectedSlot 0", "tap SaveLoadController.OnClickLoad");
+            Assert.Equal(("I0020", -1f, true, false), (pants.GetComponent<Image>().sprite.name, pants.localScale.x, game.GetMirror(8), game.GetMirror(9)));
+            s.Run("tap SaveLoadController.OnSelectedSlot 1", "tap SaveLoadController.OnClickLoad");
+            Assert.Equal(("J0010", 1f, false, false), (pants.GetComponent<Image>().sprite.name, pants.localScale.x, game.GetMirror(8), game.GetMirror(9)));
+        }
+
+        [Fact]
+        public void ASaveWithFewerItemsLeavesNoneOfTheEarlierOnesAndLoadReplacesTheItemsWithTheirMirrors()
+        {
+            using var s = InGame();
+            s.Run("tap GameController.OnClickCategory 20", "tap GameController.OnClickMirror", "tap GameController.OnClickMultiItems 0",
+                  "tap GameController.OnClickMirror", "tap GameController.OnClickMultiItems 1", "tap GameController.OnClickMultiItems 1");
+            Open(s);
+            s.Run("tap SaveLoadController.OnClickSave", "tap SaveLoadController.OnClickSaveLoadExit");
+            s.Run("tap GameController.OnClickDelete", "wait 0.5", "tap InfoController.OnClickDeleteAllItems", "wait 1", "tap GameController.OnClickMultiItems 0");
+            Open(s);
+            s.Run("tap SaveLoadController.OnSelectedSlot 1", "tap SaveLoadController.OnClickSave");
+            Assert.Equal((3, true, false), (Slot(0).iCountPet, Slot(0).bMPet[0], Slot(0).bMPet[1]));
+            Assert.Equal((1, "U0010", null, false), (Slot(1).iCountPet, Slot(1).sPet[0], Slot(1).sPet[1], Slot(1).bMPet[0]));
+
+            s.Run("tap SaveLoadController.OnSelectedSlot 0", "tap SaveLoadController.OnClickLoad", "wait 0.1");
+            var pets = Find("GO_Pet").transform.Cast<Transform>().ToList();
+            Assert.Equal(new[] { "U0010 -1", "U0020 1", "U0020 1" }, pets.Select(p => p.GetComponent<Image>().sprite.name + " " + p.localScale.x));
+            s.Run("tap SaveLoadController.OnSelectedSlot 2", "tap SaveLoadController.OnClickSave");
+            Assert.Equal(new[] { true, false, false }, Slot(2).bMPet.Take(3));
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
+        public void EscapeOnAQuestionAnswersTheQuestionAndLeavesTheScreenOpen()
+        {
+            using var s = InGame();
+            Open(s);
+            s.Run("tap SaveLoadController.OnClickSave", "tap SaveLoadController.OnClickSaveLoadExit");
+            Choose(s, 1, 1);
+            Open(s);
+            s.Run("tap SaveLoadController.OnClickSave", "wait 0.5", "key Escape", "wait 1");
+            Assert.False(Shown("WindowInfo"));
+            Assert.True(Shown("WindowSaveLoad"));
+            Assert.Equal("B0010", Slot(0).sEye);
+            s.Run("key Escape");
+            Assert.False(Shown("WindowSaveLoad"));
+        }
+
+        [Fact]
+        public void DeleteEmptiesTheSlotOfTheChosenCellOnItsPageAndNoOther()
+        {
+            using var s = InGame();
+            Open(s);
+            s.Run("tap SaveLoadController.OnClickNext", "tap SaveLoadController.OnSelectedSlot 0", "tap SaveLoadController.OnClickSave", "tap SaveLoadController.OnSelectedSlot 2", "tap SaveLoadController.OnClickSave",
+                  "tap SaveLoadController.OnClickDeleteData", "wait 0.5", "tap InfoController.OnClickDeleteSaveData", "wait 1");
+            Assert.Equal("empty", ObscuredPrefs.GetString("SaveData5", "x"));
+            Assert.Equal("B0010", Slot(3).sEye);
+        }
+
+        [Fact]
         public void EditSaveDataGivesEveryItemListItsRoomAndARecordSurvivesTheSlotEncoding()
         {
             var d = new SaveData { sEye = "B0003", iCountPet = 2, bMAccBag = true, iLayerNecklace = 0 };
