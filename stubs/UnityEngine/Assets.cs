@@ -40,10 +40,8 @@ namespace UnityEngine
         public static Object Load(string path, Type type)
         {
             if (Built.TryGetValue(path, out var built) && type.IsInstanceOfType(built)) return built;
-            string file = FindFile(path);
-            if (file == null) return null;
             if (cache.TryGetValue((path, type), out var hit)) return hit;
-            var asset = FromFile(file, type);
+            var asset = FindFiles(path).Select(f => FromFile(f, type)).FirstOrDefault(a => a != null);
             if (asset != null) cache[(path, type)] = asset;
             return asset;
         }
@@ -60,13 +58,14 @@ namespace UnityEngine
 
         static string NaturalKey(string s) => Regex.Replace(s, @"\d+", m => m.Value.PadLeft(8, '0'));
 
-        static string FindFile(string path)
+        /// <summary>The files of that name (an animation and its picture may share one).</summary>
+        static IEnumerable<string> FindFiles(string path)
         {
             string full = Path.Combine(Root, path);
             string dir = Path.GetDirectoryName(full);
-            if (!Directory.Exists(dir)) return null;
+            if (!Directory.Exists(dir)) return new string[0];
             string name = Path.GetFileName(full);
-            return Directory.GetFiles(dir).FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == name);
+            return Directory.GetFiles(dir).Where(f => Path.GetFileNameWithoutExtension(f) == name).OrderBy(f => f);
         }
 
         static Object FromFile(string file, Type type)
