@@ -219,10 +219,7 @@ namespace Host
         /// <summary>The info and confirm popup: InfoController sits on its window, which starts shown so that it wakes.</summary>
         static InfoController Info(Transform canvas)
         {
-            var panel = Obj("InfoPanel", canvas, 0, 0, 1080, 1920, active: false);
-            var info = Obj("WindowInfo", canvas, 0, 0, 900, 700).AddComponent<InfoController>();
-            info.GO_Window = info.gameObject;
-            info.GO_Panel = panel;
+            var info = Window<InfoController>("Info", canvas, 900, 700);
             info.Txt_Info = Add<Text>("Txt_Info", info.transform, 0, 100, 800, 400);
             foreach (var (field, method, x) in new[] { ("GO_ButtonOkay", "OnClickClose", 0), ("GO_ButtonAccept", "OnClickWarning", -200),
                 ("GO_ButtonCancel", "OnClickClose", 200), ("GO_ButtonDeleteAllItems", "OnClickDeleteAllItems", -200),
@@ -234,10 +231,7 @@ namespace Host
 
         static SettingController Setting(Transform canvas)
         {
-            var panel = Obj("SettingPanel", canvas, 0, 0, 1080, 1920, active: false);
-            var setting = Obj("WindowSetting", canvas, 0, 0, 900, 1000).AddComponent<SettingController>();
-            setting.GO_Window = setting.gameObject;
-            setting.GO_Panel = panel;
+            var setting = Window<SettingController>("Setting", canvas, 900, 1000);
             setting.S_MusicVolume = Add<Slider>("S_MusicVolume", setting.transform, 0, 250, 600, 60);
             setting.S_SoundVolume = Add<Slider>("S_SoundVolume", setting.transform, 0, 50, 600, 60);
             setting.D_Language = Add<Dropdown>("D_Language", setting.transform, 0, -150, 600, 80);
@@ -253,10 +247,7 @@ namespace Host
 
         static TutorialController Tutorial(Transform canvas)
         {
-            var panel = Obj("TutorialPanel", canvas, 0, 0, 1080, 1920, active: false);
-            var tutorial = Obj("WindowTutorial", canvas, 0, 0, 1000, 1600).AddComponent<TutorialController>();
-            tutorial.GO_Window = tutorial.gameObject;
-            tutorial.GO_Panel = panel;
+            var tutorial = Window<TutorialController>("Tutorial", canvas, 1000, 1600);
             Fill(tutorial);
             Button("ButtonNext", tutorial.transform, tutorial, "OnClickNext", null, 300, -700);
             Button("ButtonPrev", tutorial.transform, tutorial, "OnClickPrev", null, -300, -700);

@@ -92,6 +92,16 @@ namespace Host
             if (control is Dropdown d) d.onValueChanged.AddPersistentListener(target, method, null, dynamic);
         }
 
+        /// <summary>A popup: the window with its controller, and the dimming panel behind it that the controller shows and hides.</summary>
+        public static T Window<T>(string name, Transform canvas, float w, float h) where T : Component
+        {
+            var panel = Obj(name + "Panel", canvas, 0, 0, 1080, 1920, active: false);
+            var window = Obj("Window" + name, canvas, 0, 0, w, h).AddComponent<T>();
+            typeof(T).GetField("GO_Window").SetValue(window, window.gameObject);
+            typeof(T).GetField("GO_Panel").SetValue(window, panel);
+            return window;
+        }
+
         /// <summary>The window's open animation: back to full size and opacity, then the callback where there is one.</summary>
         public static DOTweenAnimation OpenAnimation(GameObject window, Component target = null, string callback = null, float duration = 0.3f)
         {

@@ -59,19 +59,13 @@ namespace Host
             Button("ButtonAd", menu.transform, menu, "OnClickAd", null, 300, -600);
             Button("ButtonExit", menu.transform, menu, "OnClickExit", null, 0, -800);
 
-            var noticePanel = Obj("NoticePanel", canvas, 0, 0, 1080, 1920, active: false);
-            var notice = Obj("WindowNotice", canvas, 0, 0, 900, 1200).AddComponent<NoticeController>();
-            notice.GO_Window = notice.gameObject;
-            notice.GO_Panel = noticePanel;
+            var notice = Window<NoticeController>("Notice", canvas, 900, 1200);
             Fill(notice);
             Button("ButtonClose", notice.transform, notice, "OnClickClose", null, 0, -500);
             OpenAnimation(notice.gameObject, notice, "CallbackOpenWindow");
             menu.GO_WindowNotice = notice.gameObject;
 
-            var reviewPanel = Obj("ReviewPanel", canvas, 0, 0, 1080, 1920, active: false);
-            var review = Obj("WindowReview", canvas, 0, 0, 900, 900).AddComponent<ReviewController>();
-            review.GO_Window = review.gameObject;
-            review.GO_Panel = reviewPanel;
+            var review = Window<ReviewController>("Review", canvas, 900, 900);
             Fill(review);
             Button("ButtonReview", review.transform, review, "OnClickReview", null, -200, -350);
             Button("ButtonClose", review.transform, review, "OnClickClose", null, 200, -350);

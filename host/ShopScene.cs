@@ -18,10 +18,7 @@ namespace Host
             // What each pack unlocks: which items belong to a pack is kept only in the scene, so each
             // pack gets one item object of its own (E0, No Ads, has none). Filled below.
             var items = Obj("InAppItems", canvas, 0, 0, 1080, 300);
-            var panel = Obj("InAppPanel", canvas, 0, 0, 1080, 1920, active: false);
-            var shop = Obj("WindowInApp", canvas, 0, 0, 1000, 1700).AddComponent<InAppController>();
-            shop.GO_Window = shop.gameObject;
-            shop.GO_Panel = panel;
+            var shop = Window<InAppController>("InApp", canvas, 1000, 1700);
 
             // Category tabs and one content list each; a pack is a button with its title and price.
             shop.SR_Contents = Add<ScrollRect>("SR_Contents", shop.transform, 0, -60, 940, 1300);
@@ -61,10 +58,7 @@ namespace Host
                     typeof(InAppController).GetField("GO_" + name).SetValue(shop, new[] { Obj("Item" + name, items.transform, -500 + 40 * i, 100 - 50 * c, 30, 30) });
                 }
 
-            var buyPanel = Obj("InAppBuyPanel", canvas, 0, 0, 1080, 1920, active: false);
-            var buy = Obj("WindowInAppBuy", canvas, 0, 0, 800, 700).AddComponent<InAppBuyController>();
-            buy.GO_Window = buy.gameObject;
-            buy.GO_Panel = buyPanel;
+            var buy = Window<InAppBuyController>("InAppBuy", canvas, 800, 700);
             buy.Txt_Inapp = Add<Text>("Txt_Inapp", buy.transform, 0, 100, 700, 300);
             Button("ButtonBuy", buy.transform, buy, "OnClickBuyInapp", null, -180, -250);
             Button("ButtonCancel", buy.transform, buy, "OnClickClose", null, 180, -250);
