@@ -129,20 +129,20 @@ namespace UnityEngine.EventSystems
         }
         static GameObject clickTarget;
 
-        /// <summary>The finger moves to a screen point.</summary>
+        /// <summary>The finger moves to a screen point. A drag begins as the finger leaves the press point, then follows it there.</summary>
         public static void PointerDrag(Vector2 p)
         {
-            Input.SetPointer(p, true);
-            if (pointer == null) return;
-            pointer.delta = p - pointer.position;
-            pointer.position = p;
-            if (pointer.pointerDrag == null) return;
-            if (!pointer.dragging)
+            if (pointer == null) { Input.SetPointer(p, true); return; }
+            if (pointer.pointerDrag != null && !pointer.dragging)
             {
                 pointer.dragging = true;
                 Send<IBeginDragHandler>(pointer.pointerDrag, EventTriggerType.BeginDrag, h => h.OnBeginDrag(pointer));
                 if (pointer.pointerDrag != clickTarget) clickTarget = null;
             }
+            Input.SetPointer(p, true);
+            pointer.delta = p - pointer.position;
+            pointer.position = p;
+            if (pointer.pointerDrag == null) return;
             Send<IDragHandler>(pointer.pointerDrag, EventTriggerType.Drag, h => h.OnDrag(pointer));
         }
 
