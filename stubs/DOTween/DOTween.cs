@@ -105,13 +105,6 @@ namespace DG.Tweening
             foreach (var t in tweens.ToList()) t.Tick();
             tweens.RemoveAll(t => t.complete || t.killed);
         }
-
-        public static int Kill(object target)
-        {
-            int n = 0;
-            foreach (var t in tweens.Where(t => t.target == target)) { t.killed = true; n++; }
-            return n;
-        }
     }
 
     public static class TweenSettingsExtensions
@@ -136,6 +129,5 @@ namespace DG.Tweening
         public static Tweener DOFade(this Graphic target, float endValue, float duration)
             => DOTween.Start(target, () => target.color.a, endValue, Lerp,
                 a => { var c = target.color; c.a = a; target.color = c; }, duration);
-        public static int DOKill(this Component target) => DOTween.Kill(target);
     }
 }

@@ -34,11 +34,5 @@ namespace DG.Tweening
             if (scale != null) scale.paused = true;
             if (fade != null) fade.paused = true;
         }
-
-        public void DOPlay()
-        {
-            if (scale != null) scale.paused = false;
-            if (fade != null) fade.paused = false;
-        }
     }
 }

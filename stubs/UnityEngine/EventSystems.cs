@@ -18,10 +18,7 @@ namespace UnityEngine.EventSystems
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
     public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
 
-    public class BaseEventData
-    {
-        public GameObject selectedObject => EventSystem.current?.currentSelectedGameObject;
-    }
+    public class BaseEventData { }
 
     public class PointerEventData : BaseEventData
     {
@@ -32,7 +29,6 @@ namespace UnityEngine.EventSystems
         public GameObject pointerDrag { get; set; }
         public GameObject pointerEnter { get; set; }
         public bool dragging { get; set; }
-        public int pointerId => 0;
     }
 
     public enum EventTriggerType
@@ -116,7 +112,7 @@ namespace UnityEngine.EventSystems
         /// <summary>A finger goes down at a screen point.</summary>
         public static void PointerDown(Vector2 p)
         {
-            Input.SetPointer(p, true);
+            Input.SetPointer(p);
             var hit = RaycastUI(p);
             pointer = new PointerEventData { position = p, pressPosition = p, pointerEnter = hit };
             pointer.pointerPress = Handler<IPointerDownHandler>(hit, EventTriggerType.PointerDown);
@@ -132,14 +128,14 @@ namespace UnityEngine.EventSystems
         /// <summary>The finger moves to a screen point. A drag begins as the finger leaves the press point, then follows it there.</summary>
         public static void PointerDrag(Vector2 p)
         {
-            if (pointer == null) { Input.SetPointer(p, true); return; }
+            if (pointer == null) { Input.SetPointer(p); return; }
             if (pointer.pointerDrag != null && !pointer.dragging)
             {
                 pointer.dragging = true;
                 Send<IBeginDragHandler>(pointer.pointerDrag, EventTriggerType.BeginDrag, h => h.OnBeginDrag(pointer));
                 if (pointer.pointerDrag != clickTarget) clickTarget = null;
             }
-            Input.SetPointer(p, true);
+            Input.SetPointer(p);
             pointer.delta = p - pointer.position;
             pointer.position = p;
             if (pointer.pointerDrag == null) return;
@@ -149,7 +145,7 @@ namespace UnityEngine.EventSystems
         /// <summary>The finger is lifted at a screen point.</summary>
         public static void PointerUp(Vector2 p)
         {
-            Input.SetPointer(p, false);
+            Input.SetPointer(p);
             if (pointer == null) return;
             pointer.position = p;
             Send<IPointerUpHandler>(pointer.pointerPress, EventTriggerType.PointerUp, h => h.OnPointerUp(pointer));

@@ -13,7 +13,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float realtimeSinceStartup => unscaledTime;
         public static int frameCount { get; private set; }
         internal static void Advance()
         {
@@ -31,28 +30,17 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        static bool mouseDown, mouseHeld, mouseUp;
         public static Vector3 mousePosition { get; set; }
         public static bool multiTouchEnabled { get; set; } = true;
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetKey(KeyCode key) => down.Contains(key);
-        public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
-        public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
-        public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
 
         // ---- set by the host for the next frame
         static readonly HashSet<KeyCode> next = new HashSet<KeyCode>();
         public static void PressKey(KeyCode key) => next.Add(key);
-        public static void SetPointer(Vector3 position, bool pressed)
-        {
-            mousePosition = position;
-            if (pressed && !mouseHeld) mouseDown = true;
-            if (!pressed && mouseHeld) mouseUp = true;
-            mouseHeld = pressed;
-        }
+        public static void SetPointer(Vector3 position) => mousePosition = position;
         internal static void BeginFrame() { down.Clear(); down.UnionWith(next); next.Clear(); }
-        internal static void EndFrame() { down.Clear(); mouseDown = mouseUp = false; }
-        static Input() => Engine.Resets.Add(() => { next.Clear(); down.Clear(); mouseDown = mouseHeld = mouseUp = false; mousePosition = Vector3.zero; });
+        internal static void EndFrame() => down.Clear();
+        static Input() => Engine.Resets.Add(() => { next.Clear(); down.Clear(); mousePosition = Vector3.zero; });
     }
 
     public static class SleepTimeout { public const int NeverSleep = -1; }
@@ -103,8 +91,6 @@ namespace UnityEngine
     {
         public static void Log(object message) => Console.Error.WriteLine(message);
         public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + message);
-        public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
-        public static void LogException(Exception e) => Engine.Report(e);
     }
 
     public static class Random

@@ -11,11 +11,9 @@ namespace UnityEngine
     public class Material : Object { }
     public class Font : Object { }
     public class Canvas : Behaviour { }
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
     public class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1f;
-        public bool blocksRaycasts { get; set; } = true;
         public bool interactable { get; set; } = true;
     }
 }
@@ -35,12 +33,6 @@ namespace UnityEngine.UI
         public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite { get; set; }
         public Type type { get; set; }
-        public float fillAmount { get; set; } = 1f;
-        public bool preserveAspect { get; set; }
-        public void SetNativeSize()
-        {
-            if (sprite != null) rectTransform.sizeDelta = sprite.rect.size;
-        }
     }
 
     public class RawImage : Graphic
@@ -52,15 +44,11 @@ namespace UnityEngine.UI
     {
         public string text { get; set; } = "";
         public Font font { get; set; }
-        public int fontSize { get; set; } = 14;
-        public TextAnchor alignment { get; set; }
     }
 
     public class Selectable : MonoBehaviour
     {
         public bool interactable { get; set; } = true;
-        public Graphic targetGraphic { get; set; }
-        public bool IsInteractable() => interactable;
     }
 
     public class Button : Selectable, IPointerClickHandler
