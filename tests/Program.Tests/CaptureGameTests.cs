@@ -15,12 +15,7 @@ namespace Program.Tests
         public void Dispose() => CaptureTests.ForgetStaticEvents();
 
         /// <summary>From the menu into the game, the tutorial closed.</summary>
-        static Session InGame(Session s)
-        {
-            s.Run("tap NoticeController.OnClickClose", "wait 1", "tap MenuController.OnClickPlay", "wait 2", "tap TutorialController.OnClickClose", "wait 1");
-            Assert.Equal("04.Game", s.Scene);
-            return s;
-        }
+        static Session InGame(Session s) => s.ToGame();
 
         static Session FullScreen()
         {

@@ -10,13 +10,7 @@ namespace Program.Tests
     /// <summary>Dressing up in the game scene: tabs, items, multi items, drag and trash, delete, undo and redo, mirror, layer, colours, menus.</summary>
     public class DressUpTests
     {
-        static Session InGame()
-        {
-            var s = new Session().ToMenu();
-            s.Run("tap NoticeController.OnClickClose", "wait 1", "tap MenuController.OnClickPlay", "wait 2", "tap TutorialController.OnClickClose", "wait 1");
-            Assert.Equal("04.Game", s.Scene);
-            return s;
-        }
+        static Session InGame() => new Session().ToMenu().ToGame();
 
         static Image Img(string name) => Find(name).GetComponent<Image>();
         static string SpriteOf(string name) => Img(name).sprite?.name;

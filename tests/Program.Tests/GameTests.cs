@@ -9,20 +9,10 @@ namespace Program.Tests
     public class GameTests
     {
         /// <summary>From the menu through Play to the game scene.</summary>
-        static Session Play(Session s)
-        {
-            s.Run("tap NoticeController.OnClickClose", "wait 1", "tap MenuController.OnClickPlay", "wait 2");
-            Assert.Equal("04.Game", s.Scene);
-            return s;
-        }
+        static Session Play(Session s) => s.ToGame(closeTutorial: false);
 
         /// <summary>Into the game with the tutorial of the first game closed.</summary>
-        static Session InGame()
-        {
-            var s = Play(new Session().ToMenu());
-            s.Run("tap TutorialController.OnClickClose", "wait 1");
-            return s;
-        }
+        static Session InGame() => new Session().ToMenu().ToGame();
 
         static string SpriteOf(string name) => Find(name).GetComponent<Image>().sprite?.name;
 

@@ -25,12 +25,7 @@ namespace Program.Tests
         static SaveData Slot(int i) => Decode(ObscuredPrefs.GetString("SaveData" + i, "empty"));
 
         /// <summary>From the menu into the game (closing the notice and the first game's tutorial where they show).</summary>
-        static Session Play(Session s)
-        {
-            s.Run("tap NoticeController.OnClickClose", "wait 1", "tap MenuController.OnClickPlay", "wait 2", "tap TutorialController.OnClickClose", "wait 1");
-            Assert.Equal("04.Game", s.Scene);
-            return s;
-        }
+        static Session Play(Session s) => s.ToGame();
 
         static Session InGame() => Play(new Session().ToMenu());
         static void Open(Session s) => s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickSaveLoad", "wait 0.6");

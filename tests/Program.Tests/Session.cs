@@ -46,6 +46,15 @@ namespace Program.Tests
         /// <summary>From the intro to the main menu.</summary>
         public Session ToMenu() { Run("wait 3"); Assert.Equal("02.Main", Scene); return this; }
 
+        /// <summary>From the menu through Play into the game, closing the tutorial that the first game shows.</summary>
+        public Session ToGame(bool closeTutorial = true)
+        {
+            Run("tap NoticeController.OnClickClose", "wait 1", "tap MenuController.OnClickPlay", "wait 2");
+            if (closeTutorial) Run("tap TutorialController.OnClickClose", "wait 1");
+            Assert.Equal("04.Game", Scene);
+            return this;
+        }
+
         public string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
         public static GameObject Find(string name) => Engine.SceneObjects().FirstOrDefault(g => g.name == name);
         public static bool Shown(string name) => Find(name) is GameObject g && g.activeInHierarchy;

@@ -14,13 +14,7 @@ namespace Program.Tests
     public class ShopTests
     {
         /// <summary>From the menu through Play into the game, the first game's tutorial closed.</summary>
-        static Session InGame(Session s)
-        {
-            s.ToMenu().Run("tap NoticeController.OnClickClose", "wait 1", "tap MenuController.OnClickPlay", "wait 2",
-                           "tap TutorialController.OnClickClose", "wait 1");
-            Assert.Equal("04.Game", s.Scene);
-            return s;
-        }
+        static Session InGame(Session s) => s.ToMenu().ToGame();
 
         /// <summary>A new app on data that already holds these owned packs (pref keys).</summary>
         static Session Owning(params string[] keys)
