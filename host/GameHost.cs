@@ -1,4 +1,4 @@
-// The host's commands: tap, pointer, key, wait, show, quit. Every command runs at least one frame.
+// The host's commands: tap, pointer, key, wait, show, quit. Every command but show and quit runs at least one frame.
 using System;
 using System.Globalization;
 using System.IO;
@@ -73,7 +73,8 @@ namespace Host
         }
 
         // ---------------------------------------------------------------- tap
-        /// <summary>A tap on the control wired to Type.Method (with its argument); a slider or dropdown is set to the argument.</summary>
+        /// <summary>A finger on the control wired to Type.Method (with its argument), at the control's centre, where a finger
+        /// reaches it: a button is pressed and released there, a slider or dropdown is set to the argument.</summary>
         void Tap(string target, string argument)
         {
             int dot = target.LastIndexOf('.');
@@ -87,13 +88,23 @@ namespace Host
                         : selectable is Slider s ? s.onValueChanged
                         : selectable is Dropdown d ? (UnityEventBase)d.onValueChanged : null;
                     if (ev == null || !Wired(ev, type, method, selectable is Button ? argument : null)) continue;
-                    if (selectable is Button button) button.OnPointerClick(new PointerEventData());
+                    var centre = ((RectTransform)selectable.transform).ScreenRect().center;
+                    if (Under(centre) != selectable.gameObject) continue;
+                    if (selectable is Button) { EventSystem.PointerDown(centre); EventSystem.PointerUp(centre); }
                     else if (selectable is Slider slider) slider.value = float.Parse(argument, CultureInfo.InvariantCulture);
                     else ((Dropdown)selectable).value = int.Parse(argument);
                     return;
                 }
             }
             output.WriteLine("no control on screen is wired to " + target + (argument == null ? "" : " " + argument));
+        }
+
+        /// <summary>The control that a finger at this point touches: the first with a Selectable above the topmost UI element there.</summary>
+        static GameObject Under(Vector2 point)
+        {
+            for (var t = EventSystem.RaycastUI(point)?.transform; t != null; t = t.parent)
+                if (t.GetComponent<Selectable>() != null) return t.gameObject;
+            return null;
         }
 
         static bool Wired(UnityEventBase ev, string type, string method, string argument)

@@ -141,6 +141,9 @@ namespace Host
                 Button("Skin" + i, gc.GO_CategoryColorSkin.transform, gc, "OnClickColorItem", i, -140 + i * 70, 0);
             for (int i = 0; i <= gc.PD_Data[25].Llist.Count / 2; i++)
                 Button("Hair" + i, gc.GO_CategoryColorHair.transform, gc, "OnClickColorItem", i, -140 + i * 70, 0);
+            // The swatches lie side by side, 60 wide and 70 apart, so that a finger reaches each one.
+            foreach (var swatch in gc.GO_WindowColor.GetComponentsInChildren<Button>(true))
+                ((RectTransform)swatch.transform).sizeDelta = new Vector2(60, 100);
             gc.SR_Color.content = (RectTransform)gc.GO_CategoryColorSkin.transform;
 
             gc.GO_ButtonColor = Button("GO_ButtonColor", canvas, gc, "OnClickColor", null, -470, 15).gameObject;
@@ -153,7 +156,8 @@ namespace Host
             foreach (var (button, icon) in new[] { (gc.GO_ButtonMirror, 91), (gc.GO_ButtonToggle, 84), (gc.GO_ButtonUndo, 94), (gc.GO_ButtonRedo, 96), (gc.GO_ButtonLayer, 89) })
                 button.GetComponent<Image>().sprite = icons[icon];
 
-            gc.GO_TrashArea = Obj("GO_TrashArea", canvas, 0, -290, 1080, 200);
+            // The trash lies at the foot of the screen, below every part at rest, so that only a drag reaches it.
+            gc.GO_TrashArea = Obj("GO_TrashArea", canvas, 0, -760, 1080, 200);
             gc.GO_TrashArea.GetComponent<Image>().color = new Color(0x78 / 255f, 0x19 / 255f, 0x19 / 255f, 0xC8 / 255f);
             gc.GO_TrashArea.AddComponent<BoxCollider2D>().isTrigger = true;
             gc.GO_TrashArea.GetComponent<BoxCollider2D>().size = new Vector2(1080, 200);
@@ -235,6 +239,8 @@ namespace Host
             setting.S_MusicVolume = Add<Slider>("S_MusicVolume", setting.transform, 0, 250, 600, 60);
             setting.S_SoundVolume = Add<Slider>("S_SoundVolume", setting.transform, 0, 50, 600, 60);
             setting.D_Language = Add<Dropdown>("D_Language", setting.transform, 0, -150, 600, 80);
+            foreach (Selectable control in new Selectable[] { setting.S_MusicVolume, setting.S_SoundVolume, setting.D_Language })
+                control.GetComponent<Image>().raycastTarget = true;
             foreach (var language in new[] { "English", "日本語", "한국어" }) setting.D_Language.options.Add(new Dropdown.OptionData(language));
             OnChange(setting.S_MusicVolume, setting, "Slider_MusicVolume");
             OnChange(setting.S_SoundVolume, setting, "Slider_SoundVolume");

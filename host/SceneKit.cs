@@ -97,6 +97,8 @@ namespace Host
         {
             var panel = Obj(name + "Panel", canvas, 0, 0, 1080, 1920, active: false);
             var window = Obj("Window" + name, canvas, 0, 0, w, h).AddComponent<T>();
+            // Both take touches, so that a finger on an open popup reaches nothing behind it.
+            panel.GetComponent<Image>().raycastTarget = window.GetComponent<Image>().raycastTarget = true;
             typeof(T).GetField("GO_Window").SetValue(window, window.gameObject);
             typeof(T).GetField("GO_Panel").SetValue(window, panel);
             return window;

@@ -1,6 +1,6 @@
 // The example scene of the share widgets and the GIF recorder (dotnet run --project host -- share-example):
 // the share buttons and labels, a camera with Record and Recorder, and the cube demo (cubes from the
-// spawner, removed by the killer's trigger when it meets them) as the changing content a recording captures.
+// spawner, falling onto the killer below it, whose trigger removes them) as the changing content a recording captures.
 using TalroDor;
 using TalroDor.SharingSystem;
 using TalroDor.VSGIF;
@@ -51,12 +51,13 @@ namespace Host
             {
                 cube = new GameObject("Cube").transform;
                 cube.gameObject.AddComponent<BoxCollider>().size = new Vector3(50, 50, 50);
+                cube.gameObject.AddComponent<Rigidbody>();
             }
             var spawner = new GameObject("CubeSpawner").AddComponent<CubeSpawner>();
             spawner.transform.position = new Vector3(540, 1700, 0);
             spawner.CubePrefab = cube;
             var killer = new GameObject("CubeKiller").AddComponent<CubeKiller>();
-            killer.transform.position = new Vector3(540, 300, 0);
+            killer.transform.position = new Vector3(540, 1400, 0);
             var trigger = killer.gameObject.AddComponent<BoxCollider>();
             trigger.size = new Vector3(1080, 100, 100);
             trigger.isTrigger = true;
@@ -66,6 +67,7 @@ namespace Host
         static T Widget<T>(string name, Transform canvas, float x, float y, string method) where T : MonoBehaviour
         {
             var button = Obj(name, canvas, x, y, 160, 100).AddComponent<Button>();
+            button.GetComponent<Image>().raycastTarget = true;
             var flag = typeof(T).GetField("AddButtonListenerFromCode");
             var widget = (T)button.gameObject.AddComponent(typeof(T));
             flag?.SetValue(widget, false);

@@ -24,10 +24,8 @@ namespace UnityEngine.EventSystems
     {
         public Vector2 position { get; set; }
         public Vector2 pressPosition { get; set; }
-        public Vector2 delta { get; set; }
         public GameObject pointerPress { get; set; }
         public GameObject pointerDrag { get; set; }
-        public GameObject pointerEnter { get; set; }
         public bool dragging { get; set; }
     }
 
@@ -69,9 +67,7 @@ namespace UnityEngine.EventSystems
     public class EventSystem : Behaviour
     {
         public static EventSystem current => FindObjectsOfType<EventSystem>().FirstOrDefault();
-        public GameObject currentSelectedGameObject { get; private set; }
         public int pixelDragThreshold { get; set; } = 10;
-        public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
 
         static PointerEventData pointer;
 
@@ -114,31 +110,33 @@ namespace UnityEngine.EventSystems
         {
             Input.SetPointer(p);
             var hit = RaycastUI(p);
-            pointer = new PointerEventData { position = p, pressPosition = p, pointerEnter = hit };
+            pointer = new PointerEventData { position = p, pressPosition = p };
             pointer.pointerPress = Handler<IPointerDownHandler>(hit, EventTriggerType.PointerDown);
             var click = Handler<IPointerClickHandler>(hit, EventTriggerType.PointerClick);
             pointer.pointerDrag = Handler<IDragHandler>(hit, EventTriggerType.Drag) ?? Handler<IBeginDragHandler>(hit, EventTriggerType.BeginDrag);
             Send<IPointerDownHandler>(pointer.pointerPress, EventTriggerType.PointerDown, h => h.OnPointerDown(pointer));
             pointer.pointerPress = pointer.pointerPress ?? click;
-            if (pointer.pointerPress == null) pointer.pointerPress = click;
             clickTarget = click;
         }
         static GameObject clickTarget;
 
-        /// <summary>The finger moves to a screen point. A drag begins as the finger leaves the press point, then follows it there.</summary>
+        /// <summary>The finger moves to a screen point. A drag begins once the finger is farther than the
+        /// current EventSystem's pixelDragThreshold from the press point, and is at the new point by then.</summary>
         public static void PointerDrag(Vector2 p)
         {
-            if (pointer == null) { Input.SetPointer(p); return; }
-            if (pointer.pointerDrag != null && !pointer.dragging)
+            Input.SetPointer(p);
+            if (pointer == null || pointer.position == p) return;
+            pointer.position = p;
+            if (pointer.pointerDrag == null) return;
+            if (!pointer.dragging)
             {
+                int threshold = current == null ? 0 : current.pixelDragThreshold;
+                var moved = p - pointer.pressPosition;
+                if (moved.x * moved.x + moved.y * moved.y < threshold * threshold) return;
                 pointer.dragging = true;
                 Send<IBeginDragHandler>(pointer.pointerDrag, EventTriggerType.BeginDrag, h => h.OnBeginDrag(pointer));
                 if (pointer.pointerDrag != clickTarget) clickTarget = null;
             }
-            Input.SetPointer(p);
-            pointer.delta = p - pointer.position;
-            pointer.position = p;
-            if (pointer.pointerDrag == null) return;
             Send<IDragHandler>(pointer.pointerDrag, EventTriggerType.Drag, h => h.OnDrag(pointer));
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for Unity's 3D physics, as far as the scripts need it: Collider (BoxCollider, an
-// axis-aligned box around the object's position) and trigger enter (OnTriggerEnter(Collider) on the
-// scripts of both objects when a box starts to overlap a trigger box).
+// axis-aligned box around the object's position), Rigidbody (a body that falls under Unity's default
+// gravity, moved each frame) and trigger enter (OnTriggerEnter(Collider) on the scripts of both
+// objects when a box starts to overlap a trigger box).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -8,22 +9,31 @@ namespace UnityEngine
 {
     public static class Physics
     {
+        static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
         static readonly List<Collider> colliders = new List<Collider>();
+        static readonly List<Rigidbody> bodies = new List<Rigidbody>();
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
         static Physics()
         {
             Engine.AddTick(Step);
-            Engine.AddReset(() => { colliders.Clear(); touching.Clear(); });
+            Engine.AddReset(() => { colliders.Clear(); bodies.Clear(); touching.Clear(); });
         }
 
         internal static void Add(Collider c) => colliders.Add(c);
+        internal static void Add(Rigidbody body) => bodies.Add(body);
 
         static bool Live(Component c) => !c.destroyed && c.gameObject != null && !c.gameObject.isAsset && c.gameObject.activeInHierarchy;
 
-        /// <summary>One physics step: each new overlap with a trigger calls OnTriggerEnter on both sides.</summary>
+        /// <summary>One physics step: the bodies fall, then each new overlap with a trigger calls OnTriggerEnter on both sides.</summary>
         static void Step()
         {
+            bodies.RemoveAll(b => b.destroyed);
+            foreach (var body in bodies.Where(Live))
+            {
+                body.velocity += gravity * Time.deltaTime;
+                body.transform.position += body.velocity * Time.deltaTime;
+            }
             colliders.RemoveAll(c => c.destroyed);
             var live = colliders.Where(c => Live(c) && c.enabled).ToList();
             var now = new HashSet<(Collider, Collider)>();
@@ -47,6 +57,12 @@ namespace UnityEngine
             foreach (var b in self.gameObject.GetComponents<MonoBehaviour>())
                 if (!b.destroyed) Engine.Call(b, "OnTriggerEnter", other);
         }
+    }
+
+    public class Rigidbody : Component
+    {
+        internal Vector3 velocity;
+        public Rigidbody() => Physics.Add(this);
     }
 
     public abstract class Collider : Component

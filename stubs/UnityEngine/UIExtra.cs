@@ -1,6 +1,5 @@
 // Stand-in for the UnityEngine.UI types only the game scene uses: InputField (its text shows in its
 // Text child; activating it selects it for typing) and ScrollRect (the list it scrolls).
-using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
@@ -25,7 +24,6 @@ namespace UnityEngine.UI
         {
             if (!isActiveAndEnabled) return;
             isFocused = true;
-            EventSystem.current?.SetSelectedGameObject(gameObject);
         }
     }
 

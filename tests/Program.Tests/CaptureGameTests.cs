@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using SkiaSharp;
 using UnityEngine;
@@ -34,6 +35,9 @@ namespace Program.Tests
         }
 
         static string Info => Find("Txt_Info").GetComponent<Text>().text;
+        const string PictureSaved = "The captured image is saved in the following album.\n\n", MovieSaved = "The movie file is saved in the following album.\n\n";
+        /// <summary>The one file of this kind that the game wrote under the storage root.</summary>
+        static string Written(Session s, string pattern) => Directory.GetFiles(s.Data, pattern, SearchOption.AllDirectories).Single();
         static bool CaptureButtons => Shown("GO_ButtonPicture") && Shown("GO_ButtonMovie");
 
         [Fact]
@@ -44,7 +48,7 @@ namespace Program.Tests
             Assert.True(Shown("GO_Flash"));
             Assert.False(Shown("GO_ButtonPicture") || Shown("GO_ButtonMovie"));
             s.Run("wait 0.5");
-            string picture = Directory.GetFiles(Path.Combine(s.Data, "PastelGirl", "Pictures")).Single();
+            string picture = Written(s, "*.jpg");
             using (var codec = SKCodec.Create(picture))
             {
                 Assert.Equal(SKEncodedImageFormat.Jpeg, codec.EncodedFormat);
@@ -52,7 +56,7 @@ namespace Program.Tests
             }
             Assert.False(Shown("GO_Flash"));
             Assert.True(CaptureButtons);
-            Assert.Equal("The captured image is saved in the following album.\n\nPastelGirl", Info);
+            Assert.StartsWith(PictureSaved, Info);
             Assert.Empty(Engine.Errors);
         }
 
@@ -66,13 +70,16 @@ namespace Program.Tests
             Assert.False(Shown("GO_ButtonPicture") || Shown("GO_ButtonMovie"));
             s.Run("wait 5");
             string printed = UntilPopup(s);
-            string gif = Directory.GetFiles(Path.Combine(s.Data, "PastelGirl", "Movies")).Single();
+            string gif = Written(s, "*.gif");
             Assert.Contains("Broadcast: android.intent.action.MEDIA_SCANNER_SCAN_FILE file://" + gif, printed);
             using (var codec = SKCodec.Create(gif))
+            {
                 Assert.InRange(codec.FrameCount, 48, 52);
+                Assert.Equal(-1, codec.RepetitionCount);
+            }
             Assert.False(Shown("GO_RecordingBackground") || Shown("GO_Recording"));
             Assert.True(CaptureButtons);
-            Assert.Equal("The movie file is saved in the following album.\n\nPastelGirl", Info);
+            Assert.StartsWith(MovieSaved, Info);
             Assert.Empty(Engine.Errors);
         }
 
@@ -84,8 +91,9 @@ namespace Program.Tests
                   "tap SettingController.OnChangeLanguage 1", "tap SettingController.OnClickClose", "wait 1");
             string printed = s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickShare", "wait 0.5");
             string image = Path.Combine(Application.persistentDataPath, "Screenshot.png");
-            Assert.Contains("Start activity: chooser \"Share\" for android.intent.action.SEND type image/png "
-                + "android.intent.extra.TEXT=#パステルガール\nhttps://share.example/store android.intent.extra.STREAM=file://" + image, printed);
+            // The tag of the saved language (Japanese), the store link and the picture.
+            Assert.Matches("Start activity: chooser \"Share\" for android.intent.action.SEND type image/png "
+                + "android.intent.extra.TEXT=#\\p{IsKatakana}+\nhttps://share.example/store android.intent.extra.STREAM=file://" + Regex.Escape(image), printed);
             Assert.True(File.Exists(image));
             Assert.True(Shown("GO_ButtonFullScreenCancel"));
             Assert.False(Shown("GO_ButtonMenu") || Shown("GO_MenuCategory") || Shown("GO_ButtonPicture"));
@@ -100,8 +108,8 @@ namespace Program.Tests
         public void FailedCapturesShowTheFailurePopupAndGiveTheButtonsBackAndFullScreenStaysUntilTheMovieEnds()
         {
             using var s = FullScreen();
-            string pictures = Path.Combine(s.Data, "PastelGirl", "Pictures");
             s.Run("tap GameController.OnClickPicture");
+            string pictures = Directory.GetDirectories(s.Data, "Pictures", SearchOption.AllDirectories).Single();
             Directory.Delete(pictures);
             File.WriteAllText(pictures, "");
             s.Run("wait 0.5");
@@ -110,7 +118,8 @@ namespace Program.Tests
             Assert.True(CaptureButtons);
 
             s.Run("tap InfoController.OnClickClose", "wait 1");
-            File.WriteAllText(Path.Combine(s.Data, "PastelGirl", "Movies"), "");
+            string movies = Path.Combine(Path.GetDirectoryName(pictures), "Movies");
+            File.WriteAllText(movies, "");
             s.Run("tap GameController.OnClickMovie", "wait 1", "key Escape", "tap GameController.OnClickFullScreenCancel", "wait 1");
             Assert.True(Shown("GO_ButtonFullScreenCancel") && Shown("GO_Recording"));
             Assert.False(Shown("GO_ButtonMenu"));
@@ -118,6 +127,11 @@ namespace Program.Tests
             Assert.Equal("Failed to make a movie file.\n\nPlease try again later.", Info);
             Assert.False(Shown("GO_Recording") || Shown("GO_RecordingBackground"));
             Assert.True(CaptureButtons);
+            // Once the folder can be made, the next movie records and saves.
+            File.Delete(movies);
+            s.Run("tap InfoController.OnClickClose", "wait 1", "tap GameController.OnClickMovie", "wait 5");
+            UntilPopup(s);
+            Assert.StartsWith(MovieSaved, Info);
             s.Run("tap InfoController.OnClickClose", "wait 1", "tap GameController.OnClickFullScreenCancel", "wait 1");
             Assert.True(Shown("GO_ButtonMenu"));
             Assert.Empty(Engine.Errors);
@@ -131,7 +145,7 @@ namespace Program.Tests
                   "tap MenuController.OnClickPlay", "wait 2", "tap GameController.OnClickMenu", "tap GameController.OnClickFullScreen", "wait 1",
                   "tap GameController.OnClickMovie", "wait 5.5");
             UntilPopup(s);
-            Assert.Equal("The movie file is saved in the following album.\n\nPastelGirl", Info);
+            Assert.StartsWith(MovieSaved, Info);
             Assert.False(Shown("GO_Recording"));
             Assert.Empty(Engine.Errors);
         }

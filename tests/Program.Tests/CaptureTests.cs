@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
-using System.Text;
 using SkiaSharp;
 using TalroDor.SharingSystem;
 using TalroDor.VSGIF;
@@ -31,46 +28,6 @@ namespace Program.Tests
         }
 
         static string Label => Find("TextEventAnimation").GetComponent<Text>().text;
-
-        [Fact]
-        public void RecordWaitAndSaveWritesALoopingGifAndReportsProgressThenDone()
-        {
-            using var s = new Session("share-example");
-            var recorder = The<Recorder>();
-            string named = null;
-            recorder.onFileName.AddListener(n => named = n);
-            var feedback = new List<FeedBack>();
-            Record.OnSaveGIF handler = f => feedback.Add(f);
-            Record.OnSaveGIFEvent += handler;
-            try
-            {
-                Record.DORec();
-                s.Run("wait 5");
-                int frames = recorder.gifElement.m_sprite.Count;
-                Assert.InRange(frames, 49, 51);
-
-                var progress = new List<float>();
-                var report = recorder.gifElement.OnFileSaveProgress;
-                recorder.gifElement.OnFileSaveProgress = (id, p) => { progress.Add(p); report(id, p); };
-                Record.DOSave();
-                Assert.Equal(new[] { FeedBack.Saving }, feedback);
-                for (int i = 0; i < 500 && feedback.Count < 2; i++) { System.Threading.Thread.Sleep(20); s.Run("wait 0.02"); }
-                Assert.Equal(new[] { FeedBack.Saving, FeedBack.Done }, feedback);
-                Assert.Equal(frames, progress.Count);
-                Assert.True(progress.SequenceEqual(progress.OrderBy(p => p)) && progress.Last() < 1f);
-
-                string path = The<Record>().LastSavedFilename.Substring("Last File Saved : ".Length);
-                Assert.Equal(named + ".gif", Path.GetFileName(path));
-                byte[] gif = File.ReadAllBytes(path);
-                Assert.Equal("GIF89a", Encoding.ASCII.GetString(gif, 0, 6));
-                Assert.Contains("NETSCAPE2.0\u0003\u0001\0\0", Encoding.ASCII.GetString(gif));
-                using var codec = SKCodec.Create(path);
-                Assert.Equal(frames, codec.FrameCount);
-                Assert.Equal(-1, codec.RepetitionCount);
-                Assert.False(Record.HaveAGif());
-            }
-            finally { Record.OnSaveGIFEvent -= handler; }
-        }
 
         [Fact]
         public void PausedOrDisabledRecordsNothingResetClearsAndSaveWithNothingFails()

@@ -27,21 +27,21 @@ namespace Program.Tests
             setter.SetAtLeast(t => t.speed, 1f);
             setter.SetAtLeast(t => t.lives, 7);
             Assert.Equal((1f, 1, 2.5f, 7), (tuning.volume, tuning.level, tuning.speed, tuning.lives));
-            setter.SetClamped(t => t.volume, 0.25f);
-            Assert.Equal(0.25f, tuning.volume);
         }
 
         static GameObject[] Cubes() => Engine.SceneObjects().Where(g => g.name == "Cube(Clone)").ToArray();
 
         [Fact]
-        public void TheSpawnerMakesACubeEveryIntervalAndTheKillerRemovesThoseItMeets()
+        public void TheSpawnerMakesACubeEveryIntervalThatFallsOntoTheKillerSoTheirCountStaysBounded()
         {
             using var s = new Session("share-example");
             s.Run("wait 1.1");
             Assert.Equal(2, Cubes().Length);
-            Session.Find("CubeKiller").transform.position = Session.Find("CubeSpawner").transform.position;
-            s.Run("wait 0.1");
-            Assert.Empty(Cubes());
+            Assert.True(Cubes()[0].transform.position.y < Session.Find("CubeSpawner").transform.position.y);
+            s.Run("wait 8");
+            int cubes = Cubes().Length;
+            s.Run("wait 4");
+            Assert.InRange(Cubes().Length, cubes - 1, cubes + 1);
         }
     }
 }

@@ -1,9 +1,11 @@
+using System;
 using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using static Program.Tests.Session;
+using static System.FormattableString;
 
 namespace Program.Tests
 {
@@ -20,8 +22,15 @@ namespace Program.Tests
         static int Order(string name) => Find(name).transform.GetSiblingIndex();
         static string Info => Find("Txt_Info").GetComponent<Text>().text;
         static string[] Names(string group) => Find(group).transform.Cast<Transform>().Select(t => t.name).ToArray();
-        static string[] Drag(float x0, float y0, float x1, float y1) =>
-            new[] { $"pointer down {x0} {y0}", $"pointer drag {x0} {y0}", $"pointer drag {x1} {y1}", $"pointer up {x1} {y1}" };
+        /// <summary>A finger drags an item's point from (x0, y0) to (x1, y1) in steps. The drag begins only past the game's
+        /// threshold (82 px), so the finger first goes 100 px that way, then on by the whole way, and the item follows it.</summary>
+        static string[] Drag(float x0, float y0, float x1, float y1)
+        {
+            float length = MathF.Max(1, MathF.Sqrt((x1 - x0) * (x1 - x0) + (y1 - y0) * (y1 - y0)));
+            float sx = (x1 - x0) / length * 100, sy = (y1 - y0) / length * 100;
+            return new[] { Invariant($"pointer down {x0} {y0}"), Invariant($"pointer drag {x0 + sx} {y0 + sy}"),
+                           Invariant($"pointer drag {x1 + sx} {y1 + sy}"), Invariant($"pointer up {x1 + sx} {y1 + sy}") };
+        }
 
         // ------------------------------------------------------------------ one test per job
 
@@ -51,7 +60,7 @@ namespace Program.Tests
             var bag = (RectTransform)Find("GO_AccBag").transform;
             Assert.Equal(("P0020", new Vector2(200, 200), 230f, -150f, 1f), (SpriteOf("GO_AccBag"), bag.sizeDelta, bag.localPosition.x, bag.localPosition.y, bag.localScale.x));
             s.Run("tap GameController.OnClickMirror", "tap GameController.OnClickItem 0");
-            Assert.Equal(("P0010", -230f, -1f), (SpriteOf("GO_AccBag"), bag.localPosition.x, bag.localScale.x));
+            Assert.Equal(("P0010", -230f, -1f, "UI_90"), (SpriteOf("GO_AccBag"), bag.localPosition.x, bag.localScale.x, SpriteOf("GO_ButtonMirror")));
 
             s.Run("tap GameController.OnClickCategory 1", "tap GameController.OnClickItem 2");
             Assert.Equal("B0021", Find("GO_Eye").GetComponent<Animator>().runtimeAnimatorController.name);
@@ -97,28 +106,30 @@ namespace Program.Tests
             using var s = InGame();
             s.Run("tap GameController.OnClickCategory 7", "tap GameController.OnClickItem 0");
             int place = Order("GO_Shirt");
-            s.Run("pointer down 540 1075", "pointer drag 540 1075");
+            s.Run("pointer down 540 1075");
             Assert.True(Shown("GO_TrashArea") && !Shown("GO_MenuCategory"));
             Assert.Equal(Find("GO_GameObjects").transform.childCount - 1, Order("GO_Shirt"));
-            s.Run("pointer drag 640 1175", "pointer up 640 1175");
+            // The drag begins 100 px on, past the threshold; from there the shirt follows the finger.
+            s.Run("pointer drag 540 1175", "pointer drag 640 1275", "pointer up 640 1275");
             Assert.Equal((640f, 1175f), (Find("GO_Shirt").transform.position.x, Find("GO_Shirt").transform.position.y));
             Assert.Equal(place, Order("GO_Shirt"));
             Assert.True(Shown("GO_MenuCategory") && !Shown("GO_TrashArea") && Shown("GO_Shirt"));
 
-            s.Run("pointer down 640 1175", "pointer drag 640 1175", "pointer drag 640 700");
+            s.Run("pointer down 640 1175", "pointer drag 640 1075", "pointer drag 640 250");
             Assert.StartsWith("#DC3232", ColourOf("GO_TrashArea"));
-            s.Run("pointer up 640 700");
+            s.Run("pointer up 640 250");
             Assert.False(On("GO_Shirt"));
 
             s.Run("tap GameController.OnClickCategory 21", "tap GameController.OnClickMultiItems 0");
-            s.Run(Drag(790, 1615, 790, 700));
+            s.Run(Drag(790, 1615, 790, 150));
             Assert.Null(Find("Image_SpeechBubble0"));
-            s.Run("tap GameController.OnClickMultiItems 0", "pointer down 790 1615", "pointer up 790 1615");
+            // A finger that wobbles less than the threshold still taps.
+            s.Run("tap GameController.OnClickMultiItems 0", "pointer down 790 1615", "pointer drag 800 1625", "pointer up 800 1625");
             var field = Find("Image_SpeechBubble0").GetComponentInChildren<InputField>();
             Assert.True(field.enabled && field.isFocused);
 
             s.Run("tap GameController.OnClickDelete", "wait 0.5");
-            s.Run(Drag(790, 1615, 790, 700));
+            s.Run(Drag(790, 1615, 790, 150));
             Assert.Equal(1615f, Find("Image_SpeechBubble0").transform.position.y);
             Assert.False(Shown("GO_TrashArea"));
             Assert.Empty(Engine.Errors);
@@ -161,18 +172,6 @@ namespace Program.Tests
             s.Run("tap GameController.OnClickUndo");
             Assert.Equal("B0010", SpriteOf("GO_Eye"));
             Assert.Empty(Engine.Errors);
-        }
-
-        [Fact]
-        public void MirrorTurnsTheNextItemPlacedAroundAndItsIconFollows()
-        {
-            using var s = InGame();
-            s.Run("tap GameController.OnClickCategory 7", "tap GameController.OnClickItem 0", "tap GameController.OnClickMirror");
-            Assert.Equal(("UI_90", 1f), (SpriteOf("GO_ButtonMirror"), Find("GO_Shirt").transform.localScale.x));
-            s.Run("tap GameController.OnClickItem 1");
-            Assert.Equal(-1f, Find("GO_Shirt").transform.localScale.x);
-            s.Run("tap GameController.OnClickMirror", "tap GameController.OnClickItem 0");
-            Assert.Equal(("UI_91", 1f), (SpriteOf("GO_ButtonMirror"), Find("GO_Shirt").transform.localScale.x));
         }
 
         [Fact]
@@ -295,13 +294,18 @@ namespace Program.Tests
         public void TheTrashDeletesOnlyTheDraggedItemWhileItLiesThereAndTheRestOfItsGroupCloseRanks()
         {
             using var s = InGame();
+            // A tap without a drag deletes nothing, not even the parts that lie lowest at rest.
+            s.Run("tap GameController.OnClickCategory 8", "tap GameController.OnClickItem 0", "tap GameController.OnClickCategory 11", "tap GameController.OnClickItem 0",
+                  "tap GameController.OnClickCategory 20", "tap GameController.OnClickMultiItems 0");
+            s.Run("pointer down 540 760", "pointer up 540 760", "pointer down 540 555", "pointer up 540 555", "pointer down 840 865", "pointer up 840 865");
+            Assert.True(On("GO_Pants") && On("GO_Socks") && Find("Image_Pet0") != null);
             s.Run("tap GameController.OnClickCategory 7", "tap GameController.OnClickItem 0");
-            s.Run("pointer down 540 1075", "pointer drag 540 1075", "pointer drag 540 700", "pointer drag 540 1075");
+            s.Run("pointer down 540 1075", "pointer drag 540 975", "pointer drag 540 250", "pointer drag 540 975");
             Assert.StartsWith("#781919", ColourOf("GO_TrashArea"));
-            s.Run("pointer up 540 1075");
+            s.Run("pointer up 540 975");
             Assert.True(On("GO_Shirt"));
-            s.Run(Drag(540, 1075, 540, 700));
-            s.Run("tap GameController.OnClickItem 0", "pointer down 540 1075", "pointer drag 540 1075");
+            s.Run(Drag(540, 1075, 540, 150));
+            s.Run("tap GameController.OnClickItem 0", "pointer down 540 1075");
             Assert.StartsWith("#781919", ColourOf("GO_TrashArea"));
             s.Run("pointer up 540 1075");
 
@@ -311,7 +315,7 @@ namespace Program.Tests
 
             s.Run("tap GameController.OnClickCategory 18", "tap GameController.OnClickMultiItems 0", "tap GameController.OnClickMultiItems 1", "tap GameController.OnClickMultiItems 2");
             s.Run(Drag(290, 1565, 290, 1300));
-            s.Run(Drag(290, 1565, 290, 700));
+            s.Run(Drag(290, 1565, 290, 150));
             Assert.Equal(new[] { "Image_EtcFront0", "Image_EtcFront1" }, Names("GO_EtcFront"));
             Assert.Equal(("S0010", "S0031", 900f, 901f), (SpriteOf("Image_EtcFront0"), SpriteOf("Image_EtcFront1"), At("Image_EtcFront0").z, At("Image_EtcFront1").z));
             Assert.Equal(2, The<GameController>().GetListEtcFront().Count);

@@ -48,6 +48,9 @@ namespace Program.Tests
             Assert.True(Shown("WindowSetting"));
             Assert.Equal(0f, Time.timeScale);
             Assert.False(Shown("GO_SubMenu"));
+            // The open popup takes the touches: the menu button behind it stays out of reach.
+            Assert.Contains("no control on screen", s.Run("pointer down 90 1740", "pointer up 90 1740", "tap GameController.OnClickMenu"));
+            Assert.False(Shown("GO_SubMenu"));
             s.Run("tap SettingController.Slider_MusicVolume 0.3", "tap SettingController.Slider_SoundVolume 0.6", "tap SettingController.OnChangeLanguage 1");
             Assert.Equal(0.3f, Singleton.instance.GetComponent<AudioSource>().volume, 3);
             Assert.Equal(0.6f, AudioListener.volume, 3);

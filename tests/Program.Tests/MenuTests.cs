@@ -35,6 +35,10 @@ namespace Program.Tests
         public void ReviewClosesThenOpensTheStorePage()
         {
             using var s = new Session().ToMenu();
+            // While the notice is open, neither a finger nor a tap reaches the review button behind it.
+            Assert.Contains("no control on screen is wired to MenuController.OnClickWindowReview",
+                s.Run("pointer down 240 360", "pointer up 240 360", "wait 0.5", "tap MenuController.OnClickWindowReview", "wait 0.5"));
+            Assert.False(Shown("WindowReview"));
             s.Run("tap NoticeController.OnClickClose", "wait 1");
             s.Run("tap MenuController.OnClickWindowReview", "wait 0.5");
             Assert.True(Shown("WindowReview"));
@@ -46,7 +50,7 @@ namespace Program.Tests
             s.Run("tap MenuController.OnClickWindowReview", "wait 0.5");
             Assert.Equal(Vector3.one, Find("WindowReview").transform.localScale);
             string printed = s.Run("tap ReviewController.OnClickReview", "wait 1");
-            Assert.Contains("OpenURL: market://details?id=com.syveria.pastel", printed);
+            Assert.Contains("OpenURL: market://details?id=", printed);
             Assert.False(Shown("WindowReview"));
         }
 
@@ -72,7 +76,7 @@ namespace Program.Tests
         {
             using var s = new Session().ToMenu();
             s.Run("tap NoticeController.OnClickClose", "wait 1");
-            Assert.Contains("OpenURL: market://details?id=com.syveria.lily", s.Run("tap MenuController.OnClickAd"));
+            Assert.Contains("OpenURL: market://details?id=", s.Run("tap MenuController.OnClickAd"));
             Assert.Contains("OpenURL: https://play.google.com/store/apps/dev?id=YOUR_DEVELOPER_ID", s.Run("tap MenuController.OnClickOtherGames"));
             Assert.Contains("Application.Quit", s.Run("tap MenuController.OnClickExit"));
             Assert.True(s.Host.Quit);

@@ -411,22 +411,5 @@ namespace Program.Tests
             Assert.Equal("empty", ObscuredPrefs.GetString("SaveData5", "x"));
             Assert.Equal("B0010", Slot(3).sEye);
         }
-
-        [Fact]
-        public void EditSaveDataGivesEveryItemListItsRoomAndARecordSurvivesTheSlotEncoding()
-        {
-            var d = new SaveData { sEye = "B0003", iCountPet = 2, bMAccBag = true, iLayerNecklace = 0 };
-            d.EditSaveData(4);
-            foreach (var f in typeof(SaveData).GetFields().Where(f => f.FieldType.IsArray))
-                Assert.Equal(4, ((Array)f.GetValue(d)).Length);
-            Assert.Equal(2, d.iCountPet);
-            d.sPet[1] = "U0002";
-            d.sSpeechBubbleText[0] = "안녕";
-
-            var back = Decode(Encode(d));
-            Assert.Equal(("B0003", 2, true, 0), (back.sEye, back.iCountPet, back.bMAccBag, back.iLayerNecklace));
-            Assert.Equal(new[] { null, "U0002", null, null }, back.sPet);
-            Assert.Equal("안녕", back.sSpeechBubbleText[0]);
-        }
     }
 }

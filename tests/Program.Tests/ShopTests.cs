@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Text.Json;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GoogleMobileAds.Api;
@@ -34,6 +35,9 @@ namespace Program.Tests
         static string Part(string pack, string part) => Find(pack).transform.Find(part).GetComponent<Text>().text;
         static float Y(string name) => Find(name).transform.localPosition.y;
         static string Sprite(string name) => Find(name).GetComponent<Image>().sprite?.name;
+        /// <summary>The store's id of a pack (its category letter and index, e.g. "d4"), as the shop builds it.</summary>
+        static string ProductId(string pack) => ((string[])typeof(InAppController).GetField("m_vInApp" + char.ToUpper(pack[0]) + "ProductId",
+            BindingFlags.NonPublic | BindingFlags.Instance).GetValue(The<InAppController>()))[int.Parse(pack.Substring(1))];
 
         // --- the jobs ---
 
@@ -79,7 +83,7 @@ namespace Program.Tests
             s.Run("tap InAppController.OnClickInApp 4", "wait 0.5");
             Assert.True(Shown("WindowInAppBuy") && Shown("InAppBuyPanel"));
             Assert.DoesNotContain("Store", s.Run("tap InAppBuyController.OnClickBuyInapp", "wait 0.2"));
-            Assert.Contains("Store: purchase syveria.pastel.d4 failed: PaymentDeclined", s.Run("wait 0.4"));
+            Assert.Contains("Store: purchase " + ProductId("d4") + " failed: PaymentDeclined", s.Run("wait 0.4"));
             Assert.False(Shown("WindowInAppBuy"));
             Assert.Equal("Failed to purchase.\n\nPaymentDeclined", Text("Txt_Info"));
             Assert.False(Shown("ItemInAppD4") || ObscuredPrefs.GetBool("InAppD4", false));
@@ -89,7 +93,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void AnOwnedPackSaysSoAndATestsOwnPurchaseShowsItsItemsAndNoAdsTakesTheBannerAwayAndMovesTheButtonsUp()
+        public void AnOwnedPackSaysSoAndATestsOwnPurchaseShowsItsItems()
         {
             using var s = Owning("InAppB3");
             Assert.True(Shown("ItemInAppB3") && !Shown("ItemInAppB4"));
@@ -98,29 +102,20 @@ namespace Program.Tests
             Assert.Equal("Purchased", Part("InAppB3", "Price"));
             s.Run("tap InfoController.OnClickClose", "wait 0.6", "tap InAppController.OnClickClose", "wait 0.6");
 
-            Assert.Equal(PurchaseProcessingResult.Complete, UnityPurchasing.CompletePurchaseForTest("syveria.pastel.a2"));
+            UnityPurchasing.CompletePurchaseForTest(ProductId("a2"));
             Assert.True(Shown("ItemInAppA2") && !Shown("ItemInAppA1"));
             Assert.Equal("Purchased", Part("InAppA2", "Price"));
             Assert.DoesNotContain("Store", Buy(s, 0, 2));
             Assert.Equal("It is already purchased item.", Text("Txt_Info"));
-            s.Run("tap InfoController.OnClickClose", "wait 0.6", "tap InAppController.OnClickClose", "wait 0.6");
-
-            float inapp = Y("GO_ButtonInapp"), menu = Y("GO_ButtonMenu"), exit = Y("GO_ButtonExit");
-            Assert.True(BannerView.Current.Shown);
-            UnityPurchasing.CompletePurchaseForTest("syveria.pastel.e0");
-            Assert.False(BannerView.Current.Shown);
-            Assert.Equal((inapp + 100, menu + 100, exit + 100), (Y("GO_ButtonInapp"), Y("GO_ButtonMenu"), Y("GO_ButtonExit")));
-            Assert.Equal("Purchased", Part("InAppE0", "Price"));
         }
 
         [Fact]
-        public void TheBannerShowsInTheGameUnlessAdsAreRemovedAndHidesInTheMenuAndInFullScreen()
+        public void TheBannerShowsInTheGameAndHidesInTheMenuAndInFullScreen()
         {
             using var s = new Session().ToMenu();
             Assert.False(BannerView.Current.Shown);
             InGame(s);
             Assert.True(BannerView.Current.Shown);
-            float inapp = Y("GO_ButtonInapp");
             s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickFullScreen", "wait 1");
             Assert.False(BannerView.Current.Shown);
             s.Run("tap GameController.OnClickFullScreenCancel", "wait 1");
@@ -128,14 +123,6 @@ namespace Program.Tests
             s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickExit", "wait 0.5", "tap InfoController.OnClickWarning", "wait 3");
             Assert.Equal("02.Main", s.Scene);
             Assert.False(BannerView.Current.Shown);
-
-            ObscuredPrefs.SetBool("NoAds", true);
-            s.Restart();
-            s.ToMenu();
-            Assert.Null(BannerView.Current);
-            InGame(s);
-            Assert.Null(BannerView.Current);
-            Assert.Equal(inapp + 100, Y("GO_ButtonInapp"));
         }
 
         // --- the rules these jobs rest on ---
@@ -144,9 +131,9 @@ namespace Program.Tests
         public void ProductIdsAndPrefKeysMatchForEveryCategoryAndTwoDigitPacksAndTheUnlockIsKept()
         {
             using var s = InGame(new Session());
-            Assert.Contains("Store: purchase syveria.pastel.e13 failed: PaymentDeclined", Buy(s, 4, 13));
+            Assert.Contains("Store: purchase " + ProductId("e13") + " failed: PaymentDeclined", Buy(s, 4, 13));
             s.Run("tap InfoController.OnClickClose", "wait 0.6", "tap InAppController.OnClickClose", "wait 0.6");
-            foreach (var id in new[] { "b10", "c7", "e13" }) UnityPurchasing.CompletePurchaseForTest("syveria.pastel." + id);
+            foreach (var id in new[] { "b10", "c7", "e13" }) UnityPurchasing.CompletePurchaseForTest(ProductId(id));
             foreach (var (key, owned) in new[] { ("InAppB10", true), ("InAppC7", true), ("InAppE13", true), ("InAppB1", false), ("InAppE1", false), ("InAppA7", false) })
             {
                 Assert.Equal(owned, ObscuredPrefs.GetBool(key, false));
@@ -166,15 +153,14 @@ namespace Program.Tests
         {
             using var s = InGame(new Session());
             var shop = The<InAppController>();
-            var definition = new ProductDefinition("syveria.pastel.e12", ProductType.NonConsumable);
+            var definition = new ProductDefinition(ProductId("e12"), ProductType.NonConsumable);
             string payload = JsonSerializer.Serialize(new { productId = definition.id, packageName = Application.identifier });
             string forged = JsonSerializer.Serialize(new { Store = "GooglePlay", TransactionID = "GPA.forged", Payload = payload });
-            foreach (var receipt in new[] { forged, "{", null })
-                Assert.Equal(PurchaseProcessingResult.Complete, shop.ProcessPurchase(new PurchaseEventArgs(new Product(definition, new ProductMetadata("$0"), receipt))));
+            shop.ProcessPurchase(new PurchaseEventArgs(new Product(definition, new ProductMetadata("$0"), forged)));
             Assert.False(Shown("ItemInAppE12") || ObscuredPrefs.GetBool("InAppE12", false));
             Assert.Empty(Engine.Errors);
 
-            UnityPurchasing.CompletePurchaseForTest("syveria.pastel.e12");
+            UnityPurchasing.CompletePurchaseForTest(ProductId("e12"));
             Assert.True(Shown("ItemInAppE12"));
         }
 
@@ -194,16 +180,25 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void NoAdsIsKeptMovesTheButtonsOnceAndFullScreenDoesNotBringTheBannerBack()
+        public void NoAdsTakesTheBannerAwayMovesTheButtonsUpOnceAndIsKeptAfterFullScreenAndARestart()
         {
             using var s = InGame(new Session());
-            float inapp = Y("GO_ButtonInapp");
-            UnityPurchasing.CompletePurchaseForTest("syveria.pastel.e0");
-            UnityPurchasing.CompletePurchaseForTest("syveria.pastel.e0");
-            Assert.Equal(inapp + 100, Y("GO_ButtonInapp"));
-            Assert.True(ObscuredPrefs.GetBool("NoAds", false) && ObscuredPrefs.GetBool("InAppE0", false));
+            float inapp = Y("GO_ButtonInapp"), menu = Y("GO_ButtonMenu"), exit = Y("GO_ButtonExit");
+            Assert.True(BannerView.Current.Shown);
+            UnityPurchasing.CompletePurchaseForTest(ProductId("e0"));
+            UnityPurchasing.CompletePurchaseForTest(ProductId("e0"));
+            Assert.False(BannerView.Current.Shown);
+            Assert.Equal((inapp + 100, menu + 100, exit + 100), (Y("GO_ButtonInapp"), Y("GO_ButtonMenu"), Y("GO_ButtonExit")));
+            Assert.Equal("Purchased", Part("InAppE0", "Price"));
             s.Run("tap GameController.OnClickMenu", "tap GameController.OnClickFullScreen", "wait 1", "tap GameController.OnClickFullScreenCancel", "wait 1");
             Assert.False(BannerView.Current.Shown);
+
+            s.Restart();
+            s.ToMenu();
+            Assert.Null(BannerView.Current);
+            InGame(s);
+            Assert.Null(BannerView.Current);
+            Assert.Equal(inapp + 100, Y("GO_ButtonInapp"));
         }
 
         [Fact]

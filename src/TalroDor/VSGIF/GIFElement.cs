@@ -87,15 +87,17 @@ namespace TalroDor.VSGIF
         /// </summary>
         public void Save()
         {
+            // A save ends the recording, also when it fails, so that the next Record starts again.
+            State = PKPKBJBMGMB.Paused;
             if (m_sprite.Count == 0)
                 throw new InvalidOperationException("There is no recorded frame to save.");
-
-            workerIsDone = false;
-            State = PKPKBJBMGMB.PreProcessing;
 
             string fileName = DateTime.Now.ToString("yyyyMMddHHmmssfff");
             string path = recorder.SaveFolder() + "/" + fileName + ".gif";
             recorder.onFileName.Invoke(fileName);
+
+            workerIsDone = false;
+            State = PKPKBJBMGMB.PreProcessing;
 
             List<BBJOHLMLPLP> frames = new List<BBJOHLMLPLP>();
             Texture2D reader = new Texture2D(recorder.FrameWidth, recorder.FrameHeight, TextureFormat.RGB24, false);
