@@ -333,7 +333,7 @@ public partial class GameController : MonoBehaviour
 
 	/// <summary>
 	/// Rebuilds the drawing order of shoes, shirt and pants above the socks from two 0/1 values,
-	/// and the order of the necklace and pose below the bag from BAJCHDGHMAA. Values other than 0
+	/// and the order of the necklace and pose below the bag from iStateC. Values other than 0
 	/// or 1 leave the clothing order untouched.
 	/// </summary>
 	public void AdjustLayer()
@@ -491,8 +491,8 @@ public partial class GameController : MonoBehaviour
 			break;
 		}
 		mdnhbddkeja.transform.localPosition = this.vPosition;
-		// Only categories below 18 are mirrored, so CAKFDNJKNBK needs at least 18 entries. An x
-		// scale of -1 flips the item horizontally, while y and z come from OFGPAIJBHKE as they
+		// Only categories below 18 are mirrored, so bIsLeft needs at least 18 entries. An x
+		// scale of -1 flips the item horizontally, while y and z come from vScale as they
 		// stand.
 		if (nnigmdlddmef < 18)
 		{
@@ -676,7 +676,7 @@ public partial class GameController : MonoBehaviour
 				return;
 			}
 			// A sixth character of 'O' marks a pose shown as a plain white base with no line
-			// layer. All other pose codes go to KLLPBCJEMOM.
+			// layer. All other pose codes go to PoseCode.
 			if (text.Substring(5, 1) == "O")
 			{
 				this.GO_PoseBase.GetComponent<Image>().color = Color.white;

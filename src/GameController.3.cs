@@ -220,7 +220,7 @@ public partial class GameController : MonoBehaviour
                 break;
         }
         // Colours come from the last PD_Data entry: entry colorIndex tints the base and entry
-        // colorIndex+1 tints the line. dataCount must be at least 1, and the list must reach
+        // colorIndex+1 tints the line. iItemCount must be at least 1, and the list must reach
         // colorIndex+1.
         colorCode = PD_Data[iItemCount - 0x1].Llist[colorIndex].sCode;
 
@@ -242,7 +242,7 @@ public partial class GameController : MonoBehaviour
         if (!bUndoActive)
             return;
 
-        // Undo sets isMirrored to the opposite of wasMirrored and redo sets it equal, so the pair
+        // Undo sets isMirrored to the opposite of bUndoFlag and redo sets it equal, so the pair
         // toggles the mirror state back and forth around the stored step.
         if (!bUndoFlag)
         {
@@ -357,7 +357,7 @@ public partial class GameController : MonoBehaviour
         }
 
         bUndoActive = false;
-        // Undo leaves historyStep at 1 and redo leaves it at 0, each with its own redo-button
+        // Undo leaves iUndoIndex at 1 and redo leaves it at 0, each with its own redo-button
         // sprite, so the next change starts from a known step.
         iUndoIndex = 1;
         GO_ButtonRedo.GetComponent<Image>().sprite = SPR_ShirtList[0x0];
@@ -371,7 +371,7 @@ public partial class GameController : MonoBehaviour
     {
         SC_Sounds.PlayClick();
 
-        // The old category must be reset before currentCategory is overwritten. Sprites come in
+        // The old category must be reset before iCategoryIndex is overwritten. Sprites come in
         // pairs: 2*c is the unselected tab and 2*c+1 the selected one, so category 5 uses sprites
         // 10 and 11.
         Img_Category[iCategoryIndex].sprite = SPR_ShirtList[iCategoryIndex * 0x2];
@@ -554,8 +554,8 @@ public partial class GameController : MonoBehaviour
         if (!SS.GetNoAds() && (int)SS.GetMarket() < 0x7)
         SS.ShowBannerAD();
 
-        // With menuState 0 the layout is restored by a tween, and the rest continues in
-        // OnCaptureLayoutRestored once it finishes. Otherwise the controls are switched back
+        // With menuToggleState 0 the layout is restored by a tween, and the rest continues in
+        // MenuSetting once it finishes. Otherwise the controls are switched back
         // directly.
         if (menuToggleState == 0)
         {
@@ -664,7 +664,7 @@ public partial class GameController : MonoBehaviour
         GO_Font = null;
         DD = null;
 
-        // The category arrays are walked for dataCount-2 entries and PD_Data for dataCount
+        // The category arrays are walked for iItemCount-2 entries and PD_Data for iItemCount
         // entries. Shorter arrays would throw here during teardown.
         for (int i = 0; i < iItemCount - 2; i++)
         {
@@ -713,7 +713,7 @@ public partial class GameController : MonoBehaviour
 
         isSaveLoadOpen = true;
 
-        // From menuState 0 the layout slides into place over 0.3 s and menuState becomes 3. In any
+        // From menuToggleState 0 the layout slides into place over 0.3 s and menuToggleState becomes 3. In any
         // other state every control is hidden at once and save/load starts directly.
         if (0 == menuToggleState)
         {
@@ -756,7 +756,7 @@ public partial class GameController : MonoBehaviour
 
     public void ReturnToTitle()
     {
-        // PrepareExit runs before the scene change because loading scene "0" destroys this object,
+        // StopMusic runs before the scene change because loading scene "0" destroys this object,
         // and its OnDestroy then drops every reference.
         SS.StopMusic();
         SceneManager.LoadScene("0");

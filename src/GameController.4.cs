@@ -68,7 +68,7 @@ public partial class GameController : MonoBehaviour
 		string sCode = string.Empty;
 		string sPath = string.Empty;
 		if (iCategoryIndex == 21) {
-			// For BJIBDGLCBIN 21 each choice takes two entries in Llist: the bubble at the even
+			// For iCategoryIndex 21 each choice takes two entries in Llist: the bubble at the even
 			// index and its text field at the next one. For example, iIndex 3 reads entry 6 for
 			// the bubble and entry 7 for the field.
 			iIndex *= 2;
@@ -89,7 +89,7 @@ public partial class GameController : MonoBehaviour
 			goTarget.GetComponent<BoxCollider2D> ().offset = vColliderOffset;
 		}
 
-		// When mirrored, x is negated for BJIBDGLCBIN below 18 and for 19 and 21. For example, an
+		// When mirrored, x is negated for iCategoryIndex below 18 and for 19 and 21. For example, an
 		// iXPosition of 40 becomes -40. For 18, 20 and 22 the stored x is used as it is.
 		if (isMirrored) {
 			if (iCategoryIndex < 18 || iCategoryIndex == 19 || iCategoryIndex == 21)
@@ -100,7 +100,7 @@ public partial class GameController : MonoBehaviour
 		else
 			vPosition.x = PD_Data [iCategoryIndex].Llist [iIndex].iXPosition;	
 		vPosition.y = PD_Data [iCategoryIndex].Llist [iIndex].iYPosition;
-		// MGADKEBFJDF is a shared field, so for 18 to 22 the z left by the previous call is kept.
+		// vPosition is a shared field, so for 18 to 22 the z left by the previous call is kept.
 		switch (iCategoryIndex) {
 		case 11:		vPosition.z = 1;		break;
 		case 12:		vPosition.z = 2;		break;
@@ -116,7 +116,7 @@ public partial class GameController : MonoBehaviour
 		}
 		goTarget.transform.localPosition = vPosition;
 
-		// Only x is written, so the y and z of OFGPAIJBHKE carry over from earlier use.
+		// Only x is written, so the y and z of vScale carry over from earlier use.
 		if (isMirrored) {
 			vScale.x = -1;
 			goTarget.transform.localScale = vScale;
@@ -172,7 +172,7 @@ public partial class GameController : MonoBehaviour
 			trigger.triggers.Add (entry4);
 		}
 
-		// FOLDER_BASE is 'A', so BJIBDGLCBIN 0 loads from "Images/A/" and 3 loads from
+		// FOLDER_BASE is 'A', so iCategoryIndex 0 loads from "Images/A/" and 3 loads from
 		// "Images/D/".
 		const int FOLDER_BASE = 0x41;
 		int index = 0;
@@ -242,7 +242,7 @@ public partial class GameController : MonoBehaviour
 		} else if (iCategoryIndex == 7 || iCategoryIndex == 12 || iCategoryIndex == 13) {
 			AdjustLayer ();
 		} else if (iCategoryIndex == 4) {
-			// JFIEJHDBBBP is what GetColorIndex(1) returns. At 0, the line and accessory layers
+			// iHairColorCount_F is what GetColorIndex(1) returns. At 0, the line and accessory layers
 			// are emptied and hidden instead of coloured.
 			if (iHairColorCount_F == 0) {
 				GO_HairFrontLine.GetComponent<Animator> ().runtimeAnimatorController = null;
@@ -358,7 +358,7 @@ public partial class GameController : MonoBehaviour
 
 	public bool GetMirror(int iIndex)
 	{
-		// CAKFDNJKNBK holds flags only for BJIBDGLCBIN below 18. Per-object flags for 18 to 22 are
+		// bIsLeft holds flags only for iCategoryIndex below 18. Per-object flags for 18 to 22 are
 		// kept in the lists.
 		return bIsLeft[iIndex];
 	}
@@ -383,7 +383,7 @@ public partial class GameController : MonoBehaviour
 			return;
 		}
 		// The mirror flag must be restored before SetPartData runs, because SetPartData reads
-		// CGLIJDMIBOC for the x sign, the scale and the stored mirror flag.
+		// isMirrored for the x sign, the scale and the stored mirror flag.
 		if (bUndoFlag == false) {
 			isMirrored = false;
 			GO_ButtonMirror.GetComponent<Image> ().sprite = SPR_ShirtList [91];
@@ -435,7 +435,7 @@ public partial class GameController : MonoBehaviour
 				MBJMDNBJDJO (GO_Shirt);
 			}
 			SetPartData (GO_Shirt, iUndoIndex);
-			// This runs after SetPartData, so ECMGILOLDAP replaces the position SetPartData just
+			// This runs after SetPartData, so vUndoPosition replaces the position SetPartData just
 			// set.
 			GO_Shirt.transform.localPosition = vUndoPosition;
 			break;
@@ -519,7 +519,7 @@ public partial class GameController : MonoBehaviour
 		if (bRedoActive == false) {
 			return;
 		}
-		// The mirror state is restored from IJPKGBFAJCI before SetPartData reads CGLIJDMIBOC.
+		// The mirror state is restored from bRedoFlag before SetPartData reads isMirrored.
 		if (bRedoFlag == false) {
 			isMirrored = false;
 			GO_ButtonMirror.GetComponent<Image> ().sprite = SPR_ShirtList [91];
@@ -569,7 +569,7 @@ public partial class GameController : MonoBehaviour
 				EDHEIMPBHDO (GO_Shirt);
 			}
 			SetPartData (GO_Shirt, iRedoIndex);
-			// This runs after SetPartData, so BMBBBONBPBM replaces the position it set.
+			// This runs after SetPartData, so vRedoPosition replaces the position it set.
 			GO_Shirt.transform.localPosition = vRedoPosition;
 			break;
 		case 8:
@@ -648,8 +648,8 @@ public partial class GameController : MonoBehaviour
 
 	public int GetColorIndex(int iType)
 	{
-		// Type 1 maps to JFIEJHDBBBP, 2 to ANNNANDNMDB and 3 to KBEPMBNEAMN. Any other value
-		// returns LMLLICADEIF.
+		// Type 1 maps to iHairColorCount_F, 2 to iHairColorCount_B and 3 to iHairColorCount_A. Any other value
+		// returns iSkinColorCount.
 		if (iType == 1) {
 			return iHairColorCount_F;
 		} else if (iType == 2) {
@@ -664,7 +664,7 @@ public partial class GameController : MonoBehaviour
 	public void OnClickColor()
 	{
 		SC_Sounds.PlayClick ();
-		// NFDJPPOGOIC mirrors the window state, so both must change together.
+		// colorWindowOpen mirrors the window state, so both must change together.
 		if (colorWindowOpen == false) {
 			colorWindowOpen = true;
 			GO_WindowColor.SetActive (true); 

@@ -18,7 +18,7 @@ public partial class GameController : MonoBehaviour
     public int GetLayerNecklace() { return iStateC; }
 
     /// <summary>
-    /// KKCCEMDOPBO must be at least 1 and i must be inside that palette's list.
+    /// iItemCount must be at least 1 and i must be inside that palette's list.
     /// </summary>
     public string GetColorHairCode(int i) { string haircolorCode = PD_Data[iItemCount - 1].Llist[i].sCode; return haircolorCode; }
 
@@ -54,7 +54,7 @@ public partial class GameController : MonoBehaviour
 
 
     /// <summary>
-    /// This records the selected object's state for redo and raises GOGJBPDEPDH. Position is kept
+    /// This records the selected object's state for redo and raises bRedoActive. Position is kept
     /// only for categories 6 to 12 and 15 to 17. Other categories record just the two derived
     /// values.
     /// </summary>
@@ -93,14 +93,14 @@ public partial class GameController : MonoBehaviour
 
 
     /// <summary>
-    /// The z bands are 0+i for the back list, KFKFMPJALOL+i for speech bubbles, twice that for
-    /// pets, three times for the front list and four times for text. With KFKFMPJALOL = 10, the
+    /// The z bands are 0+i for the back list, iObjectLimit+i for speech bubbles, twice that for
+    /// pets, three times for the front list and four times for text. With iObjectLimit = 10, the
     /// third pet (i = 2) gets z = 22. Bands stay apart only while each list holds no more than
-    /// KFKFMPJALOL items.
+    /// iObjectLimit items.
     /// </summary>
     private void ANHFBHEMGDF() //동적으로 생성한 배경이미지의 오브젝트명 변경
     {
-        // Only the list for the current category BJIBDGLCBIN (18 to 22) is renamed. Names follow
+        // Only the list for the current category iCategoryIndex (18 to 22) is renamed. Names follow
         // list order so that CCEAICCIDHK, which finds entries by name, matches the right index
         // after a removal.
         if (iCategoryIndex == 18)
@@ -326,8 +326,8 @@ public partial class GameController : MonoBehaviour
     }
 
     /// <summary>
-    /// OFIEFDKPKJD is set to 5 before the tweens start, so further calls fall through both branches
-    /// until something resets it. BADDBCOHPBD runs only when the GO_MenuClothes tween completes.
+    /// menuToggleState is set to 5 before the tweens start, so further calls fall through both branches
+    /// until something resets it. ToggleMenuFinish runs only when the GO_MenuClothes tween completes.
     /// </summary>
     public void EENMECFAOLC() //창 활성화, 캐릭터 위치 조정
     {
@@ -376,7 +376,7 @@ public partial class GameController : MonoBehaviour
     }
 
     /// <summary>
-    /// KKCCEMDOPBO must be at least 2 and LMLLICADEIF must be inside that palette's list.
+    /// iItemCount must be at least 2 and iSkinColorCount must be inside that palette's list.
     /// </summary>
     public void ApplyColorSkin() //스킨톤 적용
     {
@@ -397,7 +397,7 @@ public partial class GameController : MonoBehaviour
 
     /// <summary>
     /// A time scale of zero freezes time-scaled tweens and animators while the tutorial is open.
-    /// Clearing KMKNFFNDPNN stops Escape from reopening the menu.
+    /// Clearing bSubMenuOpen stops Escape from reopening the menu.
     /// </summary>
     public void OnClickTutorial()
     {
@@ -432,7 +432,7 @@ public partial class GameController : MonoBehaviour
         if (SS.GetNoAds() == false && (int)SS.GetMarket() < 3) SS.ShowBannerAD();
         if (menuToggleState == 1)
         {
-            // In this state the restore is deferred to KMMFJLKFBMJ, which runs after the character
+            // In this state the restore is deferred to MenuSetting, which runs after the character
             // slides back.
             GO_GameObjects.transform.DOLocalMoveY(155f, 0.3f).SetEase(Ease.OutCirc).OnComplete(MenuSetting);
         }
@@ -450,7 +450,7 @@ public partial class GameController : MonoBehaviour
             }
             GO_ButtonMenu.SetActive(true);
             // The color button returns for categories below 7 and for 10, and its window reopens
-            // only if NFDJPPOGOIC is set.
+            // only if colorWindowOpen is set.
             if (iCategoryIndex < 7 || iCategoryIndex == 10)
             {
                 if (colorWindowOpen)
@@ -477,7 +477,7 @@ public partial class GameController : MonoBehaviour
         switch (status)
         {
             case FeedBack.Done:
-                // Clearing KBHGOCNEFFD is what lets full-screen mode be left again.
+                // Clearing bRecord is what lets full-screen mode be left again.
                 bRecord = false;
                 R_Movie.enabled = false;
                 GO_ButtonPicture.SetActive(true);

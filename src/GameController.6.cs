@@ -91,7 +91,7 @@ public partial class GameController : MonoBehaviour
 			num = (this.iHairColorCount_A - 1) * 2;
 			break;
 		}
-		// KKCCEMDOPBO is a 1-based index into PD_Data.
+		// iItemCount is a 1-based index into PD_Data.
 		string text3 = this.PD_Data[this.iItemCount - 1].Llist[num].sCode;
 		ColorUtility.TryParseHtmlString(text3, out this.CLR_HairBase);
 		baseObject.GetComponent<Image>().color = this.CLR_HairBase;
@@ -174,7 +174,7 @@ public partial class GameController : MonoBehaviour
 
 	/// <summary>
 	/// The flag is added at the same time as its item. DeleteAllItems and InitMultiItems always
-	/// clear this list together with PBJMBMIACMO.
+	/// clear this list together with lObjectList3.
 	/// </summary>
 	public void EDELBICPLGO(bool mirrored)
 	{
@@ -182,7 +182,7 @@ public partial class GameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Hides every edit control. The picture and movie buttons stay only while AHBEMFCMBPJ is
+	/// Hides every edit control. The picture and movie buttons stay only while bPictureClicked is
 	/// false. The banner condition matches the in-app button rule in SaveLoadExit.
 	/// </summary>
 	public void OnClickFullScreen()
@@ -213,14 +213,14 @@ public partial class GameController : MonoBehaviour
 		{
 			this.SS.HideBannerAD();
 		}
-		// In mode 1, GO_GameObjects slides to y = 30 over 0.3 s before MGLHIFNMKEA runs. Otherwise
+		// In mode 1, GO_GameObjects slides to y = 30 over 0.3 s before ShowFullScreen runs. Otherwise
 		// a coroutine is started by name.
 		if (this.menuToggleState == 1)
 		{
 			this.GO_GameObjects.transform.DOLocalMoveY(30f, 0.3f, false).SetEase(Ease.OutCirc).OnComplete(new TweenCallback(this.ShowFullScreen));
 			return;
 		}
-		// The coroutine is started by its string name, so renaming OHBLBOIKOBI fails only at
+		// The coroutine is started by its string name, so renaming TakeScreenShot fails only at
 		// runtime.
 		base.StartCoroutine("TakeScreenShot");
 	}
@@ -234,7 +234,7 @@ public partial class GameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Kept in step with PILECPDPNBA. Both lists are always cleared together.
+	/// Kept in step with lObjectList1. Both lists are always cleared together.
 	/// </summary>
 	public void BMFFHCDKFHN(bool mirrored)
 	{
@@ -307,7 +307,7 @@ public partial class GameController : MonoBehaviour
 			break;
 		}
 		item.transform.localPosition = this.vPosition;
-		// Only x scale is set, chosen by the CAKFDNJKNBK flag for the category. y and z carry over
+		// Only x scale is set, chosen by the bIsLeft flag for the category. y and z carry over
 		// from earlier calls.
 		if (category < 41)
 		{
@@ -487,7 +487,7 @@ public partial class GameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Resets undo and redo state and swaps the button sprites. KNEENEHNGPG needs at least 97
+	/// Resets undo and redo state and swaps the button sprites. SPR_ShirtList needs at least 97
 	/// entries.
 	/// </summary>
 	private void JKCBLAJLJLA()
@@ -507,7 +507,7 @@ public partial class GameController : MonoBehaviour
 
 
 	/// <summary>
-	/// BJIBDGLCBIN 18 to 21 picks the tag group, and any other value clears the "Font" group.
+	/// iCategoryIndex 18 to 21 picks the tag group, and any other value clears the "Font" group.
 	/// Destroy is deferred to the end of the frame, so a tag search in the same frame still finds
 	/// these objects.
 	/// </summary>
@@ -642,7 +642,7 @@ public partial class GameController : MonoBehaviour
 
 	/// <summary>
 	/// hairType is 1-based here. SetColorCode(1, c) sets the value that ApplyHairColor reads for
-	/// hairType 0. Any other hairType sets LMLLICADEIF.
+	/// hairType 0. Any other hairType sets iSkinColorCount.
 	/// </summary>
 	public void SetColorCode(int hairType, int colorCode)
 	{
@@ -683,7 +683,7 @@ public partial class GameController : MonoBehaviour
 	/// <summary>
 	/// Restores the edit controls hidden by OnClickFullScreen. Categories 18 and above get no undo
 	/// or redo. The colour button appears for categories below 7 or equal to 10, and its window
-	/// only when NFDJPPOGOIC is set. The layer button appears for 7, 12 and 13.
+	/// only when colorWindowOpen is set. The layer button appears for 7, 12 and 13.
 	/// </summary>
 	public void SaveLoadExit()
 	{

@@ -94,8 +94,8 @@ public partial class GameController : MonoBehaviour {
     
     public void OnClickMultiItems(int iData)
     {
-        // Refuses a new item once the active group's list already holds KFKFMPJALOL items, because
-        // Count > KFKFMPJALOL - 1 means Count >= KFKFMPJALOL. With a cap of 10, the tenth item is
+        // Refuses a new item once the active group's list already holds iObjectLimit items, because
+        // Count > iObjectLimit - 1 means Count >= iObjectLimit. With a cap of 10, the tenth item is
         // allowed and the eleventh is refused. The check comes before the click sound and before
         // anything is instantiated.
         if (iCategoryIndex == ((int)FiGr.GROUP_LAYER_FEFFECT) && lObjectList1.Count > iObjectLimit - 1 || iCategoryIndex == ((int)FiGr.GROUP_LAYER_BEFFECT) && lObjectList2.Count > iObjectLimit - 1 || iCategoryIndex == ((int)FiGr.GROUP_LAYER_PET) && lObjectList3.Count > iObjectLimit - 1 || iCategoryIndex == ((int)FiGr.GROUP_LAYER_SPEECH) && lObjectList4.Count > iObjectLimit - 1 || (iCategoryIndex == ((int)FiGr.GROUP_LAYER_FONT) && lObjectList5.Count > iObjectLimit - 1))
@@ -143,7 +143,7 @@ public partial class GameController : MonoBehaviour {
 
         GameObject obMulti = Instantiate(Resources.Load(path), Vector3.zero, Quaternion.identity) as GameObject;//범용으로 생성         
         if (GRP == ((int)FiGr.GROUP_LAYER_FEFFECT)) {
-            // A true flag mirrors the item horizontally with x = -1. OFGPAIJBHKE is a shared field
+            // A true flag mirrors the item horizontally with x = -1. vScale is a shared field
             // and its y stays 1.
             if (lMirror18[lMirror18.Count - 1])
             {
@@ -241,9 +241,9 @@ public partial class GameController : MonoBehaviour {
     
     /// <summary>
     /// Renames each item in the group after its list index and gives it a z depth band per group.
-    /// With KFKFMPJALOL = 10, back effects get 0–9, speech bubbles 10–19, pets 20–29, front effects
+    /// With iObjectLimit = 10, back effects get 0–9, speech bubbles 10–19, pets 20–29, front effects
     /// 30–39 and fonts 40–49. The bands stay apart only while each list holds no more than
-    /// KFKFMPJALOL items.
+    /// iObjectLimit items.
     /// </summary>
     public void LoadChangeItemsName(int GRP)
     {
@@ -435,7 +435,7 @@ public partial class GameController : MonoBehaviour {
     }
     
     /// <summary>
-    /// The previous sibling index is kept in EPPKJBBHPBB. The last sibling draws on top in Unity
+    /// The previous sibling index is kept in iDragSiblingIndex. The last sibling draws on top in Unity
     /// UI.
     /// </summary>
     public void BringItemToFront(GameObject ob)
@@ -585,7 +585,7 @@ public partial class GameController : MonoBehaviour {
             GO_PoseLine.GetComponent<Image>().sprite = Resources.Load<Sprite>("Images/K/" + code.Substring(0, 5) + "C");
         }
         GO_PoseLine.SetActive(true);
-        // The base colour comes from the second-to-last data set, at entry LMLLICADEIF.
+        // The base colour comes from the second-to-last data set, at entry iSkinColorCount.
         string cCode = PD_Data[iItemCount-2].Llist[iSkinColorCount].sCode;
         ColorUtility.TryParseHtmlString(cCode, out CLR_Body);
         GO_PoseBase.GetComponent<Image>().color = CLR_Body;        

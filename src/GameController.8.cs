@@ -269,14 +269,14 @@ public partial class GameController : MonoBehaviour
         JKCBLAJLJLA();
         InitMultiItems();
 
-        // The previous category is hidden and its icon reset to the even index before curCategory
+        // The previous category is hidden and its icon reset to the even index before iCategoryIndex
         // is overwritten below.
         GO_Category[iCategoryIndex].SetActive(false);
         Img_Category[iCategoryIndex].sprite = SPR_ShirtList[iCategoryIndex * 2];
 
         // Category 0 gets icon 1 here because it is the one left selected at the end.
         Img_Category[0].sprite = SPR_ShirtList[1];
-        // curCategory is switched before each AdjustMenu so each call works on that category's
+        // iCategoryIndex is switched before each SetPartData so each call works on that category's
         // menu. The order ends on 0, which stays as the current category.
         iCategoryIndex = 4;
         SetPartData(GO_HairFrontBase, 0);

@@ -10,7 +10,7 @@ public partial class GameController : MonoBehaviour
 			TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OnShareScreenshot;
 			TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 		}
-		// Shown even when control is false and no screenshot is taken.
+		// Shown even when bPictureClicked is false and no screenshot is taken.
 		GO_ButtonFullScreenCancel.SetActive(true);
 
 		yield break;

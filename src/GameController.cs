@@ -658,7 +658,7 @@ public partial class GameController : MonoBehaviour
 
 
 
-                // StateChange runs only after the list entries are removed and the destroy is
+                // ANHFBHEMGDF runs only after the list entries are removed and the destroy is
                 // requested.
                 Object.DestroyObject( goItem );
                 ANHFBHEMGDF();
