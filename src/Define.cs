@@ -3,7 +3,6 @@
 
 public static class Language
 {
-    public const int ENGLISH = 0;
     public const int JAPANESE = 1;
     public const int KOREAN = 2;
 }
@@ -12,7 +11,6 @@ public static class CodeList
 {
     public static class LanguageCode
     {
-        public const int EN = Language.ENGLISH;
         public const int JP = Language.JAPANESE;
         public const int KO = Language.KOREAN;
     }
@@ -85,7 +83,6 @@ public static class Define
 
 public enum eMultiLanguage
 {
-    ENGLISH = Language.ENGLISH,
     JAPANESE = Language.JAPANESE,
     KOREAN = Language.KOREAN,
 }
@@ -97,7 +94,6 @@ public enum eMarketDist
 
 public static class Languages
 {
-    public const int kEng = Language.ENGLISH;
     public const int kJap = Language.JAPANESE;
     public const int kKor = Language.KOREAN;
 }

@@ -348,7 +348,7 @@ public partial class SaveLoadController : MonoBehaviour
 
         dragStartPoint4 = new Vector2(0.0f, 0.0f);
         dragStartPoint5 = new Vector2(0.0f, 0.0f);
-        dragStartPoint6 = new Vector3(1.0f, 1.0f, 1.0f);
+        dragStartPoint6 = new Vector2(1.0f, 1.0f);
 
         if(singleton.GetNotice())
         {

@@ -24,7 +24,7 @@ public partial class SaveLoadController : MonoBehaviour
 	private int addSelectData2;
 	private Vector2 dragStartPoint4;
 	private Vector3 dragStartPoint5;
-	private Vector3 dragStartPoint6;
+	private Vector2 dragStartPoint6;
 
 	public GameObject GO_BodyBase;
 	public GameObject GO_BodyLine;

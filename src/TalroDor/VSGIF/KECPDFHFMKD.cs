@@ -35,11 +35,10 @@ public sealed class KECPDFHFMKD
     }
 
     /// <summary>
-    /// Drops missing frames and takes the picture size from the largest frame.
+    /// Takes the picture size from the largest frame.
     /// </summary>
     public void GFFKNHDAFKF(ref List<BBJOHLMLPLP> frames)
     {
-        frames = frames.FindAll(f => f != null);
         foreach (BBJOHLMLPLP frame in frames)
         {
             screenWidth = Math.Max(screenWidth, frame.Width);
@@ -49,9 +48,6 @@ public sealed class KECPDFHFMKD
 
     public void KHIHHELIEPL(BBJOHLMLPLP frame)
     {
-        if (frame == null)
-            throw new ArgumentNullException("frame", "A GIF can't hold a missing frame.");
-
         if (!headerWritten)
         {
             WriteHeader(Math.Max(screenWidth, frame.Width), Math.Max(screenHeight, frame.Height));
