@@ -13,13 +13,11 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static implicit operator ObscuredInt(int v) => new ObscuredInt(v);
         public static implicit operator int(ObscuredInt v) => v.value;
         public static ObscuredInt operator ++(ObscuredInt v) => new ObscuredInt(v.value + 1);
-        public static ObscuredInt operator --(ObscuredInt v) => new ObscuredInt(v.value - 1);
         public bool Equals(ObscuredInt other) => value == other.value;
         public bool Equals(int other) => value == other;
         public override bool Equals(object obj) => obj is ObscuredInt o ? Equals(o) : obj is int i && Equals(i);
         public override int GetHashCode() => value.GetHashCode();
         public override string ToString() => value.ToString();
-        public string ToString(string format) => value.ToString(format);
         public string ToString(string format, IFormatProvider provider) => value.ToString(format, provider);
     }
 
@@ -61,8 +59,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static void SetFloat(string key, float value) => PlayerPrefs.SetFloat(key, value);
         public static void SetString(string key, string value) => PlayerPrefs.SetString(key, value);
         public static void SetBool(string key, bool value) => PlayerPrefs.SetInt(key, value ? 1 : 0);
-        public static bool HasKey(string key) => PlayerPrefs.HasKey(key);
-        public static void DeleteKey(string key) => PlayerPrefs.DeleteKey(key);
         public static void Save() => PlayerPrefs.Save();
     }
 }

@@ -13,9 +13,8 @@ namespace DG.Tweening
 
     public enum Ease
     {
-        Unset = 0, Linear = 1, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic,
-        InQuart, OutQuart, InOutQuart, InQuint, OutQuint, InOutQuint, InExpo, OutExpo, InOutExpo, InCirc, OutCirc,
-        InOutCirc, InElastic, OutElastic, InOutElastic, InBack, OutBack, InOutBack, InBounce, OutBounce, InOutBounce,
+        Unset = 0, Linear = 1, InSine, OutSine, InOutSine, OutQuad, InOutCubic, InQuart, InOutQuart, InOutQuint, InExpo,
+        InOutExpo, OutCirc, OutElastic, InOutElastic, InBack, OutBack, InOutBack, OutBounce,
     }
 
     public class Tween
@@ -49,10 +48,7 @@ namespace DG.Tweening
                 case Ease.InSine: return 1 - MathF.Cos(t * MathF.PI / 2);
                 case Ease.OutSine: return MathF.Sin(t * MathF.PI / 2);
                 case Ease.InOutSine: return -(MathF.Cos(MathF.PI * t) - 1) / 2;
-                case Ease.InQuad: return t * t;
                 case Ease.OutQuad: return 1 - (1 - t) * (1 - t);
-                case Ease.InCubic: return t * t * t;
-                case Ease.OutCubic: return 1 - MathF.Pow(1 - t, 3);
                 case Ease.InOutCubic: return t < .5f ? 4 * t * t * t : 1 - MathF.Pow(-2 * t + 2, 3) / 2;
                 case Ease.InQuart: return t * t * t * t;
                 case Ease.InOutQuart: return t < .5f ? 8 * t * t * t * t : 1 - MathF.Pow(-2 * t + 2, 4) / 2;
@@ -121,8 +117,6 @@ namespace DG.Tweening
 
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
             => DOTween.Start(target, () => target.localScale, endValue, Lerp, v => target.localScale = v, duration);
-        public static Tweener DOScale(this Transform target, float endValue, float duration)
-            => target.DOScale(new Vector3(endValue, endValue, endValue), duration);
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
             => DOTween.Start(target, () => target.localPosition.y, endValue, Lerp,
                 y => target.localPosition = new Vector3(target.localPosition.x, snapping ? MathF.Round(y) : y, target.localPosition.z), duration);

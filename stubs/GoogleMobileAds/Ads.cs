@@ -26,18 +26,14 @@ namespace GoogleMobileAds.Api
     {
         /// <summary>The banner made last, for the host's screen print.</summary>
         public static BannerView Current;
-        public AdPosition Position { get; }
-        public bool Loaded { get; private set; }
         public bool Shown { get; private set; }
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
-            Position = position;
             Current = this;
         }
-        public void LoadAd(AdRequest request) { Loaded = true; Shown = true; }
+        public void LoadAd(AdRequest request) { Shown = true; }
         public void Show() => Shown = true;
         public void Hide() => Shown = false;
-        public void Destroy() { Shown = false; if (Current == this) Current = null; }
     }
 }

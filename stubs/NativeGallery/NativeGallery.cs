@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class NativeGallery
 {
-    public enum Permission { Denied = 0, Granted = 1, ShouldAsk = 2 }
+    public enum Permission { Granted = 1 }
     public delegate void MediaSaveCallback(string error);
 
     public static Permission SaveImageToGallery(string existingMediaPath, string album, string filename, MediaSaveCallback callback)

@@ -11,17 +11,13 @@ using System.Text.Json;
 
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable = 0, NonConsumable = 1, Subscription = 2 }
+    public enum ProductType { NonConsumable = 1 }
 
-    public enum PurchaseProcessingResult { Complete = 0, Pending = 1 }
+    public enum PurchaseProcessingResult { Complete = 0 }
 
-    public enum PurchaseFailureReason
-    {
-        PurchasingUnavailable = 0, ExistingPurchasePending = 1, ProductUnavailable = 2, SignatureInvalid = 3,
-        UserCancelled = 4, PaymentDeclined = 5, DuplicateTransaction = 6, Unknown = 7,
-    }
+    public enum PurchaseFailureReason { ProductUnavailable = 2, PaymentDeclined = 5 }
 
-    public enum InitializationFailureReason { PurchasingUnavailable = 0, NoProductsAvailable = 1, AppNotKnown = 2 }
+    public enum InitializationFailureReason { }
 
     public interface IPurchasingModule { }
 
@@ -46,8 +42,7 @@ namespace UnityEngine.Purchasing
     public class ProductDefinition
     {
         public string id { get; }
-        public ProductType type { get; }
-        public ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
+        public ProductDefinition(string id, ProductType type) { this.id = id; }
     }
 
     public class ProductMetadata
@@ -77,7 +72,6 @@ namespace UnityEngine.Purchasing
         readonly Dictionary<string, Product> byId;
         internal ProductCollection(IEnumerable<Product> products) { byId = products.ToDictionary(p => p.definition.id); }
         public Product WithID(string id) => id != null && byId.TryGetValue(id, out var p) ? p : null;
-        internal IEnumerable<Product> all => byId.Values;
     }
 
     public class PurchaseEventArgs

@@ -22,11 +22,7 @@ namespace UnityEngine.Purchasing.Security
         public IAPSecurityException(string message) : base(message) { }
     }
 
-    public interface IPurchaseReceipt
-    {
-        string productID { get; }
-        string transactionID { get; }
-    }
+    public interface IPurchaseReceipt { }
 
     public class CrossPlatformValidator
     {
@@ -53,14 +49,9 @@ namespace UnityEngine.Purchasing.Security
                 throw new IAPSecurityException("the store issued no such receipt");
             if (packageName != appId)
                 throw new IAPSecurityException("the receipt is for another app");
-            return new IPurchaseReceipt[] { new Receipt(product, transaction) };
+            return new IPurchaseReceipt[] { new Receipt() };
         }
 
-        sealed class Receipt : IPurchaseReceipt
-        {
-            public string productID { get; }
-            public string transactionID { get; }
-            public Receipt(string product, string transaction) { productID = product; transactionID = transaction; }
-        }
+        sealed class Receipt : IPurchaseReceipt { }
     }
 }

@@ -32,15 +32,19 @@ namespace UnityEngine
 
         public T Call<T>(string methodName, params object[] args)
         {
-            switch (className + "." + methodName)
+            // The game's plugin, known by its calls' names.
+            switch (methodName)
             {
-                case "com.syveria.plugin.PermissionCheck.CheckWriteExternalStorage":
+                case "CheckWriteExternalStorage":
                     string callback = new[] { "CallbackPicture", "CallbackMoive", "CallbackShare" }[(int)args[0]];
                     Engine.AtEndOfFrame(() => GameObject.Find("PermissionCheck")?.SendMessage(callback));
-                    break;
-                case "com.syveria.plugin.PermissionCheck.SendShare":
+                    return default;
+                case "SendShare":
                     Engine.Print($"Share: \"{args[0]}\" {args[1]}");
-                    break;
+                    return default;
+            }
+            switch (className + "." + methodName)
+            {
                 case "android.content.Intent.setAction": action = (string)args[0]; break;
                 case "android.content.Intent.setType": type = (string)args[0]; break;
                 case "android.content.Intent.putExtra": extras.Add(args[0] + "=" + args[1]); return (T)(object)this;

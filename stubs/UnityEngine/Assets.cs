@@ -12,16 +12,11 @@ using System.Text.RegularExpressions;
 
 namespace UnityEngine
 {
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)Activator.CreateInstance(typeof(T), true);
-    }
+    public class ScriptableObject : Object { }
 
     public class Sprite : Object
     {
-        public Texture2D texture { get; internal set; }
-        public Rect rect => texture == null ? new Rect(0, 0, 1, 1) : new Rect(0, 0, texture.width, texture.height);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, name = texture?.name ?? "" };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { name = texture?.name ?? "" };
     }
 
     public class AudioClip : Object { }
@@ -83,7 +78,7 @@ namespace UnityEngine
                 var tex = new Texture2D(1, 1) { name = name };
                 tex.LoadImage(File.ReadAllBytes(file));
                 if (type.IsAssignableFrom(typeof(Sprite)) && type != typeof(Object) || type == typeof(Object))
-                    return new Sprite { name = name, texture = tex };
+                    return new Sprite { name = name };
                 if (type.IsAssignableFrom(typeof(Texture2D))) return tex;
                 return null;
             }
@@ -113,8 +108,6 @@ namespace UnityEngine
         }
         static PlayerPrefs() => Engine.Resets.Add(() => values = null);
 
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) => Values.Remove(key);
         public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetInt32() : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
@@ -132,7 +125,6 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public bool loop { get; set; }
         public bool ignoreListenerVolume { get; set; }
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;
@@ -160,7 +152,7 @@ namespace UnityEngine.SceneManagement
         public Scene(string name) { this.name = name; }
         public string name { get; }
     }
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public static class SceneManager
     {

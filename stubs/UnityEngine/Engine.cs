@@ -24,7 +24,6 @@ namespace UnityEngine
         public static readonly List<Exception> Errors = new List<Exception>();
         public static bool QuitRequested;
 
-        internal static string SceneBeingBuilt;
         internal static bool BuildingAsset;
         static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<Behaviour> behaviours = new List<Behaviour>();
@@ -42,7 +41,7 @@ namespace UnityEngine
         {
             roots.Clear(); behaviours.Clear(); toDestroy.Clear(); endOfFrame.Clear(); Errors.Clear();
             pendingScene = null; pendingAsync = null; suspended = 0; QuitRequested = false;
-            SceneBeingBuilt = null; BuildingAsset = false;
+            BuildingAsset = false;
             foreach (var reset in Resets) reset();
         }
         internal static readonly List<Action> Resets = new List<Action>();
@@ -184,7 +183,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Dictionary<object, object> map)
         {
-            var go = new GameObject(src.name) { tag = src.tag, layer = src.layer, active = src.active };
+            var go = new GameObject(src.name) { tag = src.tag, active = src.active };
             map[src] = go;
             map[src.transform] = go.transform;
             foreach (var c in src.components.Skip(1))
@@ -237,16 +236,14 @@ namespace UnityEngine
         {
             foreach (var go in Roots().Where(g => !g.dontDestroyOnLoad).ToList()) DestroyNow(go);
             SceneManager.activeScene = name;
-            SceneBeingBuilt = name;
             using (Suspend()) SceneBuilder?.Invoke(name);
-            SceneBeingBuilt = null;
             SceneManager.RaiseLoaded(name);
         }
 
         // ---------------------------------------------------------------- coroutines
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var co = new Coroutine(owner, routine, name);
+            var co = new Coroutine(owner, routine);
             owner.coroutines.Add(co);
             Step(co);
             return co;
@@ -273,7 +270,6 @@ namespace UnityEngine
                 co.wait = y;
                 co.frame = Time.frameCount;
                 if (y is WaitForSeconds w) co.until = Time.time + w.seconds;
-                if (y is WaitForSecondsRealtime r) co.until = Time.unscaledTime + r.seconds;
                 return;
             }
         }
@@ -284,10 +280,8 @@ namespace UnityEngine
             {
                 case WaitForEndOfFrame _: return endOfFrame;
                 case WaitForSeconds _: return Time.time >= co.until - 1e-5f;
-                case WaitForSecondsRealtime _: return Time.unscaledTime >= co.until - 1e-5f;
                 case Coroutine other: return other.done;
                 case AsyncOperation op: return op.isDone;
-                case CustomYieldInstruction c: return !c.keepWaiting;
                 default: return co.frame < Time.frameCount;
             }
         }
@@ -309,7 +303,7 @@ namespace UnityEngine
         {
             Time.Advance();
             Input.BeginFrame();
-            foreach (var b in Live()) if (!b.started && b.onEnabled) { b.started = true; var r = Call(b, "Start"); if (r is IEnumerator e && b is MonoBehaviour m) StartCoroutine(m, e, "Start"); }
+            foreach (var b in Live()) if (!b.started && b.onEnabled) { b.started = true; var r = Call(b, "Start"); if (r is IEnumerator e && b is MonoBehaviour m) StartCoroutine(m, e); }
             foreach (var b in Live()) if (b.started && b.onEnabled) Call(b, "Update");
             RunCoroutines(false);
             foreach (var tick in ticks.ToList()) Safe(tick);
@@ -384,25 +378,15 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal readonly string methodName;
         internal object wait;
         internal int frame;
         internal float until;
         internal bool done;
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string name) { this.owner = owner; stack.Push(routine); methodName = name; }
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
         internal IEnumerator Current => stack.Peek();
-        internal bool Contains(IEnumerator r) => stack.Contains(r);
     }
     public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-    public sealed class WaitForSecondsRealtime : YieldInstruction { internal readonly float seconds; public WaitForSecondsRealtime(float time) { seconds = time; } }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public void Reset() { }
-    }
 
     public class AsyncOperation : YieldInstruction
     {

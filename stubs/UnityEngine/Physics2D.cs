@@ -35,9 +35,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
-        public Transform transform => collider == null ? null : collider.transform;
-        public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 
     public static class Physics2D
@@ -54,7 +51,7 @@ namespace UnityEngine
         public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction)
         {
             return Colliders().Where(c => Contains(c.WorldRect(), origin))
-                .Select(c => new RaycastHit2D { collider = c, point = origin }).ToArray();
+                .Select(c => new RaycastHit2D { collider = c }).ToArray();
         }
 
         static bool Contains(Rect r, Vector2 p) => p.x >= r.xMin && p.x <= r.xMax && p.y >= r.yMin && p.y <= r.yMax;

@@ -25,7 +25,7 @@ namespace UnityEngine
         static Time() => Engine.Resets.Add(() => { timeScale = 1f; time = deltaTime = unscaledTime = unscaledDeltaTime = 0; frameCount = 0; });
     }
 
-    public enum KeyCode { None = 0, Escape = 27, Comma = 44, JoystickButton0 = 330 }
+    public enum KeyCode { Escape = 27, Comma = 44 }
 
     public static class Input
     {
@@ -56,12 +56,12 @@ namespace UnityEngine
     public static class QualitySettings { public static int vSyncCount { get; set; } }
 
     public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11 }
-    public enum SystemLanguage { Japanese = 22, Korean = 23, English = 10, Unknown = 42 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum SystemLanguage { Japanese = 22, Korean = 23, English = 10 }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
-        public const string Identifier = "com.syveria.pastel";
+        public const string Identifier = "com.example.program";
         /// <summary>The folder that plays the phone's storage root; the environment variable PROGRAM_DATA, else ./data.</summary>
         public static string DataRoot => Path.GetFullPath(Environment.GetEnvironmentVariable("PROGRAM_DATA") is string d && d != "" ? d : "data");
         public static string persistentDataPath
@@ -96,9 +96,6 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random rng = new System.Random();
-        public static float value => (float)rng.NextDouble();
-        public static int Range(int min, int max) => rng.Next(min, max);
-        public static float Range(float min, float max) => min + (max - min) * value;
         public static Quaternion rotationUniform
         {
             get

@@ -7,7 +7,7 @@ using SkiaSharp;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 = 3 }
 
     public class Texture : Object
     {
@@ -82,7 +82,6 @@ namespace UnityEngine
     {
         public static byte[] EncodeToPNG(this Texture2D tex) => Encode(tex, SKEncodedImageFormat.Png, 100);
         public static byte[] EncodeToJPG(this Texture2D tex) => Encode(tex, SKEncodedImageFormat.Jpeg, 75);
-        public static byte[] EncodeToJPG(this Texture2D tex, int quality) => Encode(tex, SKEncodedImageFormat.Jpeg, quality);
 
         static byte[] Encode(Texture2D tex, SKEncodedImageFormat format, int quality)
         {

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI: Graphic, Image, Text, Font, Canvas, CanvasGroup, Selectable, Button,
+// Stand-in for UnityEngine.UI: Graphic, Image, Text, Canvas, CanvasGroup, Selectable, Button,
 // Slider and Dropdown. Nothing is drawn; the host's "show" prints what they hold. Buttons, sliders and
 // dropdowns fire their events as a touch would.
 using System;
@@ -9,13 +9,8 @@ using UnityEngine.EventSystems;
 namespace UnityEngine
 {
     public class Material : Object { }
-    public class Font : Object { }
     public class Canvas : Behaviour { }
-    public class CanvasGroup : Behaviour
-    {
-        public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-    }
+    public class CanvasGroup : Behaviour { }
 }
 
 namespace UnityEngine.UI
@@ -25,25 +20,18 @@ namespace UnityEngine.UI
         public Color color { get; set; } = Color.white;
         public bool raycastTarget { get; set; } = true;
         public virtual Material material { get; set; }
-        public RectTransform rectTransform => (RectTransform)transform;
     }
 
     public class Image : Graphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
+        public enum Type { Simple, Tiled, Filled }
         public Sprite sprite { get; set; }
         public Type type { get; set; }
-    }
-
-    public class RawImage : Graphic
-    {
-        public Texture texture { get; set; }
     }
 
     public class Text : Graphic
     {
         public string text { get; set; } = "";
-        public Font font { get; set; }
     }
 
     public class Selectable : MonoBehaviour
@@ -94,8 +82,7 @@ namespace UnityEngine.UI
         public class DropdownEvent : UnityEvent<int> { }
         public class OptionData
         {
-            public string text;
-            public OptionData(string text) { this.text = text; }
+            public OptionData(string text) { }
         }
         int current;
         public List<OptionData> options { get; set; } = new List<OptionData>();
