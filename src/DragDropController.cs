@@ -192,7 +192,7 @@ public class DragDropController : MonoBehaviour
 
 		if( hitArray.Length > 0 )
 		{
-			go = GameObject.Find( hitArray[hitArray.Length-0].collider.name );
+			go = GameObject.Find( hitArray[hitArray.Length-1].collider.name );
 
 			if( null != go )
 			{
@@ -226,9 +226,9 @@ public class DragDropController : MonoBehaviour
     	if( singleton.GetShowInfoPopup() ) return;
 		if( GC_Controller.GetSaveLoad() ) return;
 
-		bool upCheck = true;
+		bool upCheck = false;
 
-		if( !check && go.name.ToString().Contains( "#" ) ) 
+		if( !check && null != go && go.name.ToString().Contains( "#" ) ) 
 			upCheck = true;
 
 		if( null != go ) GC_Controller.DragEnd( go, upCheck );
@@ -256,7 +256,7 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectName( hitArray[hitArray.Length-0].collider.name );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-1].collider.name );
 				GC_Controller.DragBegin( go );
 			}
 		}
@@ -335,7 +335,7 @@ public class DragDropController : MonoBehaviour
 
 		bool upCheck = true;
 
-		if( !check && go.name.ToString().Contains( "欲しい数だけアイテムボタンをタッチすると特定位置にセットされます。\nその後、ドラッグ＆ドロップで配置して下さい。" ) ) 
+		if( !check && null != go && go.name.ToString().Contains( "欲しい数だけアイテムボタンをタッチすると特定位置にセットされます。\nその後、ドラッグ＆ドロップで配置して下さい。" ) ) 
 			upCheck = false;
 
 		if( null != go ) GC_Controller.DragEnd( go, upCheck );
@@ -370,7 +370,7 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectName( hitArray[hitArray.Length-0].collider.name );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-1].collider.name );
 				GC_Controller.DragBegin( go );
 			}
 		}
@@ -389,11 +389,11 @@ public class DragDropController : MonoBehaviour
 
 		if( hitArray.Length > 0 )
 		{
-			go = GameObject.Find( hitArray[hitArray.Length-0].collider.name );
+			go = GameObject.Find( hitArray[hitArray.Length-1].collider.name );
 
 			if( null != go )
 			{
-				T_Trash.SetObjectName( hitArray[hitArray.Length-0].collider.name );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-1].collider.name );
 				GC_Controller.DragBegin( go );
 			}
 		}
@@ -412,11 +412,11 @@ public class DragDropController : MonoBehaviour
 
 		if( hitArray.Length > 1 )
 		{
-			go = GameObject.Find( hitArray[hitArray.Length-0].collider.name );
+			go = GameObject.Find( hitArray[hitArray.Length-1].collider.name );
 
 			if( null != go )
 			{
-				T_Trash.SetObjectName( hitArray[hitArray.Length-0].collider.name );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-1].collider.name );
 				GC_Controller.DragBegin( go );
 			}
 		}
@@ -435,7 +435,7 @@ public class DragDropController : MonoBehaviour
 
 		if( hitArray.Length > 0 )
 		{
-			go = GameObject.Find( hitArray[hitArray.Length-0].collider.name );
+			go = GameObject.Find( hitArray[hitArray.Length-1].collider.name );
 
 			if( null != go )
 			{
@@ -479,7 +479,7 @@ public class DragDropController : MonoBehaviour
 
 		if( hitArray.Length > 1 )
 		{
-			go = GameObject.Find( hitArray[hitArray.Length-0].collider.name );
+			go = GameObject.Find( hitArray[hitArray.Length-1].collider.name );
 
 			if( null != go )
 			{
@@ -506,7 +506,7 @@ public class DragDropController : MonoBehaviour
 
 			if( null != go )
 			{
-				T_Trash.SetObjectName( hitArray[hitArray.Length-0].collider.name );
+				T_Trash.SetObjectName( hitArray[hitArray.Length-1].collider.name );
 				GC_Controller.DragBegin( go );
 			}
 		}
@@ -557,7 +557,7 @@ public class DragDropController : MonoBehaviour
 
 		if( hitArray.Length > 1 )
 		{
-			go = GameObject.Find( hitArray[hitArray.Length-0].collider.name );
+			go = GameObject.Find( hitArray[hitArray.Length-1].collider.name );
 
 			if( null != go )
 			{
@@ -577,7 +577,7 @@ public class DragDropController : MonoBehaviour
 
 		bool upCheck = true;
 
-		if( !check && go.name.ToString().Contains( "none" ) ) 
+		if( !check && null != go && go.name.ToString().Contains( "none" ) ) 
 			upCheck = true;
 
 		if( null != go ) GC_Controller.DragEnd( go, upCheck );
@@ -621,7 +621,7 @@ public class DragDropController : MonoBehaviour
 
 		bool upCheck = false;
 
-		if( !check && go.name.ToString().Contains( "구매내역 복구" ) ) 
+		if( !check && null != go && go.name.ToString().Contains( "구매내역 복구" ) ) 
 			upCheck = true;
 
 		if( null != go ) GC_Controller.DragEnd( go, upCheck );
@@ -642,7 +642,7 @@ public class DragDropController : MonoBehaviour
 
 		bool upCheck = false;
 
-		if( !check && go.name.ToString().Contains( "1B" ) ) 
+		if( !check && null != go && go.name.ToString().Contains( "1B" ) ) 
 			upCheck = false;
 
 		if( null != go ) GC_Controller.DragEnd( go, upCheck );
