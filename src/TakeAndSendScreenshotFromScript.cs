@@ -15,10 +15,9 @@ public class TakeAndSendScreenshotFromScript : MonoBehaviour {
 		VSSHARE.DOTakeScreenShot ();
 		// The handler is attached only after the capture request, and it stays attached for every
 		// later raise of OnScreenshotTaken, including captures started by other buttons.
-		VSSHARE.OnScreenshotTaken-=PostNative1;
-		// The method removed above is not the one added here, so each tap adds another
-		// ShareFacebook2. After three taps it runs three times per event. Removing a method that
-		// is not in the list does nothing.
+		VSSHARE.OnScreenshotTaken-=ShareFacebook2;
+		// The method removed above is the one added here, so however often this is tapped,
+		// ShareFacebook2 runs once per event. Removing a method that is not in the list does nothing.
 		VSSHARE.OnScreenshotTaken+=ShareFacebook2;
 	}
 	public void TakeScreenshot2 () {
@@ -29,14 +28,14 @@ public class TakeAndSendScreenshotFromScript : MonoBehaviour {
 
 PastelGirl";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative6;
+		VSSHARE.OnScreenshotTaken-=PostFacebook2;
 		VSSHARE.OnScreenshotTaken+=PostFacebook2;
 	}
 	public void TakeScreenshot3 () {
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"Images/W/W";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareFacebook1;
+		VSSHARE.OnScreenshotTaken-=PostNative3;
 		VSSHARE.OnScreenshotTaken+=PostNative3;
 	}
 	/// <summary>
@@ -64,7 +63,7 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"Tutorial/T7";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative7;
+		VSSHARE.OnScreenshotTaken-=PostNative7;
 		VSSHARE.OnScreenshotTaken+=PostNative7;
 	}
 	void ShareNative2 (Texture2D screenshot) {

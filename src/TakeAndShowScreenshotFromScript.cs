@@ -22,7 +22,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = "Attempting to resume recording during the pre-processing step.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnFairyScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnResumeNoticeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		// No handler here ever removes itself. Once attached, it stays on the static event and
 		// fires again for every later capture, whichever button starts it.
 		VSSHARE.OnScreenshotTaken += OnResumeNoticeScreenshotTaken;
@@ -40,7 +40,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "Continue to record";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnMovieFolderScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnContinueRecordingScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnContinueRecordingScreenshotTaken;
 	}
 	
@@ -61,7 +61,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = " : 顔\n\n商品を購入しますか？";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnLanguageScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnFacePromptScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnFacePromptScreenshotTaken;
 	}
 	
@@ -70,7 +70,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "Menu → Fullscreen, you can see the screen capture button and the movie button at the bottom of the screen.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnResumeNoticeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnFullscreenHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnFullscreenHintScreenshotTaken;
 	}
 	
@@ -79,7 +79,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "filename = ";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnFileNameScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnScreenshotTaken;
 	}
 	
@@ -92,7 +92,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "Fairy";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnReleasedScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnFairyScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnFairyScreenshotTaken;
 	}
 	
@@ -101,7 +101,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = "__screenshot__";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnPreviousTagScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnTagScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnTagScreenshotTaken;
 	}
 	
@@ -110,7 +110,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = "Language";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnContinueRecordingScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnLanguageScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnLanguageScreenshotTaken;
 	}
 	
@@ -135,7 +135,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "Image_EtcFront";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnZeroScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnEtcFrontScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnEtcFrontScreenshotTaken;
 	}
 	
@@ -183,7 +183,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = "02.Main";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnMusicScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnLanguageScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnLanguageScreenshotTaken;
 	}
 	
@@ -206,7 +206,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		// stored as written and is not reformatted.
 		VSSHARE.self.customShareText = "드래그 & 드롭이 지원되지 않는 항목들이나 같은 카테고리의 여러 아이템을 한 번에 삭제하려면,\n\n1) 삭제하려는 카테고리 버튼 클릭\n2) 오른쪽 하단 쓰레기통 버튼을 클릭하세요.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnClearedHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnDeleteHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnDeleteHintScreenshotTaken;
 	}
 	
@@ -219,7 +219,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "흑과백";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnLanguageScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnLanguageScreenshotTaken;
 	}
 	
@@ -236,7 +236,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "ImagesAni/F/";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnImagePathScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnSlashScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnSlashScreenshotTaken;
 	}
 	
@@ -264,7 +264,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "d";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnClearedHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnMusicScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnMusicScreenshotTaken;
 	}
 	
@@ -290,7 +290,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "Music";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnFacePromptScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnMusicScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnMusicScreenshotTaken;
 	}
 	
@@ -336,7 +336,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "/";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnFairyScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnSlashScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnSlashScreenshotTaken;
 	}
 	
@@ -353,7 +353,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "CheckWriteExternalStorage";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnResumeNoticeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnResumeNoticeScreenshotTaken;
 	}
 	
@@ -362,7 +362,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "none";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnResumeNoticeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnResumeNoticeScreenshotTaken;
 	}
 	

@@ -413,7 +413,7 @@ namespace TalroDor.VSGIF
 
                 RaiseStartOrPause(destState);
             }
-            else if (instance.gifElement.State == PKPKBJBMGMB.Recording)
+            else if (instance.gifElement.State == PKPKBJBMGMB.Paused)
             {
                 if (objTxt != null)
                     objTxt.text = "四角";
