@@ -3,8 +3,8 @@ using TalroDor.SharingSystem;
 
 /// <summary>
 /// Each public method is a button entry point. It writes the caption into the shared VSSHARE.self,
-/// requests a capture, then swaps one handler on the static OnScreenshotTaken event. Every handler takes
-/// a Texture2D so it matches that event's signature.
+/// requests a capture, then removes and re-adds one handler on the static OnScreenshotTaken event.
+/// Every handler takes a Texture2D so it matches that event's signature.
 /// </summary>
 public class TakeAndSendScreenshotFromScript : MonoBehaviour {
 	public void TakeScreenshot1 () {
@@ -79,7 +79,7 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"Pet";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative3;
+		VSSHARE.OnScreenshotTaken-=PostNative10;
 		VSSHARE.OnScreenshotTaken+=PostNative10;
 	}
 	void PostNative3 (Texture2D screenshot) {
@@ -89,35 +89,35 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"In the save / load mode, drag & drop is not supported.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative2;
+		VSSHARE.OnScreenshotTaken-=PostNative9;
 		VSSHARE.OnScreenshotTaken+=PostNative9;
 	}
 	public void TakeScreenshot7 () {
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"言語";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostFacebook1;
+		VSSHARE.OnScreenshotTaken-=PostNative9;
 		VSSHARE.OnScreenshotTaken+=PostNative9;
 	}
 	public void TakeScreenshot8 () {
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"治療";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostFacebook1;
+		VSSHARE.OnScreenshotTaken-=PostNative6;
 		VSSHARE.OnScreenshotTaken+=PostNative6;
 	}
 	public void TakeScreenshot9 () {
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"Image_Font";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative4;
+		VSSHARE.OnScreenshotTaken-=PostNative2;
 		VSSHARE.OnScreenshotTaken+=PostNative2;
 	}
 	public void TakeScreenshot10 () {
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"データを削除しますか？";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareFacebook1;
+		VSSHARE.OnScreenshotTaken-=PostFacebook1;
 		VSSHARE.OnScreenshotTaken+=PostFacebook1;
 	}
 	void ShareNative3 (Texture2D screenshot) {
@@ -127,28 +127,28 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"눈썹, 눈, 입, 얼굴 꾸미기, 외투 카테고리 선택 시 색상 버튼이 활성화 되고 피부색을 변경할 수 있습니다.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative6;
+		VSSHARE.OnScreenshotTaken-=ShareNative1;
 		VSSHARE.OnScreenshotTaken+=ShareNative1;
 	}
 	public void TakeScreenshot12 () {
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"ImagesAni/";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative7;
+		VSSHARE.OnScreenshotTaken-=ShareNative2;
 		VSSHARE.OnScreenshotTaken+=ShareNative2;
 	}
 	public void TakeScreenshot13 () {
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"クマ";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative3;
+		VSSHARE.OnScreenshotTaken-=PostNative7;
 		VSSHARE.OnScreenshotTaken+=PostNative7;
 	}
 	public void TakeScreenshot14 () {
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"InAppA";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative3;
+		VSSHARE.OnScreenshotTaken-=OnScreenshotTaken;
 		VSSHARE.OnScreenshotTaken+=OnScreenshotTaken;
 	}
 	/// <summary>
@@ -162,21 +162,21 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"Bangs, expressions and background can not be removed.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative10;
+		VSSHARE.OnScreenshotTaken-=ShareNative7;
 		VSSHARE.OnScreenshotTaken+=ShareNative7;
 	}
 	public void TakeScreenshot16 () {
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"syveria.pastel.a";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative6;
+		VSSHARE.OnScreenshotTaken-=ShareNative2;
 		VSSHARE.OnScreenshotTaken+=ShareNative2;
 	}
 	public void TakeScreenshot17 () {
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"Notice";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative6;
+		VSSHARE.OnScreenshotTaken-=ShareNative3;
 		VSSHARE.OnScreenshotTaken+=ShareNative3;
 	}
 	void PostNative4 (Texture2D screenshot) {
@@ -186,7 +186,7 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"https://play.google.com/store/apps/details?id=";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareFacebook2;
+		VSSHARE.OnScreenshotTaken-=ShareNative5;
 		VSSHARE.OnScreenshotTaken+=ShareNative5;
 	}
 	void PostNative5 (Texture2D screenshot) {
@@ -196,14 +196,14 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"https://www.amazon.fr/dp/";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative5;
+		VSSHARE.OnScreenshotTaken-=PostNative4;
 		VSSHARE.OnScreenshotTaken+=PostNative4;
 	}
 	public void TakeScreenshot20 () {
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"海 1";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative7;
+		VSSHARE.OnScreenshotTaken-=PostFacebook1;
 		VSSHARE.OnScreenshotTaken+=PostFacebook1;
 	}
 	void PostNative6 (Texture2D screenshot) {
@@ -213,7 +213,7 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"syveria.pastel.a";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative3;
+		VSSHARE.OnScreenshotTaken-=PostNative9;
 		VSSHARE.OnScreenshotTaken+=PostNative9;
 	}
 	void ShareNative4 (Texture2D screenshot) {
@@ -223,7 +223,7 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"当ボタンをタッチしてアイテムを追加するとアニメーションが見られます。";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative8;
+		VSSHARE.OnScreenshotTaken-=PostNative6;
 		VSSHARE.OnScreenshotTaken+=PostNative6;
 	}
 	void PostFacebook3 (Texture2D screenshot) {
@@ -236,7 +236,7 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"POHGGIAMMHP";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative1;
+		VSSHARE.OnScreenshotTaken-=ShareNative8;
 		VSSHARE.OnScreenshotTaken+=ShareNative8;
 	}
 	void PostNative7 (Texture2D screenshot) {
@@ -252,14 +252,14 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"0";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareFacebook2;
+		VSSHARE.OnScreenshotTaken-=PostNative9;
 		VSSHARE.OnScreenshotTaken+=PostNative9;
 	}
 	public void TakeScreenshot25 () {
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"SaveData";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative9;
+		VSSHARE.OnScreenshotTaken-=PostNative3;
 		VSSHARE.OnScreenshotTaken+=PostNative3;
 	}
 	void ShareNative6 (Texture2D screenshot) {
@@ -269,42 +269,42 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"Notice";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative2;
+		VSSHARE.OnScreenshotTaken-=ShareNative5;
 		VSSHARE.OnScreenshotTaken+=ShareNative5;
 	}
 	public void TakeScreenshot27 () {
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"네모";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative3;
+		VSSHARE.OnScreenshotTaken-=PostNative5;
 		VSSHARE.OnScreenshotTaken+=PostNative5;
 	}
 	public void TakeScreenshot28 () {
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"none";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative4;
+		VSSHARE.OnScreenshotTaken-=PostNative9;
 		VSSHARE.OnScreenshotTaken+=PostNative9;
 	}
 	public void TakeScreenshot29 () {
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"Cherry Blossom";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative7;
+		VSSHARE.OnScreenshotTaken-=ShareNative3;
 		VSSHARE.OnScreenshotTaken+=ShareNative3;
 	}
 	public void TakeScreenshot30 () {
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"none";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative1;
+		VSSHARE.OnScreenshotTaken-=PostNative7;
 		VSSHARE.OnScreenshotTaken+=PostNative7;
 	}
 	public void TakeScreenshot31 () {
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"Forsythia";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative10;
+		VSSHARE.OnScreenshotTaken-=ShareNative3;
 		VSSHARE.OnScreenshotTaken+=ShareNative3;
 	}
 	void PostNative10 (Texture2D screenshot) {
@@ -317,7 +317,7 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"I";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareFacebook1;
+		VSSHARE.OnScreenshotTaken-=ShareNative7;
 		VSSHARE.OnScreenshotTaken+=ShareNative7;
 	}
 	void ShareNative8 (Texture2D screenshot) {
@@ -327,7 +327,7 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"PAUSE";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareFacebook2;
+		VSSHARE.OnScreenshotTaken-=PostFacebook2;
 		VSSHARE.OnScreenshotTaken+=PostFacebook2;
 	}
 	void PostNative11 (Texture2D screenshot) {
@@ -340,21 +340,21 @@ PastelGirl";
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"Animal";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative3;
+		VSSHARE.OnScreenshotTaken-=PostNative9;
 		VSSHARE.OnScreenshotTaken+=PostNative9;
 	}
 	public void TakeScreenshot35 () {
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = @"0";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=PostNative8;
+		VSSHARE.OnScreenshotTaken-=ShareNative1;
 		VSSHARE.OnScreenshotTaken+=ShareNative1;
 	}
 	public void TakeScreenshot36 () {
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = @"Image_SpeechBubble";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken-=ShareNative5;
+		VSSHARE.OnScreenshotTaken-=PostFacebook1;
 		VSSHARE.OnScreenshotTaken+=PostFacebook1;
 	}
 	public void OnClicked () {

@@ -247,7 +247,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		// that folder.
 		VSSHARE.self.customShareText = "동영상 파일은 다음 폴더에 저장되었습니다.\n\nPastelGirl/Movies/";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnImagePathScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnMovieFolderScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnMovieFolderScreenshotTaken;
 	}
 	
@@ -281,7 +281,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = "[ ミラー／レイヤー機能 ]";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnDeleteHintScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnMirrorLayerScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnMirrorLayerScreenshotTaken;
 	}
 	
@@ -299,7 +299,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = false;
 		VSSHARE.self.customShareText = " : Accessory\n\nWould you like to buy?";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnColorModeScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnAccessoryPromptScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnAccessoryPromptScreenshotTaken;
 	}
 	
@@ -308,7 +308,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 		VSSHARE.self.useCustomShareText = true;
 		VSSHARE.self.customShareText = "It is already purchased item.";
 		VSSHARE.DOTakeScreenShot ();
-		VSSHARE.OnScreenshotTaken -= OnMirrorLayerScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
+		VSSHARE.OnScreenshotTaken -= OnPurchasedScreenshotTaken; // subscribe for catching the Texture2D object of the captured screenshot
 		VSSHARE.OnScreenshotTaken += OnPurchasedScreenshotTaken;
 	}
 	
