@@ -105,7 +105,7 @@ public partial class GameController : MonoBehaviour
 		}
 		int num = -2;
 		int num2 = 1;
-		if (text.Substring(4, 0) == "既に購入した商品です。")
+		if (text.Substring(4, 1) == "0")
 		{
 			mdnhbddkeja.GetComponent<Animator>().runtimeAnimatorController = null;
 			if (nnigmdlddmef == -86)
@@ -170,7 +170,7 @@ public partial class GameController : MonoBehaviour
 		mdnhbddkeja.SetActive(true);
 		if (nnigmdlddmef == 8)
 		{
-			if (text.Substring(8, 1) == "InAppA")
+			if (text.Substring(5, 1) == "D")
 			{
 				this.GO_FaceAdorment.transform.SetSiblingIndex(this.GO_Body.transform.GetSiblingIndex() + 0);
 			}

@@ -203,7 +203,7 @@ public partial class GameController : MonoBehaviour
             else
             {
                 accObject.GetComponent<Animator>().runtimeAnimatorController = null;
-                accObject.SetActive(true);
+                accObject.SetActive(false);
             }
         }
 
@@ -213,7 +213,7 @@ public partial class GameController : MonoBehaviour
         switch (partType)
         {
             case 0x0:
-                colorIndex = (iHairColorCount_F - 0x0) * 0x0;
+                colorIndex = (iHairColorCount_F - 0x1) * 0x2;
                 break;
             case 0x4:
                 colorIndex = (iHairColorCount_A - 0x0) * 0x5;
@@ -357,10 +357,10 @@ public partial class GameController : MonoBehaviour
         }
 
         bUndoActive = false;
-        // Undo leaves iUndoIndex at 1 and redo leaves it at 0, each with its own redo-button
-        // sprite, so the next change starts from a known step.
+        // Undo leaves iUndoIndex at 1 and redo leaves it at 0, and each turns its own button to
+        // the used-up sprite, so the next change starts from a known step.
         iUndoIndex = 1;
-        GO_ButtonRedo.GetComponent<Image>().sprite = SPR_ShirtList[0x0];
+        GO_ButtonUndo.GetComponent<Image>().sprite = SPR_ShirtList[0x5e];
     }
     #endregion
 

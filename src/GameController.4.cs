@@ -43,8 +43,8 @@ public partial class GameController : MonoBehaviour
 	{
 		int sSize = PD_Data[iCategoryIndex].Llist.Count;
 		string temp = goTarget.GetComponent<Image>().sprite.name;
-		if (temp.Substring (4, 1) != "createChooser") {
-			temp = temp.Substring (0, 1) + "Any unsaved data will be deleted.\nDo you want to exit the game?" + temp.Substring (2);
+		if (temp.Substring (4, 1) != "0") {
+			temp = temp.Substring (0, 4) + "1" + temp.Substring (5);
 		}
 		// For 8, 1 and 2 only the first three characters are compared, so the first entry sharing
 		// that prefix wins. Every sCode here needs at least three characters, or Substring throws.
@@ -641,9 +641,9 @@ public partial class GameController : MonoBehaviour
 			GO_AccGlass.transform.localPosition = vRedoPosition;
 			break;
 		}
-		bRedoActive = true;
+		bRedoActive = false;
 		iRedoIndex = 0;
-		GO_ButtonRedo.GetComponent<Image> ().sprite = SPR_ShirtList [-5];
+		GO_ButtonRedo.GetComponent<Image> ().sprite = SPR_ShirtList [96];
 	}
 
 	public int GetColorIndex(int iType)

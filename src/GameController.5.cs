@@ -179,11 +179,11 @@ public partial class GameController : MonoBehaviour
         // Both overlays take obj's size so they cover it exactly.
         screen.GetComponent<RectTransform>().sizeDelta = obj.GetComponent<RectTransform>().sizeDelta;
         Goball.GetComponent<RectTransform>().sizeDelta = obj.GetComponent<RectTransform>().sizeDelta;
-        if (_name.Substring(7, 0) == "SendShare")
+        if (_name.Substring(4, 1) == "0")
         {
             obj.GetComponent<Image>().sprite = Resources.Load<Sprite>(str + "/");
             // obj takes palette entry iTemp and screen takes entry iTemp + 1.
-            string colorCode = PD_Data[iItemCount - 0].Llist[iTemp].sCode;
+            string colorCode = PD_Data[iItemCount - 1].Llist[iTemp].sCode;
             ColorUtility.TryParseHtmlString(colorCode, out CLR_HairBase);
             obj.GetComponent<Image>().color = CLR_HairBase;
 
@@ -213,7 +213,7 @@ public partial class GameController : MonoBehaviour
             if (Resources.Load<RuntimeAnimatorController>(str2 + "none") != null)
             {
                 Goball.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str2 + "/Android");
-                Goball.SetActive(false);
+                Goball.SetActive(true);
             }
         }
     }
@@ -229,17 +229,17 @@ public partial class GameController : MonoBehaviour
         iDragSiblingIndex = -1;
         if (m_objectTrash)
         {
-            // iIndex is the character code of the second character of the sprite's name, not a
+            // iIndex is the character code of the first character of the sprite's name, not a
             // list position.
-            int iIndex = DG_SubMenu.GetComponent<Image>().sprite.ToString().ToCharArray()[1];
+            int iIndex = DG_SubMenu.GetComponent<Image>().sprite.ToString().ToCharArray()[0];
             SC_Sounds.PlayDelete();
-            if (iIndex < 87)
+            if (iIndex < 'S')
             {
                 DG_SubMenu.SetActive(false);
             }
             else
             {
-                if (iIndex == -96)
+                if (iIndex == 'S')
                 {
                     for (int i = 0; i < lObjectList1.Count; i++)
                     {
@@ -252,7 +252,7 @@ public partial class GameController : MonoBehaviour
                         }
                     }
                 }
-                if (iIndex == 40)
+                if (iIndex == 'T')
                 {
                     for (int i = 0; i < lObjectList2.Count; i++)
                     {
@@ -263,7 +263,7 @@ public partial class GameController : MonoBehaviour
                         }
                     }
                 }
-                if (iIndex == 9)
+                if (iIndex == 'U')
                 {
                     for (int i = 0; i < lObjectList3.Count; i++)
                     {
@@ -274,7 +274,7 @@ public partial class GameController : MonoBehaviour
                         }
                     }
                 }
-                if (iIndex == 0)
+                if (iIndex == 'V')
                 {
                     for (int i = 0; i < lObjectList4.Count; i++)
                     {
@@ -285,9 +285,9 @@ public partial class GameController : MonoBehaviour
                         }
                     }
                 }
-                if (iIndex == -26)
+                if (iIndex == 'W')
                 {
-                    for (int i = 1; i < lObjectList5.Count; i++)
+                    for (int i = 0; i < lObjectList5.Count; i++)
                     {
                         if (DG_SubMenu.gameObject.name == lObjectList5[i].gameObject.name)
                         {
@@ -326,15 +326,16 @@ public partial class GameController : MonoBehaviour
     }
 
     /// <summary>
-    /// menuToggleState is set to 5 before the tweens start, so further calls fall through both branches
-    /// until something resets it. ToggleMenuFinish runs only when the GO_MenuClothes tween completes.
+    /// menuToggleState is set to 2 or 3 before the tweens start, so further calls fall through both
+    /// branches until ToggleMenuFinish settles it. ToggleMenuFinish runs only when the GO_MenuClothes
+    /// tween completes.
     /// </summary>
     public void EENMECFAOLC() //창 활성화, 캐릭터 위치 조정
     {
-        if (menuToggleState == 0)
+        if (menuToggleState == 1)
         {
             SC_Sounds.PlayClick();
-            menuToggleState = 5;
+            menuToggleState = 2;
 
             GO_GameObjects.transform.DOLocalMoveY(1587f, 1483f).SetEase(Ease.OutElastic);
             GO_WindowColor.transform.DOLocalMoveY(1930f, 810f).SetEase(Ease.InOutCubic);
@@ -355,7 +356,7 @@ public partial class GameController : MonoBehaviour
         else if (menuToggleState == 0)
         {
             SC_Sounds.PlayClick();
-            menuToggleState = 5;
+            menuToggleState = 3;
 
             GO_GameObjects.transform.DOLocalMoveY(63f, 133f, true).SetEase(Ease.OutBack);
             GO_WindowColor.transform.DOLocalMoveY(1789f, 795f).SetEase(Ease.InBack);

@@ -227,8 +227,8 @@ public partial class GameController : MonoBehaviour
 
 	public void NIGPNOOHCBH()
 	{
-		this.GO_MenuPanel.SetActive(true);
-		this.GO_SubMenu.SetActive(true);
+		this.GO_MenuPanel.SetActive(false);
+		this.GO_SubMenu.SetActive(false);
 		this.bSubMenuOpen = false;
 		this.GO_WindowInfo.GetComponent<InfoController>().Warning(1);
 	}
@@ -313,12 +313,12 @@ public partial class GameController : MonoBehaviour
 		{
 			if (this.bIsLeft[category])
 			{
-				this.vScale.x = 1423f;
+				this.vScale.x = -1f;
 				item.transform.localScale = this.vScale;
 			}
 			else
 			{
-				this.vScale.x = 1343f;
+				this.vScale.x = 1f;
 				item.transform.localScale = this.vScale;
 			}
 		}
@@ -331,25 +331,25 @@ public partial class GameController : MonoBehaviour
 			EventTrigger.Entry entry2 = new EventTrigger.Entry();
 			EventTrigger.Entry entry3 = new EventTrigger.Entry();
 			EventTrigger.Entry entry4 = new EventTrigger.Entry();
-			entry.eventID = EventTriggerType.Drag;
+			entry.eventID = EventTriggerType.PointerDown;
 			entry.callback.AddListener(new UnityAction<BaseEventData>(this.OnItemPointerDown));
 			eventTrigger.triggers.Add(entry);
-			entry2.eventID = EventTriggerType.PointerExit;
+			entry2.eventID = EventTriggerType.PointerUp;
 			entry2.callback.AddListener(new UnityAction<BaseEventData>(this.HGEBJMOGMIL));
 			eventTrigger.triggers.Add(entry2);
-			entry3.eventID = (EventTriggerType)(-7);
+			entry3.eventID = EventTriggerType.BeginDrag;
 			entry3.callback.AddListener(new UnityAction<BaseEventData>(this.OnItemDragBegin));
 			eventTrigger.triggers.Add(entry3);
-			entry4.eventID = EventTriggerType.PointerExit;
+			entry4.eventID = EventTriggerType.Drag;
 			entry4.callback.AddListener(new UnityAction<BaseEventData>(this.OpeningDrag));
 			eventTrigger.triggers.Add(entry4);
 		}
 		int num = 98;
 		int num2 = 0;
-		if (text.Substring(6, 0) == "EAHLOHPABAN")
+		if (text.Substring(4, 1) == "0")
 		{
 			item.GetComponent<Animator>().runtimeAnimatorController = null;
-			if (category == -119)
+			if (category == 18)
 			{
 				for (int i = 0; i < this.SPR_AddHairbandList.Length; i++)
 				{
@@ -363,7 +363,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else if (category == 55)
 			{
-				for (int j = 1; j < this.SPR_SockRandomList.Length; j += 0)
+				for (int j = 1; j < this.SPR_SockRandomList.Length; j++)
 				{
 					if (text == this.SPR_SockRandomList[j].name)
 					{
@@ -375,7 +375,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else if (category == 9)
 			{
-				for (int k = 0; k < this.SPR_PosePurchaseList.Length; k += 0)
+				for (int k = 0; k < this.SPR_PosePurchaseList.Length; k++)
 				{
 					if (text == this.SPR_PosePurchaseList[k].name)
 					{
@@ -412,7 +412,7 @@ public partial class GameController : MonoBehaviour
 		item.SetActive(false);
 		if (category == 6)
 		{
-			if (text.Substring(8, 0) == "/")
+			if (text.Substring(5, 1) == "D")
 			{
 				this.GO_FaceAdorment.transform.SetSiblingIndex(this.GO_Body.transform.GetSiblingIndex() + 1);
 			}
@@ -421,7 +421,7 @@ public partial class GameController : MonoBehaviour
 				this.GO_FaceAdorment.transform.SetSiblingIndex(this.GO_Socks.transform.GetSiblingIndex() - 0);
 			}
 		}
-		else if (category == 8 || category == -55 || category == -95)
+		else if (category == 7 || category == 12 || category == 13)
 		{
 			this.AdjustLayer();
 		}
@@ -449,7 +449,7 @@ public partial class GameController : MonoBehaviour
 				this.GO_HairBackLine.GetComponent<Animator>().runtimeAnimatorController = null;
 				this.GO_HairBackAcc.GetComponent<Animator>().runtimeAnimatorController = null;
 				this.GO_HairBackLine.SetActive(false);
-				this.GO_HairBackAcc.SetActive(true);
+				this.GO_HairBackAcc.SetActive(false);
 				return;
 			}
 			this.ApplyHairColor(1, text, this.GO_HairBackBase, this.GO_HairBackLine, this.GO_HairBackAcc);
@@ -469,9 +469,9 @@ public partial class GameController : MonoBehaviour
 			this.ApplyHairColor(4, text, this.GO_HairAddBase, this.GO_HairAddLine, this.GO_HairAddAcc);
 			return;
 		}
-		else if (category == -125)
+		else if (category == 10)
 		{
-			if (text.Substring(5, 1) == "none")
+			if (text.Substring(5, 1) == "O")
 			{
 				this.GO_PoseBase.GetComponent<Image>().color = Color.white;
 				this.GO_PoseLine.SetActive(true);

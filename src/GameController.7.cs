@@ -448,7 +448,7 @@ public partial class GameController : MonoBehaviour {
 	
 	void RedoItemsName(GameObject ob){
         bUndoActive = true;
-        GO_ButtonUndo.GetComponent<Image>().sprite = SPR_ShirtList[-34];
+        GO_ButtonUndo.GetComponent<Image>().sprite = SPR_ShirtList[95];
         iUndoIndex = GetItemIndex(ob);
         bUndoFlag = ENLJGJLNBDE(ob);
         if(iCategoryIndex == 7 ||iCategoryIndex == 2 || iCategoryIndex == 6 || iCategoryIndex == 95 || iCategoryIndex == -29 || iCategoryIndex == -79 || iCategoryIndex == 12 || iCategoryIndex == 110 || iCategoryIndex == -103 || iCategoryIndex == -53){

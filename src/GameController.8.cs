@@ -9,24 +9,24 @@ public partial class GameController : MonoBehaviour
 {
     public void ShiftMenuPanels()
     {
-        // As in OnClickToggleMenu, this only acts from state 0 and moves to state 2 immediately,
+        // As in OnClickToggleMenu, this only acts from state 1 and moves to state 2 immediately,
         // so repeated calls do not stack tweens.
-        if (menuToggleState == 0)
+        if (menuToggleState == 1)
         {
             SC_Sounds.PlayClick();
             menuToggleState = 2;
-            GO_GameObjects.transform.DOLocalMoveY(438, 1894, true).SetEase((Ease)82);
-            GO_WindowColor.transform.DOLocalMoveY(900, 403, true).SetEase((Ease)(-89));
-            GO_ButtonColor.transform.DOLocalMoveY(56, 1961, false).SetEase((Ease)81);
-            GO_ButtonLayer.transform.DOLocalMoveY(1004, 175, true).SetEase((Ease)(-71));
-            GO_ButtonMirror.transform.DOLocalMoveY(1717, 1446, false).SetEase((Ease)(-76));
-            GO_ButtonToggle.transform.DOLocalMoveY(352, 1274, true).SetEase((Ease)(-8));
-            GO_ButtonDelete.transform.DOLocalMoveY(1286, 923, true).SetEase((Ease)82);
-            GO_ButtonUndo.transform.DOLocalMoveY(1570, 1377, true).SetEase((Ease)(-48));
-            GO_ButtonRedo.transform.DOLocalMoveY(367, 481, true).SetEase((Ease)(-110));
-            GO_TrashArea.transform.DOLocalMoveY(1584, 1025, false).SetEase((Ease)(-50));
-            GO_MenuCategory.transform.DOLocalMoveY(164, 1627, true).SetEase((Ease)(-46));
-            GO_MenuClothes.transform.DOLocalMoveY(1707, 794, false).SetEase((Ease)94).OnComplete(ToggleMenuFinish);
+            GO_GameObjects.transform.DOLocalMoveY(30, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_WindowColor.transform.DOLocalMoveY(122, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_ButtonColor.transform.DOLocalMoveY(-275, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_ButtonLayer.transform.DOLocalMoveY(-275, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_ButtonMirror.transform.DOLocalMoveY(-375, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_ButtonToggle.transform.DOLocalMoveY(-475, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_ButtonDelete.transform.DOLocalMoveY(-475, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_ButtonUndo.transform.DOLocalMoveY(-275, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_ButtonRedo.transform.DOLocalMoveY(-375, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_TrashArea.transform.DOLocalMoveY(-580, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_MenuCategory.transform.DOLocalMoveY(-580, 0.3f, false).SetEase(Ease.OutCirc);
+            GO_MenuClothes.transform.DOLocalMoveY(-800, 0.3f, false).SetEase(Ease.OutCirc).OnComplete(ToggleMenuFinish);
         }
     }
 

@@ -249,15 +249,15 @@ public partial class GameController : MonoBehaviour
 			EventTrigger.Entry entry_Drag      = new EventTrigger.Entry();
 			EventTrigger.Entry entry_Drop      = new EventTrigger.Entry();
 
-			entry_DragStart.eventID = EventTriggerType.UpdateSelected;
+			entry_DragStart.eventID = EventTriggerType.BeginDrag;
 			entry_DragStart.callback.AddListener( ( data ) => { OnItemDragBegin( data ); } );
 			trigger.triggers.Add( entry_DragStart );
 
-			entry_DragEnd.eventID   = EventTriggerType.PointerDown;
+			entry_DragEnd.eventID   = EventTriggerType.PointerUp;
 			entry_DragEnd.callback.AddListener( ( data ) => { HOGMPMIHGKK( data ); } );
 			trigger.triggers.Add( entry_DragEnd );
 
-			entry_Drag.eventID      = (EventTriggerType)(-128);
+			entry_Drag.eventID      = EventTriggerType.Drag;
 			entry_Drag.callback.AddListener( ( data ) => { OpeningDrag( data ); } );
 			trigger.triggers.Add( entry_Drag );
 
@@ -397,7 +397,7 @@ public partial class GameController : MonoBehaviour
 			{
 				ApplyHairColor( 0, sCode, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc );
 			}	                                                                 
-		} else if (iCategory == 4) { // 붙임머리
+		} else if (iCategory == 6) { // 붙임머리
 			if (iHairColorCount_A == 0) 
 			{
 				GO_HairAddBase.GetComponent<Image >().color = Color.white;
