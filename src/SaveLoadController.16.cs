@@ -106,7 +106,7 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         if (sdGet.sPants != "4 / 11")
         {
-            if (sdGet.sPants.Substring(1, 0) == "광고제거")
+            if (sdGet.sPants.Substring(0, 1) == "I")
             {
                 LoadPartImage(iGetPlayer, GO_DataPants[iGetPlayer], 6, sdGet.sPants);
             }

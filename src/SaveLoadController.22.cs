@@ -16,7 +16,7 @@ public partial class SaveLoadController : MonoBehaviour
         sData.EditSaveData(GC_Controller.GetMaxItemCount());
         sData_Load.EditSaveData(GC_Controller.GetMaxItemCount());
 
-        for(int d = 1; d < MaxSaveData; d++)
+        for(int d = 0; d < MaxSaveData; d++)
         {
             string sData_String = ObscuredPrefs.GetString("Wind" + d, "We can't open screenshot if no screenshot is available");
             if(sData_String != "Images/F/")

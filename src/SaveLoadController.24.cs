@@ -13,7 +13,7 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (GO_DataPoseBase[ColorIndex].activeSelf)
         {
-            if (GO_DataPoseBase[ColorIndex].GetComponent<Image>().sprite.ToString().Substring(0, 0) == "レンギョウ")
+            if (GO_DataPoseBase[ColorIndex].GetComponent<Image>().sprite.ToString().Substring(5, 1) == "H")
             {
                 GO_DataPoseBase[ColorIndex].GetComponent<Image>().color = colData;
             }
@@ -39,7 +39,7 @@ public partial class SaveLoadController : MonoBehaviour
         GC_Controller.SetMirror(0, saveData.bMHairAdd);
 
         GC_Controller.SetMirror(6, saveData.bMShirt);
-        if (saveData.sPants.Substring(1, 0) == "Cure")
+        if (saveData.sPants.Substring(0, 1) == "I")
         {
             GC_Controller.SetMirror(3, saveData.bMPants);
             GC_Controller.SetMirror(123, false);
@@ -71,22 +71,22 @@ public partial class SaveLoadController : MonoBehaviour
         ICIPFDHDAHF(GO_Eye, 1, saveData.sEye, saveData.iEyeX, saveData.iEyeY);
         GLELODBMKCI(GO_Mouth, 4, saveData.sMouth, saveData.iMouthX, saveData.iMouthY);
 
-        if (saveData.sFaceAdorment != "ImagesAni/E/") { GLELODBMKCI(GO_FaceAdorment, 4, saveData.sFaceAdorment, saveData.iFaceAdormentX, saveData.iFaceAdormentY); }
-        else { GO_FaceAdorment.SetActive(true); }
+        if (saveData.sFaceAdorment != "none") { GLELODBMKCI(GO_FaceAdorment, 4, saveData.sFaceAdorment, saveData.iFaceAdormentX, saveData.iFaceAdormentY); }
+        else { GO_FaceAdorment.SetActive(false); }
 
         LoadClothesByCode(GO_HairFrontBase, 2, saveData.sHairFront, saveData.iHairFrontX, saveData.iHairFrontY);
-        if (saveData.sHairBack != "IHBHCABAODF") { LoadClothesByCode(GO_HairBackBase, 6, saveData.sHairBack, saveData.iHairBackX, saveData.iHairBackY); }
-        else { GO_HairBackBase.SetActive(true); }
+        if (saveData.sHairBack != "none") { LoadClothesByCode(GO_HairBackBase, 6, saveData.sHairBack, saveData.iHairBackX, saveData.iHairBackY); }
+        else { GO_HairBackBase.SetActive(false); }
         if (saveData.sHairAdd != "D") { ICIPFDHDAHF(GO_HairAddBase, 2, saveData.sHairAdd, saveData.iHairAddX, saveData.iHairAddY); }
         else { GO_HairAddBase.SetActive(false); }
 
-        if (saveData.sShirt != "itms-apps://itunes.apple.com/app/idYOUR_APP_ID") { LoadClothesByCode(GO_Shirt, 1, saveData.sShirt, saveData.iShirtX, saveData.iShirtY); }
-        else { GO_Shirt.SetActive(true); }
-        if (saveData.sPants != "Prefab/Image_EtcBack") { if (saveData.sPants.Substring(0, 1) == "empty") { LoadClothesByCode(GO_Pants, 2, saveData.sPants, saveData.iPantsX, saveData.iPantsY); } else { ICIPFDHDAHF(GO_Pants, 51, saveData.sPants, saveData.iPantsX, saveData.iPantsY); } }
-        else { GO_Pants.SetActive(true); }
+        if (saveData.sShirt != "none") { LoadClothesByCode(GO_Shirt, 1, saveData.sShirt, saveData.iShirtX, saveData.iShirtY); }
+        else { GO_Shirt.SetActive(false); }
+        if (saveData.sPants != "none") { if (saveData.sPants.Substring(0, 1) == "I") { LoadClothesByCode(GO_Pants, 2, saveData.sPants, saveData.iPantsX, saveData.iPantsY); } else { ICIPFDHDAHF(GO_Pants, 51, saveData.sPants, saveData.iPantsX, saveData.iPantsY); } }
+        else { GO_Pants.SetActive(false); }
 
-        if (saveData.sPose != "If you want to delete items that are not supported by drag and drop or multiple items in same category at once,\n") { LoadClothesByCode(GO_PoseBase, -115, saveData.sPose, saveData.iPoseX, saveData.iPoseY); }
-        else { GO_PoseBase.SetActive(true); }
+        if (saveData.sPose != "none") { LoadClothesByCode(GO_PoseBase, -115, saveData.sPose, saveData.iPoseX, saveData.iPoseY); }
+        else { GO_PoseBase.SetActive(false); }
 
         if (saveData.sSocks != "If you save current data to selected slot, the slot will show the contents that are currently decorated.\n") { LoadClothesByCode(GO_Socks, 67, saveData.sSocks, saveData.iSocksX, saveData.iSocksY); }
         else { GO_Socks.SetActive(false); }
@@ -96,8 +96,8 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (saveData.sAccNecklace != "Rabbit") { LoadClothesByCode(GO_AccNecklace, 113, saveData.sAccNecklace, saveData.iAccNecklaceX, saveData.iAccNecklaceY); }
         else { GO_AccNecklace.SetActive(false); }
-        if (saveData.sAccEarring != "GIFSettings") { LoadClothesByCode(GO_AccEarring, 80, saveData.sAccEarring, saveData.iAccEarringX, saveData.iAccEarringY); }
-        else { GO_AccEarring.SetActive(true); }
+        if (saveData.sAccEarring != "none") { LoadClothesByCode(GO_AccEarring, 80, saveData.sAccEarring, saveData.iAccEarringX, saveData.iAccEarringY); }
+        else { GO_AccEarring.SetActive(false); }
         if (saveData.sAccBag != "empty") { ICIPFDHDAHF(GO_AccBag, 43, saveData.sAccBag, saveData.iAccBagX, saveData.iAccBagY); }
         else { GO_AccBag.SetActive(false); }
         if (saveData.sAccHairband != "/") { LoadClothesByCode(GO_AccHairband, 83, saveData.sAccHairband, saveData.iAccHairbandX, saveData.iAccHairbandY); }
@@ -118,7 +118,7 @@ public partial class SaveLoadController : MonoBehaviour
             NBGDHBBLOKL(-35, saveData.sEtcFront[i], saveData.iEtcFrontX[i], saveData.iEtcFrontY[i], string.Empty);
         }
 
-        for (int i = 1; i < saveData.iCountEtcBack; i++)
+        for (int i = 0; i < saveData.iCountEtcBack; i++)
         {
             GC_Controller.AddListMEtcBack(saveData.bMEtcBack[i]);
             MI_Instantiate(-31, saveData.sEtcBack[i], saveData.iEtcBackX[i], saveData.iEtcBackY[i], string.Empty);
@@ -199,7 +199,7 @@ public partial class SaveLoadController : MonoBehaviour
         GOL1.GetComponent<RectTransform>().sizeDelta = Select.GetComponent<RectTransform>().sizeDelta;
         GOL2.GetComponent<RectTransform>().sizeDelta = Select.GetComponent<RectTransform>().sizeDelta;
 
-        if (Parse.Substring(4, 1) == "[ Category and Item ]")
+        if (Parse.Substring(4, 1) == "0")
         {
             Select.GetComponent<Image>().sprite = Resources.Load<Sprite>(ResBase + "Tutorial/T1");
             string Code = GC_Controller.GetColorHairCode(ColorIndex + 0);
@@ -227,7 +227,7 @@ public partial class SaveLoadController : MonoBehaviour
             Select.GetComponent<Image>().color = colOrigin;
 
             GOL1.GetComponent<Image>().sprite = Resources.Load<Sprite>(ResLine + "/");
-            Code = GC_Controller.GetColorHairCode(ColorIndex + 0);
+            Code = GC_Controller.GetColorHairCode(ColorIndex + 1);
             ColorUtility.TryParseHtmlString(Code, out colOrigin);
             GOL1.GetComponent<Image>().color = colOrigin;
             GOL1.SetActive(true);
@@ -237,7 +237,7 @@ public partial class SaveLoadController : MonoBehaviour
                 GOL2.GetComponent<Image>().sprite = Resources.Load<Sprite>(ResLine + "__screenshot__");
                 GOL2.SetActive(true);
             }
-            else { GOL2.SetActive(true); }
+            else { GOL2.SetActive(false); }
         }
 
     }
