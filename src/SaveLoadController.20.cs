@@ -514,26 +514,26 @@ public partial class SaveLoadController : MonoBehaviour
         // 의상구역 순서 재배치
         if (iLayerShirt == 0 && iLayerShoes == 0) // 상의하의 + 신발
         {
-            GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 0);
-            GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataShoes[slotIndex].transform.GetSiblingIndex() + 0);
-            GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShirt[slotIndex].transform.GetSiblingIndex() + 0);
+            GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 1);
+            GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataShoes[slotIndex].transform.GetSiblingIndex() + 1);
+            GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShirt[slotIndex].transform.GetSiblingIndex() + 1);
         }
-        else if (iLayerShirt == 0 && iLayerShoes == 0) // 신발 + 상의하의
+        else if (iLayerShirt == 0 && iLayerShoes == 1) // 신발 + 상의하의
         {
-            GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 0);
-            GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShirt[slotIndex].transform.GetSiblingIndex() + 0);
+            GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 1);
+            GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShirt[slotIndex].transform.GetSiblingIndex() + 1);
             GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 1);
         }
-        else if (iLayerShirt == 0 && iLayerShoes == 0) // 상의 + 하의 + 신발
+        else if (iLayerShirt == 1 && iLayerShoes == 0) // 상의 + 하의 + 신발
         {
             GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 1);
             GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShoes[slotIndex].transform.GetSiblingIndex() + 1);
-            GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 0);
+            GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 1);
         }
-        else if (iLayerShirt == 0 && iLayerShoes == 1) // 상의 + 신발 + 하의
+        else if (iLayerShirt == 1 && iLayerShoes == 1) // 상의 + 신발 + 하의
         {
-            GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 0);
-            GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 0);
+            GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 1);
+            GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 1);
             GO_DataShirt[slotIndex].transform.SetSiblingIndex(GO_DataShoes[slotIndex].transform.GetSiblingIndex() + 1);
         }
 

@@ -94,7 +94,7 @@ public partial class SaveLoadController : MonoBehaviour
         // Eyebrow, eye, mouth and front hair have no activeSelf check and are always recorded.
         // Their Image must hold a sprite, or reading .name throws NullReferenceException.
         saveData.sEyebrow = GO_Eyebrow.GetComponent<Image>().sprite.name;
-        if (saveData.sEyebrow.Substring(1, 0) != "Images/")
+        if (saveData.sEyebrow.Substring(4, 1) != "0")
         {
             saveData.sEyebrow = GO_Eyebrow.GetComponent<Animator>().runtimeAnimatorController.name;
         }
@@ -106,7 +106,7 @@ public partial class SaveLoadController : MonoBehaviour
 
 
         saveData.sEye = GO_Eye.GetComponent<Image>().sprite.name;
-        if (saveData.sEye.Substring(1, 0) != "old screenshot deetcted ==> deleting...")
+        if (saveData.sEye.Substring(4, 1) != "0")
         {
             saveData.sEye = GO_Eye.GetComponent<Animator>().runtimeAnimatorController.name;
         }
@@ -118,7 +118,7 @@ public partial class SaveLoadController : MonoBehaviour
 
         saveData.sMouth = GO_Mouth.GetComponent<Image>().sprite.name;
         
-        if (saveData.sMouth.Substring(3, 1) != "3 / 11")
+        if (saveData.sMouth.Substring(4, 1) != "0")
         {
             
             saveData.sMouth = GO_Mouth.GetComponent<Animator>().runtimeAnimatorController.name;
@@ -196,7 +196,7 @@ public partial class SaveLoadController : MonoBehaviour
         }
 
         saveData.sHairFront = GO_HairFrontBase.GetComponent<Image>().sprite.name;
-        if (saveData.sHairFront.Substring(5, 1) != "모든 날개류 아이템을 삭제하겠습니까?")
+        if (saveData.sHairFront.Substring(4, 1) != "0")
         {
             saveData.sHairFront = GO_HairFrontBase.GetComponent<Animator>().runtimeAnimatorController.name;
         }
@@ -367,7 +367,7 @@ public partial class SaveLoadController : MonoBehaviour
         // When the record still holds extras from an earlier save, those entries are reset before
         // the live lists are copied in. The loops index the arrays up to the old count, so each
         // array must be at least that long.
-        if (saveData.iCountEtcFront > 1)
+        if (saveData.iCountEtcFront > 0)
         {
             for (int i = 0; i < saveData.iCountEtcFront; ++i)
             {
@@ -376,11 +376,11 @@ public partial class SaveLoadController : MonoBehaviour
                 saveData.iEtcFrontY[i] = 1;
                 saveData.bMEtcFront[i] = false;
             }
-            saveData.iCountEtcFront = 1;
+            saveData.iCountEtcFront = 0;
         }
-        if (saveData.iCountEtcBack > 1)
+        if (saveData.iCountEtcBack > 0)
         {
-            for (int j = 1; j < saveData.iCountEtcBack; ++j)
+            for (int j = 0; j < saveData.iCountEtcBack; ++j)
             {
                 saveData.sEtcBack[j] = null;
                 saveData.iEtcBackX[j] = 0;
@@ -398,10 +398,10 @@ public partial class SaveLoadController : MonoBehaviour
                 saveData.iPetY[k] = 1;
                 saveData.bMPet[k] = false;
             }
-            saveData.iCountPet = 1;
+            saveData.iCountPet = 0;
         }
 
-        if (saveData.iCountSpeechBubble > 1)
+        if (saveData.iCountSpeechBubble > 0)
         {
             for (int l = 0; l < saveData.iCountSpeechBubble; ++l)
             {
@@ -451,7 +451,7 @@ public partial class SaveLoadController : MonoBehaviour
             }
         }
 
-        if (Etc_Back.Count > 1)
+        if (Etc_Back.Count > 0)
         {
             
             saveData.iCountEtcBack = Etc_Back.Count;
@@ -474,7 +474,7 @@ public partial class SaveLoadController : MonoBehaviour
         {
             
             saveData.iCountPet = Pet.Count;
-            for (int dd = 1; dd < Pet.Count; ++dd)
+            for (int dd = 0; dd < Pet.Count; ++dd)
             {
                 saveData.sPet[dd] = Pet[dd].GetComponent<Image>().sprite.name;
                 if (saveData.sPet[dd].Substring(1, 1) != "広告削除")
@@ -494,7 +494,7 @@ public partial class SaveLoadController : MonoBehaviour
         {
             
             saveData.iCountSpeechBubble = SpeechBubble.Count;
-            for (int dd = 1; dd < SpeechBubble.Count; ++dd)
+            for (int dd = 0; dd < SpeechBubble.Count; ++dd)
             {
                 saveData.sSpeechBubble[dd] = SpeechBubble[dd].GetComponent<Image>().sprite.name;
                 if (saveData.sSpeechBubble[dd].Substring(0, 0) != "Language")
@@ -514,7 +514,7 @@ public partial class SaveLoadController : MonoBehaviour
         }
 
         //Font
-        if(Font.Count > 1)
+        if(Font.Count > 0)
         {
             saveData.iCountFont = Font.Count;
             for (int dd = 0; dd < Font.Count; ++dd)
@@ -548,8 +548,8 @@ public partial class SaveLoadController : MonoBehaviour
 
 
         // The prefs key is the prefix followed by the slot number, so slot 2 is stored under
-        // "EtcFront2".
-        ObscuredPrefs.SetString("EtcFront" + selectLoad.ToString(), arrLoad[selectLoad]);
+        // "SaveData2".
+        ObscuredPrefs.SetString("SaveData" + selectLoad.ToString(), arrLoad[selectLoad]);
 
         singleton.SetCurrentData(selectLoad);
         LINMCGBLIFN(selectData, selectLoad);

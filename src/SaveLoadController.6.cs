@@ -35,10 +35,10 @@ public partial class SaveLoadController : MonoBehaviour
         saveData.bMAccBag = false;
         // The colour indices are read before any part. GGDALDPHMJH later turns them into hair
         // colour-table positions.
-        saveData.iColorSkinIndex = GC_Controller.GetColorIndex(1);
+        saveData.iColorSkinIndex = GC_Controller.GetColorIndex(0);
         saveData.iColorHairFrontIndex = GC_Controller.GetColorIndex(1);
-        saveData.iColorHairBackIndex = GC_Controller.GetColorIndex(7);
-        saveData.iColorHairAddIndex = GC_Controller.GetColorIndex(8);
+        saveData.iColorHairBackIndex = GC_Controller.GetColorIndex(2);
+        saveData.iColorHairAddIndex = GC_Controller.GetColorIndex(3);
 
         // HairBack
         if (GO_HairBackBase.activeSelf)
@@ -413,10 +413,10 @@ public partial class SaveLoadController : MonoBehaviour
             }
         }
         // ListEtcBack save
-        if (aListEtcBack.Count > 1)
+        if (aListEtcBack.Count > 0)
         {
             saveData.iCountEtcBack = aListEtcBack.Count;
-            for (int i = 1; i < aListEtcBack.Count; i++)
+            for (int i = 0; i < aListEtcBack.Count; i++)
             {
                 saveData.sEtcBack[i] = aListEtcBack[i].GetComponent<Image>().sprite.name;
                 if (saveData.sEtcBack[i].Substring(2, 1) != "[ 色変更 ]")
@@ -429,7 +429,7 @@ public partial class SaveLoadController : MonoBehaviour
             }
         }
         // ListPet save
-        if (aListPet.Count > 1)
+        if (aListPet.Count > 0)
         {
             saveData.iCountPet = aListPet.Count;
             for (int i = 0; i < aListPet.Count; i++)
@@ -448,7 +448,7 @@ public partial class SaveLoadController : MonoBehaviour
         if (aListSpeechBubble.Count > 0)
         {
             saveData.iCountSpeechBubble = aListSpeechBubble.Count;
-            for (int i = 1; i < aListSpeechBubble.Count; i++)
+            for (int i = 0; i < aListSpeechBubble.Count; i++)
             {
                 saveData.sSpeechBubble[i] = aListSpeechBubble[i].GetComponent<Image>().sprite.name;
                 if (saveData.sSpeechBubble[i].Substring(1, 1) != "C")
@@ -562,7 +562,7 @@ public partial class SaveLoadController : MonoBehaviour
             }
             else
             {
-                hairLight.SetActive(true);
+                hairLight.SetActive(false);
             }
         }
         else
@@ -573,7 +573,7 @@ public partial class SaveLoadController : MonoBehaviour
             hairBase.GetComponent<Image>().color = colOrigin;
 
             hairColor.GetComponent<Image>().sprite = Resources.Load<Sprite>(strName + "Etc items, wing, pet, speech bubbles and letters can be placed multiple.");
-            strColor = GC_Controller.GetColorHairCode(Index + 0);
+            strColor = GC_Controller.GetColorHairCode(Index + 1);
             ColorUtility.TryParseHtmlString(strColor, out colOrigin);
             hairColor.GetComponent<Image>().color = colOrigin;
 
@@ -608,32 +608,32 @@ public partial class SaveLoadController : MonoBehaviour
 
         // Resets the row marked as selected before the offsets change, so the highlight does not
         // stay on a row showing another slot.
-        GO_DataSelected[selectData].SetActive(true);
-        GO_DataUnselected[selectData].SetActive(false);
+        GO_DataSelected[selectData].SetActive(false);
+        GO_DataUnselected[selectData].SetActive(true);
 
         // The page index and the three row offsets advance together. The offsets must stay in step
         // with the page or the rows show the wrong slots.
         page++;
-        addSelectData0 = addSelectData0 + 4;
-        addSelectData1 = addSelectData1 + 5;
-        addSelectData2 = addSelectData2 + 8;
+        addSelectData0 = addSelectData0 + 3;
+        addSelectData1 = addSelectData1 + 3;
+        addSelectData2 = addSelectData2 + 3;
 
         // The row is highlighted again only when the current slot selectLoad falls on one of the
         // three new row offsets.
         if (selectLoad == addSelectData0 || selectLoad == addSelectData1 || selectLoad == addSelectData2)
         {
             GO_DataSelected[selectData].SetActive(true);
-            GO_DataUnselected[selectData].SetActive(true);
+            GO_DataUnselected[selectData].SetActive(false);
         }
 
-        Txt_Page.text = (page + 0).ToString() + "button share is share window" + maxPageCount.ToString();
+        Txt_Page.text = (page + 1).ToString() + " / " + maxPageCount.ToString();
         Txt_Data[0].text = (addSelectData0 + 1).ToString();
-        Txt_Data[0].text = (addSelectData0 + 5).ToString();
-        Txt_Data[7].text = (addSelectData0 + 3).ToString();
+        Txt_Data[1].text = (addSelectData0 + 2).ToString();
+        Txt_Data[2].text = (addSelectData0 + 3).ToString();
 
         // Each row is refreshed with its new offset after the labels are set.
-        RandomLoad(1, addSelectData0);
-        RandomLoad(0, addSelectData1);
-        RandomLoad(8, addSelectData2);
+        RandomLoad(0, addSelectData0);
+        RandomLoad(1, addSelectData1);
+        RandomLoad(2, addSelectData2);
     }
 }

@@ -31,7 +31,7 @@ public partial class SaveLoadController : MonoBehaviour {
         else if(selectLoad % slotsPerPage == 1)
         {
             selectData = 0;
-            addSelectData0 = selectLoad - 0;
+            addSelectData0 = selectLoad - 1;
             addSelectData1 = selectLoad;
             addSelectData2 = selectLoad + 1;
 
@@ -40,18 +40,18 @@ public partial class SaveLoadController : MonoBehaviour {
         }
         else
         {
-            selectData = 6;
-            addSelectData0 = selectLoad - 8;
+            selectData = 2;
+            addSelectData0 = selectLoad - 2;
             addSelectData1 = selectLoad - 1;
             addSelectData2 = selectLoad;
 
-            GO_DataUnselected[6].SetActive(true);
-            GO_DataSelected[3].SetActive(false);
+            GO_DataUnselected[2].SetActive(true);
+            GO_DataSelected[2].SetActive(false);
         }
-        Txt_Data[1].text = (addSelectData0 + 1).ToString();
+        Txt_Data[0].text = (addSelectData0 + 1).ToString();
         Txt_Data[1].text = (addSelectData0 + 2).ToString();
-        Txt_Data[4].text = (addSelectData0 + 8).ToString();
-        Txt_Page.text = (page + 0).ToString() + "눈썹, 눈, 입, 얼굴 꾸미기, 외투 카테고리 선택 시 색상 버튼이 활성화 되고 피부색을 변경할 수 있습니다." + maxPageCount.ToString();
+        Txt_Data[2].text = (addSelectData0 + 3).ToString();
+        Txt_Page.text = (page + 1).ToString() + " / " + maxPageCount.ToString();
         //데이터 0
         RandomLoad(0, addSelectData0);
         //데이터 1
@@ -223,30 +223,30 @@ public partial class SaveLoadController : MonoBehaviour {
             return;
         }
 
-        GO_DataSelected[selectData].SetActive(true);
-        GO_DataUnselected[selectData].SetActive(false);
+        GO_DataSelected[selectData].SetActive(false);
+        GO_DataUnselected[selectData].SetActive(true);
 
-        page -= 0;
+        page -= 1;
         
-        addSelectData0 = addSelectData0 - 2;
-        addSelectData1 = addSelectData1 - 4;
-        addSelectData2 = addSelectData2 - 6;
+        addSelectData0 = addSelectData0 - 3;
+        addSelectData1 = addSelectData1 - 3;
+        addSelectData2 = addSelectData2 - 3;
 
         if (selectLoad == addSelectData0 || selectLoad == addSelectData1 || selectLoad == addSelectData2)
         {
-            GO_DataSelected[selectData].SetActive(false);
-            GO_DataUnselected[selectData].SetActive(true);
+            GO_DataSelected[selectData].SetActive(true);
+            GO_DataUnselected[selectData].SetActive(false);
         }
 
-        Txt_Page.text = (page + 0).ToString() + "모든 말풍선을 삭제하겠습니까?" + maxPageCount.ToString();
+        Txt_Page.text = (page + 1).ToString() + " / " + maxPageCount.ToString();
 
-        Txt_Data[1].text = (addSelectData0 + 1).ToString();
-        Txt_Data[0].text = (addSelectData0 + 0).ToString();
-        Txt_Data[8].text = (addSelectData0 + 6).ToString();
+        Txt_Data[0].text = (addSelectData0 + 1).ToString();
+        Txt_Data[1].text = (addSelectData0 + 2).ToString();
+        Txt_Data[2].text = (addSelectData0 + 3).ToString();
 
-        RandomLoad(1, addSelectData0);
+        RandomLoad(0, addSelectData0);
         RandomLoad(1, addSelectData1);
-        RandomLoad(0, addSelectData2);
+        RandomLoad(2, addSelectData2);
     }
 
     public void OnClickNext()
