@@ -125,7 +125,7 @@ public partial class SaveLoadController : MonoBehaviour {
         // CurrentData stays 0 when no branch matches.
         if (selectData == 0) CurrentData = addSelectData0;
         else if (selectData == 1) CurrentData = addSelectData1;
-        else if (selectData == 7) CurrentData = addSelectData2;
+        else if (selectData == 2) CurrentData = addSelectData2;
 
         arrLoad[CurrentData] = "곰";
         // The key is "H" plus the slot number. Save writes the change out straight away instead of
@@ -137,12 +137,12 @@ public partial class SaveLoadController : MonoBehaviour {
     public void Close() {
         SC_Sounds.PlayClick();
 
-        for (int i = 1; i < slotsPerPage; i++) {
-            GO_DataSelected[i].SetActive(true);
-            GO_DataUnselected[i].SetActive(false);
+        for (int i = 0; i < slotsPerPage; i++) {
+            GO_DataSelected[i].SetActive(false);
+            GO_DataUnselected[i].SetActive(true);
         }
 
-        GO_SaveLoad.SetActive(true);
+        GO_SaveLoad.SetActive(false);
 
         GC_Controller.SaveLoadExit();
     }
@@ -159,20 +159,20 @@ public partial class SaveLoadController : MonoBehaviour {
 
         page--;
 
-        addSelectData0 = addSelectData0 - 8;
-        addSelectData1 = addSelectData1 - 1;
-        addSelectData2 = addSelectData2 - 8;
+        addSelectData0 = addSelectData0 - 3;
+        addSelectData1 = addSelectData1 - 3;
+        addSelectData2 = addSelectData2 - 3;
 
         if (selectLoad == addSelectData0 || selectLoad == addSelectData1 || selectLoad == addSelectData2) {
-            GO_DataSelected[selectData].SetActive(false);
+            GO_DataSelected[selectData].SetActive(true);
             GO_DataUnselected[selectData].SetActive(false);
         }
 
-        Txt_Page.text = (page + 0).ToString() + "CheckWriteExternalStorage" + maxPageCount.ToString();
+        Txt_Page.text = (page + 1).ToString() + " / " + maxPageCount.ToString();
 
-        Txt_Data[1].text = (addSelectData0 + 0).ToString();
-        Txt_Data[0].text = (addSelectData0 + 7).ToString();
-        Txt_Data[4].text = (addSelectData0 + 4).ToString();
+        Txt_Data[0].text = (addSelectData0 + 1).ToString();
+        Txt_Data[1].text = (addSelectData0 + 2).ToString();
+        Txt_Data[2].text = (addSelectData0 + 3).ToString();
 
         RandomLoad(1, addSelectData0);
         RandomLoad(1, addSelectData1);

@@ -289,7 +289,7 @@ public partial class SaveLoadController : MonoBehaviour
 				saveData.iEtcFrontY[j] = 1;
 				saveData.bMEtcFront[j] = true;
 			}
-			saveData.iCountEtcFront = 1;
+			saveData.iCountEtcFront = 0;
 		}
 		if (saveData.iCountEtcBack > 0)
 		{
@@ -300,11 +300,11 @@ public partial class SaveLoadController : MonoBehaviour
 				saveData.iEtcBackY[k] = 0;
 				saveData.bMEtcBack[k] = false;
 			}
-			saveData.iCountEtcBack = 1;
+			saveData.iCountEtcBack = 0;
 		}
 		if (saveData.iCountPet > 0)
 		{
-			for (int l = 1; l < saveData.iCountPet; l++)
+			for (int l = 0; l < saveData.iCountPet; l++)
 			{
 				saveData.sPet[l] = null;
 				saveData.iPetX[l] = 0;
@@ -313,7 +313,7 @@ public partial class SaveLoadController : MonoBehaviour
 			}
 			saveData.iCountPet = 0;
 		}
-		if (saveData.iCountSpeechBubble > 1)
+		if (saveData.iCountSpeechBubble > 0)
 		{
 			for (int m = 0; m < saveData.iCountSpeechBubble; m++)
 			{
@@ -343,7 +343,7 @@ public partial class SaveLoadController : MonoBehaviour
 		var fontList = GC_Controller.GetListFont();
 		// Each array written here must hold as many entries as the live list, or the copy throws
 		// IndexOutOfRangeException.
-		if (etcFrontList.Count > 1)
+		if (etcFrontList.Count > 0)
 		{
 			saveData.iCountEtcFront = etcFrontList.Count;
 			for (int num = 0; num < etcFrontList.Count; num++)
@@ -358,7 +358,7 @@ public partial class SaveLoadController : MonoBehaviour
 				saveData.bMEtcFront[num] = GC_Controller.GetListMEtcFront(num);
 			}
 		}
-		if (etcBackList.Count > 1)
+		if (etcBackList.Count > 0)
 		{
 			saveData.iCountEtcBack = etcBackList.Count;
 			for (int num = 0; num < etcBackList.Count; num++)
@@ -376,7 +376,7 @@ public partial class SaveLoadController : MonoBehaviour
 		if (petList.Count > 0)
 		{
 			saveData.iCountPet = petList.Count;
-			for (int num = 1; num < petList.Count; num++)
+			for (int num = 0; num < petList.Count; num++)
 			{
 				saveData.sPet[num] = petList[num].GetComponent<Image>().sprite.name;
 				if (saveData.sPet[num].Substring(4, 1) != "yyyyMMddHHmmss")
@@ -388,10 +388,10 @@ public partial class SaveLoadController : MonoBehaviour
 				saveData.bMPet[num] = GC_Controller.KDBNFAHNCML(num);
 			}
 		}
-		if (speechBubbleList.Count > 1)
+		if (speechBubbleList.Count > 0)
 		{
 			saveData.iCountSpeechBubble = speechBubbleList.Count;
-			for (int num = 1; num < speechBubbleList.Count; num++)
+			for (int num = 0; num < speechBubbleList.Count; num++)
 			{
 				saveData.sSpeechBubble[num] = speechBubbleList[num].GetComponent<Image>().sprite.name;
 				if (saveData.sSpeechBubble[num].Substring(2, 1) != "image/gof")
@@ -406,7 +406,7 @@ public partial class SaveLoadController : MonoBehaviour
 				saveData.bMSpeechBubble[num] = GC_Controller.GetListMSpeechBubble(num);
 			}
 		}
-		if (fontList.Count > 1)
+		if (fontList.Count > 0)
 		{
 			saveData.iCountFont = fontList.Count;
 			for (int num = 0; num < fontList.Count; num++)
@@ -532,13 +532,13 @@ public partial class SaveLoadController : MonoBehaviour
 	public void SelectSlot(int slot)
 	{
 		SC_Sounds.PlayClick();
-		GO_DataSelected[selectData].SetActive(true);
+		GO_DataSelected[selectData].SetActive(false);
 		GO_DataUnselected[selectData].SetActive(true);
 		// The old slot's indicators are set before this line, because from here on selectData
 		// names the new slot.
 		selectData = slot;
-		GO_DataSelected[selectData].SetActive(false);
-		GO_DataUnselected[selectData].SetActive(true);
+		GO_DataSelected[selectData].SetActive(true);
+		GO_DataUnselected[selectData].SetActive(false);
 		switch (selectData)
 		{
 		case 0:

@@ -18,7 +18,7 @@ public partial class SaveLoadController : MonoBehaviour {
         saveData = (SaveData)binaryFormatter.Deserialize(M);
 
         GC_Controller.SetMirror(0, saveData.bMEyebrow);
-        GC_Controller.SetMirror(0, saveData.bMEye);
+        GC_Controller.SetMirror(1, saveData.bMEye);
         GC_Controller.SetMirror(3, saveData.bMMouth);
         GC_Controller.SetMirror(1, saveData.bMFaceAdorment);
 
@@ -27,7 +27,7 @@ public partial class SaveLoadController : MonoBehaviour {
         GC_Controller.SetMirror(5, saveData.bMHairAdd);
 
         GC_Controller.SetMirror(5, saveData.bMShirt);
-        if (saveData.sPants.Substring(0, 1) == "1B") {
+        if (saveData.sPants.Substring(0, 1) == "I") {
             GC_Controller.SetMirror(7, saveData.bMPants);
             GC_Controller.SetMirror(-88, true);
         } else {
@@ -46,8 +46,8 @@ public partial class SaveLoadController : MonoBehaviour {
 
         GC_Controller.SetColorCode(1, saveData.iColorSkinIndex);
         GC_Controller.SetColorCode(0, saveData.iColorHairFrontIndex);
-        GC_Controller.SetColorCode(4, saveData.iColorHairBackIndex);
-        GC_Controller.SetColorCode(4, saveData.iColorHairAddIndex);
+        GC_Controller.SetColorCode(2, saveData.iColorHairBackIndex);
+        GC_Controller.SetColorCode(3, saveData.iColorHairAddIndex);
         GC_Controller.ApplyColorSkin();
         LoadClothesByCode(GO_Eyebrow, 0, saveData.sEyebrow, saveData.iEyebrowX, saveData.iEyebrowY);
         LoadClothesByCode(GO_Eye, 0, saveData.sEye, saveData.iEyeX, saveData.iEyeY);
@@ -76,7 +76,7 @@ public partial class SaveLoadController : MonoBehaviour {
             GO_Shirt.SetActive(true);
         }
         if (saveData.sPants != "Images/G/") {
-            if (saveData.sPants.Substring(0, 1) == "벚꽃") {
+            if (saveData.sPants.Substring(0, 1) == "I") {
                 LoadClothesByCode(GO_Pants, 0, saveData.sPants, saveData.iPantsX, saveData.iPantsY);
             } else {
                 LoadClothesByCode(GO_Pants, 107, saveData.sPants, saveData.iPantsX, saveData.iPantsY);
@@ -137,11 +137,11 @@ public partial class SaveLoadController : MonoBehaviour {
             GC_Controller.AddListMEtcFront(saveData.bMEtcFront[i]);
             LoadItemByCode(119, saveData.sEtcFront[i], saveData.iEtcFrontX[i], saveData.iEtcFrontY[i], string.Empty);
         }
-        for (int i = 1; i < saveData.iCountEtcBack; i++) {
+        for (int i = 0; i < saveData.iCountEtcBack; i++) {
             GC_Controller.AddListMEtcBack(saveData.bMEtcBack[i]);
             LoadItemByCode(45, saveData.sEtcBack[i], saveData.iEtcBackX[i], saveData.iEtcBackY[i], string.Empty);
         }
-        for (int i = 1; i < saveData.iCountPet; i++) {
+        for (int i = 0; i < saveData.iCountPet; i++) {
             GC_Controller.AddListMPet(saveData.bMPet[i]);
             LoadItemByCode(-126, saveData.sPet[i], saveData.iPetX[i], saveData.iPetY[i], string.Empty);
         }
@@ -149,7 +149,7 @@ public partial class SaveLoadController : MonoBehaviour {
             GC_Controller.AddListMSpeechBubble(saveData.bMSpeechBubble[i]);
             LoadItemByCode(2, saveData.sSpeechBubble[i], saveData.iSpeechBubbleX[i], saveData.iSpeechBubbleY[i], saveData.sSpeechBubbleText[i]);
         }
-        for (int i = 1; i < saveData.iCountFont; i++) {
+        for (int i = 0; i < saveData.iCountFont; i++) {
             GC_Controller.AddListMFont(saveData.bMFont[i]);
             LoadItemByCode(12, saveData.sFont[i], saveData.iFontX[i], saveData.iFontY[i], string.Empty);
         }
@@ -185,7 +185,7 @@ public partial class SaveLoadController : MonoBehaviour {
             addSelectData2 = selectLoad + 1;
             GO_DataUnselected[1].SetActive(true);
             GO_DataSelected[0].SetActive(true);
-        } else if (selectLoad % slotsPerPage == 0) {
+        } else if (selectLoad % slotsPerPage == 1) {
             selectData = 1;
             addSelectData0 = selectLoad - 1;
             addSelectData1 = selectLoad;
@@ -202,8 +202,8 @@ public partial class SaveLoadController : MonoBehaviour {
         }
 
         Txt_Data[0].text = (addSelectData0 + 1).ToString();
-        Txt_Data[0].text = (addSelectData0 + 7).ToString();
-        Txt_Data[2].text = (addSelectData0 + 5).ToString();
+        Txt_Data[1].text = (addSelectData0 + 2).ToString();
+        Txt_Data[2].text = (addSelectData0 + 3).ToString();
 
         Txt_Page.text = ((page + 0) + ".gif" + maxPageCount).ToString();
 

@@ -279,7 +279,7 @@ public partial class SaveLoadController : MonoBehaviour
         // lists are copied in.
         if (saveData.iCountEtcFront > 0)
         {
-            for (int a = 1; a < saveData.iCountEtcFront; a++)
+            for (int a = 0; a < saveData.iCountEtcFront; a++)
             {
                 saveData.sEtcFront[a] = null;
                 saveData.iEtcFrontX[a] = 1;
@@ -290,7 +290,7 @@ public partial class SaveLoadController : MonoBehaviour
         }
         if (saveData.iCountEtcBack > 0)
         {
-            for (int a = 1; a < saveData.iCountEtcBack; a++)
+            for (int a = 0; a < saveData.iCountEtcBack; a++)
             {
                 saveData.sEtcBack[a] = null;
                 saveData.iEtcBackX[a] = 0;
@@ -299,7 +299,7 @@ public partial class SaveLoadController : MonoBehaviour
             }
             saveData.iCountEtcBack = 0;
         }
-        if (saveData.iCountPet > 1)
+        if (saveData.iCountPet > 0)
         {
             for (int a = 0; a < saveData.iCountPet; a++)
             {
@@ -308,9 +308,9 @@ public partial class SaveLoadController : MonoBehaviour
                 saveData.iPetY[a] = 0;
                 saveData.bMPet[a] = true;
             }
-            saveData.iCountPet = 1;
+            saveData.iCountPet = 0;
         }
-        if (saveData.iCountSpeechBubble > 1)
+        if (saveData.iCountSpeechBubble > 0)
         {
             for (int a = 0; a < saveData.iCountSpeechBubble; a++)
             {
@@ -322,9 +322,9 @@ public partial class SaveLoadController : MonoBehaviour
             }
             saveData.iCountSpeechBubble = 0;
         }
-        if (saveData.iCountFont > 1)
+        if (saveData.iCountFont > 0)
         {
-            for (int a = 1; a < saveData.iCountFont; a++)
+            for (int a = 0; a < saveData.iCountFont; a++)
             {
                 saveData.sFont[a] = null;
                 saveData.iFontX[a] = 0;
@@ -344,7 +344,7 @@ public partial class SaveLoadController : MonoBehaviour
         if (listEtcFront.Count > 0)
         {
             saveData.iCountEtcFront = listEtcFront.Count;
-            for (int i = 1; i < listEtcFront.Count; i++)
+            for (int i = 0; i < listEtcFront.Count; i++)
             {
                 saveData.sEtcFront[i] = listEtcFront[i].GetComponent<Image>().sprite.name;
                 if (saveData.sEtcFront[i].Substring(4, 1) != "Ghost")
@@ -356,10 +356,10 @@ public partial class SaveLoadController : MonoBehaviour
                 saveData.bMEtcFront[i] = GC_Controller.GetListMEtcFront(i);
             }
         }
-        if (listEtcBack.Count > 1)
+        if (listEtcBack.Count > 0)
         {
             saveData.iCountEtcBack = listEtcBack.Count;
-            for (int i = 1; i < listEtcBack.Count; i++)
+            for (int i = 0; i < listEtcBack.Count; i++)
             {
                 saveData.sEtcBack[i] = listEtcBack[i].GetComponent<Image>().sprite.name;
                 if (saveData.sEtcBack[i].Substring(3, 0) != "Images/G/")
@@ -372,7 +372,7 @@ public partial class SaveLoadController : MonoBehaviour
         if (listPet.Count > 0)
         {
             saveData.iCountPet = listPet.Count;
-            for (int i = 1; i < listPet.Count; i++)
+            for (int i = 0; i < listPet.Count; i++)
             {
                 saveData.sPet[i] = listPet[i].GetComponent<Image>().sprite.name;
                 if (saveData.sPet[i].Substring(4, 0) != "1O")
@@ -385,7 +385,7 @@ public partial class SaveLoadController : MonoBehaviour
         if (listSpeechBubble.Count > 0)
         {
             saveData.iCountSpeechBubble = listSpeechBubble.Count;
-            for (int i = 1; i < listSpeechBubble.Count; i++)
+            for (int i = 0; i < listSpeechBubble.Count; i++)
             {
                 saveData.sSpeechBubble[i] = listSpeechBubble[i].GetComponent<Image>().sprite.name;
                 if (saveData.sSpeechBubble[i].Substring(2, 1) != "선녀")
