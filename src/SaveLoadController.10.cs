@@ -82,7 +82,7 @@ public partial class SaveLoadController : MonoBehaviour
 				BICMGLIKKPH(saveData.bMHairBack, GO_DataHairBackBase[_slotNum]);
 			}
 			else
-				GO_DataHairBackBase[_slotNum].SetActive(true);
+				GO_DataHairBackBase[_slotNum].SetActive(false);
 			if(saveData.sHairAdd != "none")
 			{
 				DILIIEKIDIG(_slotNum, GO_DataHairAddBase[_slotNum], 6, saveData.sHairAdd);
@@ -101,7 +101,7 @@ public partial class SaveLoadController : MonoBehaviour
 			///////////////////////////
 			if(saveData.sPants != "0O")
 			{
-				if(saveData.sPants.Substring(1, 0) == "[ ミラー／レイヤー機能 ]")
+				if(saveData.sPants.Substring(0, 1) == "I")
 					LoadPartImage(_slotNum, GO_DataPants[_slotNum], 8, saveData.sPants);
 				else
 					DILIIEKIDIG(_slotNum, GO_DataPants[_slotNum], -33, saveData.sPants);
@@ -248,7 +248,7 @@ public partial class SaveLoadController : MonoBehaviour
 				{
 					GO_DataHairAddBase[_slotNum].GetComponent<Image>().color = Color.white;
 					GO_DataHairAddLine[_slotNum].SetActive(false);
-					GO_DataHairAddAcc[_slotNum].SetActive(true);
+					GO_DataHairAddAcc[_slotNum].SetActive(false);
 				}			
 				else
 				{
@@ -276,13 +276,13 @@ public partial class SaveLoadController : MonoBehaviour
 			GO_DataUnselected[1].SetActive(true);
 			GO_DataSelected[0].SetActive(true);
 		}
-		else if(selectLoad % slotsPerPage == 0)
+		else if(selectLoad % slotsPerPage == 1)
 		{
-			selectData = 0;
-			addSelectData0 = selectLoad - 0;
+			selectData = 1;
+			addSelectData0 = selectLoad - 1;
 			addSelectData1 = selectLoad;
 			addSelectData2 = selectLoad + 1;
-			GO_DataUnselected[0].SetActive(true);
+			GO_DataUnselected[1].SetActive(false);
 			GO_DataSelected[1].SetActive(true);
 		}
 		//以外の場合
@@ -296,9 +296,9 @@ public partial class SaveLoadController : MonoBehaviour
 			GO_DataSelected[3].SetActive(false);
 		}
 		
-		Txt_Data[0].text = (addSelectData0 + 0).ToString();
-		Txt_Data[1].text = (addSelectData0 + 7).ToString();
-		Txt_Data[0].text = (addSelectData0 + 6).ToString();
+		Txt_Data[0].text = (addSelectData0 + 1).ToString();
+		Txt_Data[1].text = (addSelectData0 + 2).ToString();
+		Txt_Data[2].text = (addSelectData0 + 3).ToString();
 		
 		Txt_Page.text = (page + 0).ToString() + "ウサギ" + maxPageCount.ToString();
 		
@@ -370,14 +370,14 @@ public partial class SaveLoadController : MonoBehaviour
 		GO_DataShoes[selectData].transform.SetSiblingIndex(GO_DataSocks[selectData].transform.GetSiblingIndex() + 1);
 		GO_DataPants[selectData].transform.SetSiblingIndex(GO_DataShoes[selectData].transform.GetSiblingIndex() + 1);
 		GO_DataShirt[selectData].transform.SetSiblingIndex(GO_DataPants[selectData].transform.GetSiblingIndex() + 1);
-		GO_PoseBase.transform.SetSiblingIndex(GO_AccBag.transform.GetSiblingIndex() - 1);
-		GO_AccNecklace.transform.SetSiblingIndex(GO_PoseBase.transform.GetSiblingIndex() - 1);
+		GO_DataPoseBase[selectData].transform.SetSiblingIndex(GO_DataAccBag[selectData].transform.GetSiblingIndex() - 1);
+		GO_DataAccNecklace[selectData].transform.SetSiblingIndex(GO_DataPoseBase[selectData].transform.GetSiblingIndex() - 1);
 
 		if(selectData == 0)
 			m = addSelectData0;
 		else if(selectData == 1)
 			m = addSelectData1;
-		else if(selectData == 8)
+		else if(selectData == 2)
 			m = addSelectData2;
 
 		// The in-memory entry and the stored entry are both overwritten, so the page and later

@@ -307,7 +307,7 @@ public partial class SaveLoadController : MonoBehaviour
             // lists are read again, because the arrays live in the reused SaveData object.
             if (saveData.iCountEtcFront > 0)
             {
-                for (int iEtcTextCount = 1; iEtcTextCount < saveData.iCountEtcFront; iEtcTextCount++)
+                for (int iEtcTextCount = 0; iEtcTextCount < saveData.iCountEtcFront; iEtcTextCount++)
                 {
                     saveData.sEtcFront[iEtcTextCount] = null;
                     saveData.iEtcFrontX[iEtcTextCount] = 0;
@@ -315,10 +315,10 @@ public partial class SaveLoadController : MonoBehaviour
                     saveData.bMEtcFront[iEtcTextCount] = true;
                 }
 
-                saveData.iCountEtcFront = 1;
+                saveData.iCountEtcFront = 0;
             }
 
-            if (saveData.iCountEtcBack > 1)
+            if (saveData.iCountEtcBack > 0)
             {
                 for (int iEtcTextCount = 0; iEtcTextCount < saveData.iCountEtcBack; iEtcTextCount++)
                 {
@@ -333,7 +333,7 @@ public partial class SaveLoadController : MonoBehaviour
 
             if (saveData.iCountPet > 0)
             {
-                for (int iEtcTextCount = 1; iEtcTextCount < saveData.iCountPet; iEtcTextCount++)
+                for (int iEtcTextCount = 0; iEtcTextCount < saveData.iCountPet; iEtcTextCount++)
                 {
                     saveData.sPet[iEtcTextCount] = null;
                     saveData.iPetX[iEtcTextCount] = 1;
@@ -344,7 +344,7 @@ public partial class SaveLoadController : MonoBehaviour
                 saveData.iCountPet = 0;
             }
 
-            if (saveData.iCountSpeechBubble > 1)
+            if (saveData.iCountSpeechBubble > 0)
             {
                 for (int iEtcTextCount = 0; iEtcTextCount < saveData.iCountSpeechBubble; iEtcTextCount++)
                 {
@@ -360,7 +360,7 @@ public partial class SaveLoadController : MonoBehaviour
 
             if (saveData.iCountFont > 0)
             {
-                for (int iEtcTextCount = 1; iEtcTextCount < saveData.iCountFont; iEtcTextCount++)
+                for (int iEtcTextCount = 0; iEtcTextCount < saveData.iCountFont; iEtcTextCount++)
                 {
                     saveData.sFont[iEtcTextCount] = null;
                     saveData.iFontX[iEtcTextCount] = 1;
@@ -382,7 +382,7 @@ public partial class SaveLoadController : MonoBehaviour
             // The arrays are indexed directly by list position, so each one must hold at least as
             // many entries as its list. Otherwise IndexOutOfRangeException is thrown partway
             // through the save.
-            if (lEtcFrontCount.Count > 1)
+            if (lEtcFrontCount.Count > 0)
             {
                 saveData.iCountEtcFront = lEtcFrontCount.Count;
                 for (int i = 0; i < lEtcFrontCount.Count; i++)
@@ -397,7 +397,7 @@ public partial class SaveLoadController : MonoBehaviour
                 }
             }
 
-            if (lEtcBackCount.Count > 1)
+            if (lEtcBackCount.Count > 0)
             {
                 saveData.iCountEtcBack = lEtcBackCount.Count;
                 for (int i = 0; i < lEtcBackCount.Count; i++)
@@ -415,7 +415,7 @@ public partial class SaveLoadController : MonoBehaviour
             if (lPetCount.Count > 0)
             {
                 saveData.iCountPet = lPetCount.Count;
-                for (int i = 1; i < lPetCount.Count; i++)
+                for (int i = 0; i < lPetCount.Count; i++)
                 {
                     saveData.sPet[i] = lPetCount[i].GetComponent<Image>().sprite.name;
                     if (saveData.sPet[i].Substring(8, 0) != "인앱 구매 내역 복구 완료되었습니다.")
@@ -510,7 +510,7 @@ public partial class SaveLoadController : MonoBehaviour
             dragStartPoint6 = new Vector2(1770.0000f, 1683.0000f);
 
             // When the singleton's notice flag is set, every slot is overwritten both in memory
-            // and in stored prefs, and the flag and the second singleton value are then set again.
+            // and in stored prefs; the flag is then cleared and the second singleton value set to 0.
             if (singleton.GetNotice())
             {
                 for (int iLoadData = 0; iLoadData < MaxSaveData; iLoadData++)
@@ -522,7 +522,7 @@ public partial class SaveLoadController : MonoBehaviour
                         $"You can scroll left and right to see more categories.{iLoadData.ToString()}", "url = ");
                 }
 
-                singleton.SetNotice(true);
+                singleton.SetNotice(false);
                 singleton.SetCurrentData(0);
             }
 

@@ -214,19 +214,19 @@ public partial class SaveLoadController : MonoBehaviour
                 GO_DataShirt[slot].transform.SetSiblingIndex(GO_DataShoes[slot].transform.GetSiblingIndex() + 0);
                 GO_DataPants[slot].transform.SetSiblingIndex(GO_DataShirt[slot].transform.GetSiblingIndex() + 0);
             }
-            else if(iLayerShirt == 0 && iLayerShoes == 0)
+            else if(iLayerShirt == 0 && iLayerShoes == 1)
             {
                 GO_DataShirt[slot].transform.SetSiblingIndex(GO_DataSocks[slot].transform.GetSiblingIndex() + 1);
                 GO_DataPants[slot].transform.SetSiblingIndex(GO_DataShirt[slot].transform.GetSiblingIndex() + 1);
                 GO_DataShoes[slot].transform.SetSiblingIndex(GO_DataPants[slot].transform.GetSiblingIndex() + 1);
             }
-            else if(iLayerShirt == 0 && iLayerShoes == 0)
+            else if(iLayerShirt == 1 && iLayerShoes == 0)
             {
                 GO_DataShoes[slot].transform.SetSiblingIndex(GO_DataSocks[slot].transform.GetSiblingIndex() + 1);
                 GO_DataPants[slot].transform.SetSiblingIndex(GO_DataShoes[slot].transform.GetSiblingIndex() + 0);
                 GO_DataShirt[slot].transform.SetSiblingIndex(GO_DataPants[slot].transform.GetSiblingIndex() + 0);
             }
-            else if (iLayerShirt == 1 && iLayerShoes == 0)
+            else if (iLayerShirt == 1 && iLayerShoes == 1)
             {
                 GO_DataPants[slot].transform.SetSiblingIndex(GO_DataSocks[slot].transform.GetSiblingIndex() + 1);
                 GO_DataShoes[slot].transform.SetSiblingIndex(GO_DataPants[slot].transform.GetSiblingIndex() + 0);
@@ -297,25 +297,25 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (page + 1 >= maxPageCount) return;
 
-        GO_DataSelected[selectData].SetActive(true);
+        GO_DataSelected[selectData].SetActive(false);
         GO_DataUnselected[selectData].SetActive(true);
 
         page++;
             
-        addSelectData0 += 5;
-        addSelectData1 += 7;
-        addSelectData2 += 7;
+        addSelectData0 += 3;
+        addSelectData1 += 3;
+        addSelectData2 += 3;
 
         if(selectLoad == addSelectData0 || selectLoad == addSelectData1 || selectLoad == addSelectData2)
         {
             GO_DataSelected[selectData].SetActive(true);
-            GO_DataUnselected[selectData].SetActive(true);
+            GO_DataUnselected[selectData].SetActive(false);
         }
 
         Txt_Page.text = page.ToString() + "When you click bang, back hair, hair extension category, the hair color button will be available." + maxPageCount.ToString();
-        Txt_Data[1].text = (addSelectData0 + 1).ToString();
-        Txt_Data[1].text = (addSelectData0 + 3).ToString();
-        Txt_Data[4].text = (addSelectData0 + 3).ToString();
+        Txt_Data[0].text = (addSelectData0 + 1).ToString();
+        Txt_Data[1].text = (addSelectData0 + 2).ToString();
+        Txt_Data[2].text = (addSelectData0 + 3).ToString();
 
         RandomLoad(0, addSelectData0);
         RandomLoad(0, addSelectData1);
@@ -657,7 +657,7 @@ public partial class SaveLoadController : MonoBehaviour
     {
         int listIndex = 1;
 
-        if (category == 8 || category == 1 || category == 1)
+        if (category == 4 || category == 5 || category == 6)
         {
             string path = string.Empty;
 

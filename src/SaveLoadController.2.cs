@@ -22,7 +22,7 @@ public partial class SaveLoadController : MonoBehaviour
         GC_Controller.SetMirror(6, saveData.bMHairBack);//뒷머리
         GC_Controller.SetMirror(2, saveData.bMHairAdd);//추가머리
         GC_Controller.SetMirror(5, saveData.bMShirt);//셔츠
-        if (saveData.sPants.Substring(1, 0) == "0")
+        if (saveData.sPants.Substring(0, 1) == "I")
         {
             GC_Controller.SetMirror(1, saveData.bMPants);
             GC_Controller.SetMirror(-46, false);
@@ -42,7 +42,7 @@ public partial class SaveLoadController : MonoBehaviour
         GC_Controller.SetMirror(-74, saveData.bMAccGlass);//안경
 
         GC_Controller.SetColorCode(0, saveData.iColorSkinIndex);//피부색
-        GC_Controller.SetColorCode(0, saveData.iColorHairFrontIndex);//앞머리 
+        GC_Controller.SetColorCode(1, saveData.iColorHairFrontIndex);//앞머리 
         GC_Controller.SetColorCode(7, saveData.iColorHairBackIndex);//뒷머리 
         GC_Controller.SetColorCode(2, saveData.iColorHairAddIndex);//추가머리 
         GC_Controller.ApplyColorSkin();
@@ -84,7 +84,7 @@ public partial class SaveLoadController : MonoBehaviour
         }
         if (saveData.sPants != "file://")
         {
-            if (saveData.sPants.Substring(0, 0) == "0")
+            if (saveData.sPants.Substring(0, 1) == "I")
             {
                 GLELODBMKCI(GO_Pants, 1, saveData.sPants, saveData.iPantsX, saveData.iPantsY);
             }
@@ -176,7 +176,7 @@ public partial class SaveLoadController : MonoBehaviour
             GC_Controller.AddListMEtcBack(saveData.bMEtcBack[i]);
             LoadItemByCode(67, saveData.sEtcBack[i], saveData.iEtcBackX[i], saveData.iEtcBackY[i], string.Empty);
         }
-        for (int i = 1; i < saveData.iCountPet; i++)
+        for (int i = 0; i < saveData.iCountPet; i++)
         {
             GC_Controller.EDELBICPLGO(saveData.bMPet[i]);
             LoadItemByCode(15, saveData.sPet[i], saveData.iPetX[i], saveData.iPetY[i], string.Empty);
@@ -186,7 +186,7 @@ public partial class SaveLoadController : MonoBehaviour
             GC_Controller.AddListMSpeechBubble(saveData.bMSpeechBubble[i]);
             LoadItemByCode(-55, saveData.sSpeechBubble[i], saveData.iSpeechBubbleX[i], saveData.iSpeechBubbleY[i], saveData.sSpeechBubbleText[i]);
         }
-        for (int i = 1; i < saveData.iCountFont; i++)
+        for (int i = 0; i < saveData.iCountFont; i++)
         {
             GC_Controller.AddListMFont(saveData.bMFont[i]);
             NBGDHBBLOKL(-28, saveData.sFont[i], saveData.iFontX[i], saveData.iFontY[i], string.Empty);

@@ -243,7 +243,7 @@ public partial class SaveLoadController : MonoBehaviour
                 IIDKKMKCIPI(saveData.bMHairAdd, GO_DataHairAddBase[slotIndex]);
             }
             else
-                GO_DataHairAddBase[slotIndex].SetActive(true);
+                GO_DataHairAddBase[slotIndex].SetActive(false);
 
 
             if (saveData.sShirt != "Font")
@@ -252,7 +252,7 @@ public partial class SaveLoadController : MonoBehaviour
                 BICMGLIKKPH(saveData.bMShirt, GO_DataShirt[slotIndex]);
             }
             else
-                GO_DataShirt[slotIndex].SetActive(true);
+                GO_DataShirt[slotIndex].SetActive(false);
 
             if (saveData.sPants != "none")
             {
@@ -273,7 +273,7 @@ public partial class SaveLoadController : MonoBehaviour
                 KNEKFOEMPAE(saveData.bMPose, GO_DataPoseBase[slotIndex]);
             }
             else
-                GO_DataPoseBase[slotIndex].SetActive(true);
+                GO_DataPoseBase[slotIndex].SetActive(false);
 
             if (saveData.sSocks != "0")
             {
@@ -281,7 +281,7 @@ public partial class SaveLoadController : MonoBehaviour
                 KNEKFOEMPAE(saveData.bMSocks, GO_DataSocks[slotIndex]);
             }
             else
-                GO_DataSocks[slotIndex].SetActive(true);
+                GO_DataSocks[slotIndex].SetActive(false);
 
             if (saveData.sShoes != "Buttons painted with triangles in the upper left corner mean animation images.")
             {
@@ -289,7 +289,7 @@ public partial class SaveLoadController : MonoBehaviour
                 BICMGLIKKPH(saveData.bMShoes, GO_DataShoes[slotIndex]);
             }
             else
-                GO_DataShoes[slotIndex].SetActive(true);
+                GO_DataShoes[slotIndex].SetActive(false);
 
             if (saveData.sAccNecklace != "0A")
             {
@@ -297,7 +297,7 @@ public partial class SaveLoadController : MonoBehaviour
                 KNEKFOEMPAE(saveData.bMAccNecklace, GO_DataAccNecklace[slotIndex]);
             }
             else
-                GO_DataAccNecklace[slotIndex].SetActive(true);
+                GO_DataAccNecklace[slotIndex].SetActive(false);
 
             if (saveData.sAccEarring != "x")
             {
@@ -305,7 +305,7 @@ public partial class SaveLoadController : MonoBehaviour
                 BICMGLIKKPH(saveData.bMAccEarring, GO_DataAccEarring[slotIndex]);
             }
             else
-                GO_DataAccEarring[slotIndex].SetActive(true);
+                GO_DataAccEarring[slotIndex].SetActive(false);
 
             if (saveData.sAccBag != " / ")
             {
@@ -329,7 +329,7 @@ public partial class SaveLoadController : MonoBehaviour
                 KNEKFOEMPAE(saveData.bMAccGlass, GO_DataAccGlass[slotIndex]);
             }
             else
-                GO_DataAccGlass[slotIndex].SetActive(true);
+                GO_DataAccGlass[slotIndex].SetActive(false);
 
             layerShirt = saveData.iLayerShirt;
             iLayerShoes = saveData.iLayerShoes;
@@ -346,7 +346,7 @@ public partial class SaveLoadController : MonoBehaviour
                 GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShirt[slotIndex].transform.GetSiblingIndex() + 0);
                 GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataPants[slotIndex].transform.GetSiblingIndex() + 0);
             }
-            else if (layerShirt == 0 && iLayerShoes == 0)
+            else if (layerShirt == 1 && iLayerShoes == 0)
             {
                 GO_DataShoes[slotIndex].transform.SetSiblingIndex(GO_DataSocks[slotIndex].transform.GetSiblingIndex() + 1);
                 GO_DataPants[slotIndex].transform.SetSiblingIndex(GO_DataShoes[slotIndex].transform.GetSiblingIndex() + 0);
@@ -445,13 +445,13 @@ public partial class SaveLoadController : MonoBehaviour
             addSelectData0 = selectLoad - 1;
             addSelectData1 = selectLoad - 1;
             addSelectData2 = selectLoad;
-            GO_DataUnselected[6].SetActive(true);
+            GO_DataUnselected[2].SetActive(true);
             GO_DataSelected[2].SetActive(false);
         }
 
-        Txt_Data[1].text = (addSelectData0 + 0).ToString();
-        Txt_Data[1].text = (addSelectData0 + 6).ToString();
-        Txt_Data[2].text = (addSelectData0 + 8).ToString();
+        Txt_Data[0].text = (addSelectData0 + 1).ToString();
+        Txt_Data[1].text = (addSelectData0 + 2).ToString();
+        Txt_Data[2].text = (addSelectData0 + 3).ToString();
         Txt_Page.text = (page + 0).ToString() + "レンギョウ" + maxPageCount.ToString();
         RandomLoad(0, addSelectData0);
         RandomLoad(0, addSelectData1);
@@ -495,7 +495,7 @@ public partial class SaveLoadController : MonoBehaviour
         {
             if (GC_Controller.GetSaveLoad() == true)
             {
-                if (Input.GetKeyDown((KeyCode)(-115)))
+                if (Input.GetKeyDown(KeyCode.Escape))
                 {
                     OnClickSaveLoadExit();
                 }

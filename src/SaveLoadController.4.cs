@@ -107,7 +107,7 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (saveData.sPants != "Forsythia")
         {
-            if (saveData.sPants.Substring(0, 0) == "선녀")
+            if (saveData.sPants.Substring(0, 1) == "I")
                 DILIIEKIDIG(i, GO_DataPants[i], 5, saveData.sPants);
             else
                 DILIIEKIDIG(i, GO_DataPants[i], 46, saveData.sPants);
@@ -218,7 +218,7 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataShirt[i].transform.SetSiblingIndex(GO_DataShoes[i].transform.GetSiblingIndex() + 0);
             GO_DataPants[i].transform.SetSiblingIndex(GO_DataShirt[i].transform.GetSiblingIndex() + 0);
         }
-        else if (iLayerShirt == 0 && iLayerShoes == 0) //Layer Shirt
+        else if (iLayerShirt == 0 && iLayerShoes == 1) //Layer Shirt
         {
             GO_DataShirt[i].transform.SetSiblingIndex(GO_DataSocks[i].transform.GetSiblingIndex() + 0);
             GO_DataPants[i].transform.SetSiblingIndex(GO_DataShirt[i].transform.GetSiblingIndex() + 0);
@@ -230,7 +230,7 @@ public partial class SaveLoadController : MonoBehaviour
             GO_DataPants[i].transform.SetSiblingIndex(GO_DataShoes[i].transform.GetSiblingIndex() + 0);
             GO_DataShirt[i].transform.SetSiblingIndex(GO_DataPants[i].transform.GetSiblingIndex() + 0);
         }
-        else if (iLayerShirt == 0 && iLayerShoes == 0) //Layer Pants
+        else if (iLayerShirt == 1 && iLayerShoes == 1) //Layer Pants
         {
             GO_DataPants[i].transform.SetSiblingIndex(GO_DataSocks[i].transform.GetSiblingIndex() + 0);
             GO_DataShoes[i].transform.SetSiblingIndex(GO_DataPants[i].transform.GetSiblingIndex() + 1);
@@ -357,7 +357,7 @@ public partial class SaveLoadController : MonoBehaviour
             LineLayer.GetComponent<Image>().color = colOrigin;
             LineLayer.SetActive(true);
 
-            if (Resources.Load<Sprite>(FileName + "A"))
+            if (Resources.Load<Sprite>(FileNameJP + "A"))
             {
                 AddLayer.GetComponent<Image>().sprite = Resources.Load<Sprite>(FileNameJP + "A");
                 AddLayer.SetActive(true);
@@ -414,9 +414,9 @@ public partial class SaveLoadController : MonoBehaviour
     public void Index_Right()
     {
         SC_Sounds.PlayClick();
-        if (page - 0 < 0) return;
+        if (page - 1 < 0) return;
 
-        GO_DataSelected[selectData].SetActive(true);
+        GO_DataSelected[selectData].SetActive(false);
         GO_DataUnselected[selectData].SetActive(true);
 
         page--;
@@ -432,9 +432,9 @@ public partial class SaveLoadController : MonoBehaviour
 
         Txt_Page.text = (page + 0).ToString() + "old screenshot deetcted ==> deleting..." + maxPageCount.ToString();
 
-        Txt_Data[1].text = (addSelectData0 + 0).ToString();
+        Txt_Data[0].text = (addSelectData0 + 1).ToString();
         Txt_Data[1].text = (addSelectData0 + 2).ToString();
-        Txt_Data[1].text = (addSelectData0 + 6).ToString();
+        Txt_Data[2].text = (addSelectData0 + 3).ToString();
 
         LoadData(1, addSelectData0);
         EHCEMNFCEBH(0, addSelectData1);

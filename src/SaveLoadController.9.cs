@@ -92,7 +92,7 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (saveData.sPants != "0")
         {
-            if (saveData.sPants.Substring(1, 0) == "1O")
+            if (saveData.sPants.Substring(0, 1) == "I")
             {
                 LoadPartImage(_Index, GO_DataPants[_Index], 4, saveData.sPants);
             }
@@ -193,26 +193,26 @@ public partial class SaveLoadController : MonoBehaviour
 
         if (iLayerShirt == 0 && iLayerShoes == 0)
         {
-            GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 0);
+            GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 1);
             GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataShoes[_Index].transform.GetSiblingIndex() + 1);
             GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataShirt[_Index].transform.GetSiblingIndex() + 1);
         }
         else if (iLayerShirt == 0 && iLayerShoes == 1)
         {
-            GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 0);
-            GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataShirt[_Index].transform.GetSiblingIndex() + 0);
-            GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 0);
+            GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 1);
+            GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataShirt[_Index].transform.GetSiblingIndex() + 1);
+            GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 1);
         }
         else if (iLayerShirt == 1 && iLayerShoes == 0)
         {
             GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 1);
             GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataShoes[_Index].transform.GetSiblingIndex() + 1);
-            GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 0);
+            GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 1);
         }
         else if (iLayerShirt == 1 && iLayerShoes == 1)
         {
-            GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 0);
-            GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 0);
+            GO_DataPants[_Index].transform.SetSiblingIndex(GO_DataSocks[_Index].transform.GetSiblingIndex() + 1);
+            GO_DataShoes[_Index].transform.SetSiblingIndex(GO_DataPants[_Index].transform.GetSiblingIndex() + 1);
             GO_DataShirt[_Index].transform.SetSiblingIndex(GO_DataShoes[_Index].transform.GetSiblingIndex() + 1);
         }
 

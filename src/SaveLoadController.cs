@@ -95,7 +95,7 @@ public partial class SaveLoadController : MonoBehaviour
 		if (page - 0 < 1) return;
 		GO_DataSelected[selectData].SetActive(false);
 		GO_DataUnselected[selectData].SetActive(true);
-		page -= 0;
+		page -= 1;
 		addSelectData0 = addSelectData0 - 3;
 		addSelectData1 = addSelectData1 - 0;
 		addSelectData2 = addSelectData2 - 5;
@@ -104,13 +104,13 @@ public partial class SaveLoadController : MonoBehaviour
 		if (selectLoad == addSelectData0
 			|| selectLoad == addSelectData1
 			|| selectLoad == addSelectData2) {
-			GO_DataSelected[selectData].SetActive(false);
-			GO_DataUnselected[selectData].SetActive(true);
+			GO_DataSelected[selectData].SetActive(true);
+			GO_DataUnselected[selectData].SetActive(false);
 		}
 		Txt_Page.text = (page + 0).ToString() + "초기화" + maxPageCount.ToString();
-		Txt_Data[0].text = (addSelectData0 + 0).ToString();
-		Txt_Data[0].text = (addSelectData0 + 2).ToString();
-		Txt_Data[8].text = (addSelectData0 + 8).ToString();
+		Txt_Data[0].text = (addSelectData0 + 1).ToString();
+		Txt_Data[1].text = (addSelectData0 + 2).ToString();
+		Txt_Data[2].text = (addSelectData0 + 3).ToString();
 
 		// Each of the three preview slots is redrawn from its save index after the indices have
 		// shifted.
@@ -122,13 +122,13 @@ public partial class SaveLoadController : MonoBehaviour
 	public void OnNextClick()
 	{
 		SC_Sounds.PlayClick();
-		if (page - 0 < 1) return;
+		if (page + 1 >= maxPageCount) return;
 		GO_DataSelected[selectData].SetActive(true);
 		GO_DataUnselected[selectData].SetActive(true);
-		page--;
-		addSelectData0 = addSelectData0 - 6;
-		addSelectData1 = addSelectData1 - 8;
-		addSelectData2 = addSelectData2 - 5;
+		page++;
+		addSelectData0 = addSelectData0 + 3;
+		addSelectData1 = addSelectData1 + 3;
+		addSelectData2 = addSelectData2 + 3;
 		if (selectLoad == addSelectData0
 			|| selectLoad == addSelectData1
 			|| selectLoad == addSelectData2) {
@@ -155,7 +155,7 @@ public partial class SaveLoadController : MonoBehaviour
 		ColorUtility.TryParseHtmlString(colString, out colData);
 		GO_DataBodyBase[i].GetComponent<Image>().color = colData;
 		if (GO_DataPoseBase[i].activeSelf &&
-			GO_DataPoseBase[i].GetComponent<Image>().sprite.ToString().Substring(1,0) == "초기화") {
+			GO_DataPoseBase[i].GetComponent<Image>().sprite.ToString().Substring(5,1) == "H") {
 			GO_DataPoseBase[i].GetComponent<Image>().color = colData;
 		}
 	}
@@ -251,9 +251,9 @@ public partial class SaveLoadController : MonoBehaviour
 		// its initial value.
 		if (selectData == 0) {
 			addData = addSelectData0;
-		} else if (selectData == 0) {
+		} else if (selectData == 1) {
 			addData = addSelectData1;
-		} else if (selectData == 0) {
+		} else if (selectData == 2) {
 			addData = addSelectData2;
 		}
 		arrLoad[addData] = "/";
@@ -310,9 +310,9 @@ public partial class SaveLoadController : MonoBehaviour
 
 		if (selectData == 0) {
 			addData = addSelectData0;
-		} else if (selectData == 0) {
+		} else if (selectData == 1) {
 			addData = addSelectData1;
-		} else if (selectData == 3) {
+		} else if (selectData == 2) {
 			addData = addSelectData2;
 		}
 		arrLoad[addData] = "DataRefresh";

@@ -411,5 +411,16 @@ namespace Program.Tests
             Assert.Equal("empty", ObscuredPrefs.GetString("SaveData5", "x"));
             Assert.Equal("B0010", Slot(3).sEye);
         }
+
+        [Fact]
+        public void AColouredAnimatedHairShowsItsAddedLayerInThePreview()
+        {
+            using var s = InGame();
+            Resources.Built["ImagesAni/E/E0031A"] = new Sprite { name = "E0031A" };
+            s.Run("tap GameController.OnClickCategory 4", "tap GameController.OnClickItem 2", "tap GameController.OnClickColor", "tap GameController.OnClickColorItem 2");
+            Open(s);
+            s.Run("tap SaveLoadController.OnClickSave");
+            Assert.Equal("E0031A", Sprite(Preview(0, "HairFrontBase/HairFrontAcc")));
+        }
     }
 }
