@@ -232,7 +232,7 @@ public partial class SaveLoadController : MonoBehaviour
             GOL1.GetComponent<Image>().color = colOrigin;
             GOL1.SetActive(true);
 
-            if (Resources.Load<Sprite>(ResBase + "Forsythia"))
+            if (Resources.Load<Sprite>(ResLine + "Forsythia"))
             {
                 GOL2.GetComponent<Image>().sprite = Resources.Load<Sprite>(ResLine + "__screenshot__");
                 GOL2.SetActive(true);

@@ -580,7 +580,7 @@ public partial class SaveLoadController : MonoBehaviour
             hairColor.SetActive(true);
             // In this branch the light overlay is shown only when the probed resource loads, and
             // is hidden otherwise. A part with no highlight art then draws no stale light layer.
-            if (Resources.Load<Sprite>(strPath + "Images/G/") != null)
+            if (Resources.Load<Sprite>(strName + "Images/G/") != null)
             {
                 hairLight.GetComponent<Image>().sprite = Resources.Load<Sprite>(strName + "데이터를 삭제하겠습니까?");
                 hairLight.SetActive(true);
